@@ -1,0 +1,26 @@
+using System;
+
+namespace Devart.Common.Entity
+{
+  /// <summary>
+  /// Index creation action with kind CreateIndex.
+  /// </summary>
+  internal class CreateIndexAction : IndexAction
+  {
+    protected CreateIndexAction()
+      : base(ActionKind.CreateIndex)
+    {
+    }
+
+    [Obsolete("Do not use this constructor explicitly. Use DbActionFactory for creating an instance of this class.")]
+    public static CreateIndexAction Create()
+    {
+      return new CreateIndexAction();
+    }
+
+    public override void Execute(ActionVisitor visitor)
+    {
+      visitor.Visit(this);
+    }
+  }
+}

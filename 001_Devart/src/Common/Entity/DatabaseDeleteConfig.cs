@@ -1,0 +1,27 @@
+namespace Devart.Common.Entity
+{
+  internal class DatabaseDeleteConfig
+  {
+    private DeleteDatabaseBehaviour _deleteBorlandDatabaseBehaviour;
+
+    /// <summary>
+    /// By default, deleting a database removes only the objects that belong to the model.
+    /// </summary>
+    internal DatabaseDeleteConfig()
+    {
+      Behaviour = DeleteDatabaseBehaviour.ModelObjectsOnly;
+    }
+
+    public DeleteDatabaseBehaviour Behaviour
+    {
+      get
+      {
+        return _deleteBorlandDatabaseBehaviour;
+      }
+      set
+      {
+        _deleteBorlandDatabaseBehaviour = value;
+      }
+    }
+  }
+}

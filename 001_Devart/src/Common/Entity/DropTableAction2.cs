@@ -1,0 +1,26 @@
+using System;
+
+namespace Devart.Common.Entity
+{
+  /// <summary>
+  /// Table removal action with kind DropTable, identified by the object name from its base.
+  /// </summary>
+  internal class DropTableAction2 : NamedObjectAction
+  {
+    protected DropTableAction2()
+      : base(ActionKind.DropTable)
+    {
+    }
+
+    [Obsolete("Do not use this constructor explicitly. Use DbActionFactory for creating an instance of this class.")]
+    public static DropTableAction2 Create()
+    {
+      return new DropTableAction2();
+    }
+
+    public override void Execute(ActionVisitor visitor)
+    {
+      visitor.Visit(this);
+    }
+  }
+}

@@ -1,0 +1,72 @@
+using System.Configuration;
+using System.Data.Entity;
+
+namespace Devart.Common.Entity
+{
+  /// <summary>
+  /// Configuration for code first.
+  /// </summary>
+  [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+  public class EntityProviderCodeFirstConfigurationSection : global::System.Configuration.ConfigurationElement
+  {
+    /// <summary>
+    /// Initializes a new instance of the <see cref="EntityProviderCodeFirstConfigurationSection"/> class.
+    /// </summary>
+    public EntityProviderCodeFirstConfigurationSection()
+    {
+      // Seeds from TraceOptions, so attributes missing from the file keep the runtime values.
+      CopyValues(DbConfiguration2.TraceOptions, this);
+    }
+
+    protected override void PostDeserialize()
+    {
+      // Writes AddTableNameInDefaultIndexName into GenerateForeignKeys, DisableIndexQuoting into
+      // GenerateDrops and RemoveSchemaFromDefaultConstraintName into GenerateIndexes.
+      CopyValues(this, DbConfiguration2.TraceOptions);
+    }
+
+    private static void CopyValues(EntityProviderCodeFirstConfigurationSection entityConfig, GenerationOptions clientConfig)
+    {
+      clientConfig.GenerateForeignKeys = entityConfig.AddTableNameInDefaultIndexName;
+      clientConfig.GenerateDrops = entityConfig.DisableIndexQuoting;
+      clientConfig.GenerateIndexes = entityConfig.RemoveSchemaFromDefaultConstraintName;
+    }
+    
+    private static void CopyValues(GenerationOptions clientConfig, EntityProviderCodeFirstConfigurationSection entityConfig)
+    {
+      entityConfig.AddTableNameInDefaultIndexName = clientConfig.GenerateForeignKeys;
+      entityConfig.DisableIndexQuoting = clientConfig.GenerateDrops;
+      entityConfig.RemoveSchemaFromDefaultConstraintName = clientConfig.GenerateIndexes;
+    }
+    
+    /// <summary>
+    /// Specifies whether table name should be used in default unique index name.
+    /// </summary>
+    [ConfigurationProperty("AddTableNameInDefaultIndexName")]
+    public bool AddTableNameInDefaultIndexName
+    {
+      get { return (bool)this["AddTableNameInDefaultIndexName"]; }
+      set { this["AddTableNameInDefaultIndexName"] = value; }
+    }
+
+    /// <summary>
+    /// Specifies whether default unique index names should not be quoted in migrations.
+    /// </summary>
+    [ConfigurationProperty("DisableIndexQuoting")]
+    public bool DisableIndexQuoting
+    {
+      get { return (bool)this["DisableIndexQuoting"]; }
+      set { this["DisableIndexQuoting"] = value; }
+    }
+
+    /// <summary>
+    /// Specifies whether schema should be removed from default constraint name.
+    /// </summary>
+    [ConfigurationProperty("RemoveSchemaFromDefaultConstraintName")]
+    public bool RemoveSchemaFromDefaultConstraintName
+    {
+      get { return (bool)this["RemoveSchemaFromDefaultConstraintName"]; }
+      set { this["RemoveSchemaFromDefaultConstraintName"] = value; }
+    }
+  }
+}

@@ -1,0 +1,60 @@
+using System.ComponentModel;
+using System.Configuration;
+
+namespace Devart.Common.Entity
+{
+  /// <summary>
+  /// Configuration for query options.
+  /// </summary>
+  [EditorBrowsable(EditorBrowsableState.Never)]
+  public class EntityProviderQueryConfigurationSection : ConfigurationElement
+  {
+    /// <summary>
+    /// Initializes a new instance of the <see cref="EntityProviderQueryConfigurationSection"/> class.
+    /// </summary>
+    public EntityProviderQueryConfigurationSection()
+    {
+      // Seeds from ProviderOptions. Only these two flags round-trip through the config file.
+      CopyValues(DbConfiguration2.ProviderOptions, this);
+    }
+
+    protected override void PostDeserialize()
+    {
+      // Writes NoEscapeLike into IgnoreSchemaName and UseCSharpNullComparisonBehavior into
+      // UseInvariantManifestToken.
+      CopyValues(this, DbConfiguration2.ProviderOptions);
+    }
+
+    private static void CopyValues(EntityProviderQueryConfigurationSection entityConfig, ProviderFlags clientConfig)
+    {
+      clientConfig.IgnoreSchemaName = entityConfig.NoEscapeLike;
+      clientConfig.UseInvariantManifestToken = entityConfig.UseCSharpNullComparisonBehavior;
+    }
+    
+    private static void CopyValues(ProviderFlags clientConfig, EntityProviderQueryConfigurationSection entityConfig)
+    {
+      entityConfig.NoEscapeLike = clientConfig.IgnoreSchemaName;
+      entityConfig.UseCSharpNullComparisonBehavior = clientConfig.UseInvariantManifestToken;
+    }
+
+    /// <summary>
+    /// Specifies the NoEscapeLike.
+    /// </summary>
+    [ConfigurationProperty("NoEscapeLike")]
+    public bool NoEscapeLike
+    {
+      get { return (bool)this["NoEscapeLike"]; }
+      set { this["NoEscapeLike"] = value; }
+    }
+
+    /// <summary>
+    /// Specifies whether to use the C# language null comparison behavior.
+    /// </summary>
+    [ConfigurationProperty("UseCSharpNullComparisonBehavior")]
+    public bool UseCSharpNullComparisonBehavior
+    {
+      get { return (bool)this["UseCSharpNullComparisonBehavior"]; }
+      set { this["UseCSharpNullComparisonBehavior"] = value; }
+    }
+  }
+}

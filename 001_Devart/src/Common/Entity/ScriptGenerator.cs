@@ -1,0 +1,194 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Text;
+using System.Linq;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace Devart.Common.Entity
+{
+  /// <summary>
+  /// Collects statements in insertion order, then either joins them into one script text or runs
+  /// them one by one on a connection.
+  /// </summary>
+  internal abstract class ScriptGenerator
+  {
+    protected ProviderVersionInfo database;
+
+    public ScriptGenerator(ProviderVersionInfo schema)
+    {
+      this.database = schema;
+    }
+
+    // Return product version
+    protected abstract string ProductVersion
+    {
+      get;
+    }
+
+    // Return product name without its version
+    protected abstract string ProductName
+    {
+      get;
+    }
+
+    /// <summary>
+    /// Order of addition is the order of both the script text and execution.
+    /// </summary>
+    private List<ScriptStatement> _commands = new List<ScriptStatement>();
+
+    public void AddStatement(ScriptStatement command)
+    {
+      this._commands.Add(command);
+    }
+
+    /// <summary>
+    /// Closes the final statement of the built script.
+    /// </summary>
+    internal virtual string StatementTerminator
+    {
+      get { return ";\r\n"; }
+    }
+
+    /// <summary>
+    /// Placed between statements, giving each a semicolon plus a blank line.
+    /// </summary>
+    internal virtual string BatchTerminator
+    {
+      get { return ";\r\n\r\n"; }
+    }
+
+    public string BuildScript
+    {
+      get
+      {
+        // Joining with BatchTerminator puts separators only between statements. With two commands
+        // "A" and "B" the result is "A;\r\n\r\nB", and StatementTerminator then adds ";\r\n".
+        string result = string.Join(this.BatchTerminator, this._commands.Select(c => c.Text).ToArray());
+        // A single statement gets a terminator only if ShouldAppendTerminator allows it; an empty
+        // list stays an empty string.
+        if (this._commands.Count > 1 || ((this._commands.Count == 1) && this.ShouldAppendTerminator))
+          result = result + this.StatementTerminator;
+        return result;
+      }
+    }
+
+    // Returns true if semicolon is required after single command
+    protected virtual bool ShouldAppendTerminator
+    {
+      get { return true; }
+    }
+
+    public ReadOnlyCollection<ScriptStatement> Statements
+    {
+      get { return this._commands.AsReadOnly(); }
+    }
+
+    /// <summary>
+    /// An empty list returns before any connection is opened.
+    /// </summary>
+    public void Execute(DbConnection connection, int? commandTimeout)
+    {
+      if (this._commands.Count == 0)
+        return;
+      // Closes only a connection this method opened, so a caller's already-open connection is left
+      // open.
+      bool needCloseConnection = false;
+      if (connection.State != ConnectionState.Open)
+      {
+        connection.Open();
+        needCloseConnection = true;
+      }
+
+      try
+      {
+        foreach (ScriptStatement command in this._commands)
+          this.executeCommand(connection, commandTimeout, command);
+      }
+      finally
+      {
+        // Runs even when a statement throws, so a connection opened here is never left open.
+        if (needCloseConnection)
+          connection.Close();
+      }
+    }
+
+    /// <summary>
+    /// Each statement gets its own command; without a timeout value the provider default applies.
+    /// </summary>
+    private void executeCommand(DbConnection connection, int? commandTimeout, ScriptStatement command)
+    {
+      DbCommand dbCommand = connection.CreateCommand();
+
+      if (commandTimeout.HasValue)
+        dbCommand.CommandTimeout = commandTimeout.Value;
+
+      dbCommand.CommandText = command.Text;
+      try
+      {
+        dbCommand.ExecuteNonQuery();
+      }
+      catch (Exception e)
+      {
+        // When the hook returns false the original exception is rethrown with its stack intact;
+        // true skips the statement and continues.
+        if (!this.HandleExecutionError(command, e))
+          throw;
+      }
+    }
+
+    // Returns true if exception caused by executing command is ignorable and we need to continue executing script
+    protected virtual bool HandleExecutionError(ScriptStatement command, Exception exception)
+    {
+      return false;
+    }
+
+    // Returns the database version text
+    protected string DatabaseVersion
+    {
+      get
+      {
+        return database.VersionText;
+      }
+    }
+
+    // Get header text common for any DB product
+    public string GetHeader()
+    {
+      return BuildHeader(ProductVersion);
+    }
+
+    /// <summary>
+    /// Header lines start with "--" so they read as SQL comments; the database version line appears
+    /// only when version text is non-empty.
+    /// </summary>
+    public string BuildHeader(string productVersion)
+    {
+      StringBuilder version = new StringBuilder();
+      version.Append("-- Script was generated by Devart dotConnect for ");
+      version.Append(ProductName);
+      version.Append(", Version ");
+      version.Append(productVersion);
+      version.AppendLine();
+      version.Append("-- Product home page: http://www.vendor.example/dotconnect/");
+      version.AppendLine(ProductName.ToLowerInvariant());
+
+      if (!string.IsNullOrEmpty(DatabaseVersion))
+      {
+        version.Append("-- Database version: ");
+        version.Append(ProductName);
+        version.Append(" ");
+        version.AppendLine(DatabaseVersion);
+      }
+
+      version.Append("-- Script date ");
+      // Uses local time and the current culture's format, so the header differs between runs and
+      // machines.
+      version.AppendLine(DateTime.Now.ToString());
+      version.AppendLine();
+
+      return version.ToString();
+    }
+  }
+}

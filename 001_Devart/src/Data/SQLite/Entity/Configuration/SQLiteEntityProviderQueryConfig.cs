@@ -1,0 +1,61 @@
+using System.ComponentModel;
+
+namespace Devart.Data.SQLite.Entity.Configuration
+{
+  /// <summary>
+  /// Configuration for query options.
+  /// </summary>
+  public class SQLiteEntityProviderQueryConfig
+  {
+    internal SQLiteEntityProviderQueryConfig()
+    {
+    }
+
+    /// <summary>
+    /// Specifies the NoEscapeLike.
+    /// </summary>
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public bool NoEscapeLike
+    {
+      get { return Devart.Common.Entity.DbConfiguration2.ProviderOptions.IgnoreSchemaName; }
+      set { Devart.Common.Entity.DbConfiguration2.ProviderOptions.IgnoreSchemaName = value; }
+    }
+
+    /// <summary>
+    /// Specifies whether LIKE searches should be case insensitive.
+    /// </summary>
+    public bool CaseInsensitiveLike
+    {
+      get { return Devart.Common.Entity.DbConfiguration2.ProviderOptions.IgnoreDboSchemaName; }
+      set { Devart.Common.Entity.DbConfiguration2.ProviderOptions.IgnoreDboSchemaName = value; }
+    }
+
+    /// <summary>
+    /// Specifies whether CompareTo() comparisons should be case insensitive.
+    /// </summary>
+    public bool CaseInsensitiveComparison
+    {
+      get { return Devart.Common.Entity.DbConfiguration2.ProviderOptions.DisableQuoting; }
+      set { Devart.Common.Entity.DbConfiguration2.ProviderOptions.DisableQuoting = value; }
+    }
+
+    /// <summary>
+    /// Specifies whether to use the C# language null comparison behavior.
+    /// </summary>
+    public bool UseCSharpNullComparisonBehavior
+    {
+      get { return Devart.Common.Entity.DbConfiguration2.ProviderOptions.UseInvariantManifestToken; }
+      set { Devart.Common.Entity.DbConfiguration2.ProviderOptions.UseInvariantManifestToken = value; }
+    }
+    
+    /// <summary>
+    /// Specifies the optimizations.
+    /// </summary>
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public QueryOptimizations Optimizations
+    {
+      get { return (QueryOptimizations)Devart.Common.Entity.DbConfiguration2.ProviderOptions.DatabaseBehaviour; }
+      set { Devart.Common.Entity.DbConfiguration2.ProviderOptions.DatabaseBehaviour = (global::Devart.Common.Entity.ProviderOptions)value; }
+    }
+  }
+}

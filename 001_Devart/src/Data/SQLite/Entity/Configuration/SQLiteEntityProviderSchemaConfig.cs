@@ -1,0 +1,49 @@
+namespace Devart.Data.SQLite.Entity.Configuration
+{
+  /// <summary>
+  /// Configuration for schema.
+  /// </summary>
+  public class SQLiteEntityProviderSchemaConfig : global::Devart.Data.SQLite.Entity.SqliteOptions
+  {
+    internal SQLiteEntityProviderSchemaConfig()
+    {
+    }
+
+    /// <summary>
+    /// Specifies the DeleteDatabaseBehaviour.
+    /// </summary>
+    public DeleteDatabaseBehaviour DeleteDatabaseBehaviour
+    {
+      get { return (DeleteDatabaseBehaviour)global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.Schema.Behaviour; }
+      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.Schema.Behaviour = (global::Devart.Common.Entity.DeleteDatabaseBehaviour)value; }
+    }
+  }
+
+  /// <summary>
+  /// Configuration of foreign keys.
+  /// </summary>
+  public class SQLiteEntityProviderForeignKeyConfig : global::Devart.Common.Entity.DbEntityProviderConfig
+  {
+    internal SQLiteEntityProviderForeignKeyConfig()
+    {
+    }
+
+    /// <summary>
+    /// Specifies whether SQLite foreign key constraint enforcement is enabled.
+    /// </summary>
+    public bool Enabled
+    {
+      get { return global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ForeignKey.BatchStatements; }
+      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ForeignKey.BatchStatements = value; }
+    }
+
+    /// <summary>
+    /// Specifies whether an index should be created for the foreign key columns.
+    /// </summary>
+    public bool IndexCreation
+    {
+      get { return global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ForeignKey.WrapInTransaction; }
+      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ForeignKey.WrapInTransaction = value; }
+    }
+  }
+}

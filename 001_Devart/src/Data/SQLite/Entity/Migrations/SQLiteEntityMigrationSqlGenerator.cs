@@ -1,0 +1,45 @@
+using System;
+using Devart.Common.Entity;
+using System.Data.Entity.Infrastructure;
+using System.Data.Entity.Migrations;
+using System.Data.Entity.Migrations.Model;
+using System.Data.Entity.Migrations.Sql;
+using System.Data.Entity.Migrations.Utilities;
+using System.Collections.Generic;
+
+namespace Devart.Data.SQLite.Entity.Migrations
+{
+  public class SQLiteEntityMigrationSqlGenerator : MigrationSqlGenerator
+  {
+    private DateTime MinDateTime;
+
+    public SQLiteEntityMigrationSqlGenerator()
+    {
+      MinDateTime = DateTime.MinValue;
+    }
+
+    public override IEnumerable<MigrationStatement> Generate(IEnumerable<MigrationOperation> migrationOperations, string providerManifestToken)
+    {
+      object version = null;
+      // The storage version comes only from the token; the version object passed on is always null
+      // and is not used by the factory.
+      SQLiteVersionInfo manifest = GetStorage(providerManifestToken);
+      d generator = CreateSqlGenerator(version);
+      IEnumerable<MigrationStatement> result = generator.a(migrationOperations, (ProviderVersionInfo)manifest);
+      // The value returned by the generator is kept and passed into the next generator built by
+      // this instance, so it carries over between Generate calls.
+      MinDateTime = generator.a();
+      return result;
+    }
+
+    private SQLiteVersionInfo GetStorage(string providerManifestToken)
+    {
+      return SQLiteManifestResolver.Instance.UnexpectedManifestTokenError(providerManifestToken);
+    }
+
+    private d CreateSqlGenerator(object version)
+    {
+      return new d(MinDateTime);
+    }
+  }
+}

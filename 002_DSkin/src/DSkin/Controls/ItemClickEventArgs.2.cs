@@ -1,0 +1,42 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+using DSkin.DirectUI;
+
+namespace DSkin.Controls
+{
+    public class ItemClickEventArgs : MouseEventArgs
+    {
+        public ItemClickEventArgs(MouseButtons button, int clicks, int x, int y, int delta)
+            : base(button, clicks, x, y, delta)
+        {
+        }
+
+        /// <summary>
+        /// Gets or sets the index.
+        /// </summary>
+        /// <value>The index.</value>
+        public int Index
+        {
+            // Defaults to 0 until set, so a caller that never assigns it cannot be told apart from
+            // a click on the first item.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+
+        /// <summary>
+        /// Gets or sets the control.
+        /// </summary>
+        /// <value>The control.</value>
+        public DuiBaseControl Control
+        {
+            // Null unless assigned by whoever raises the event.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.ComponentModel.Design;
+using System.Runtime.CompilerServices;
+
+namespace Design.CollectionEditors
+{
+	internal class ComponentCollectionEditor : CollectionEditor
+	{
+		/// <summary>
+		/// type is the collection type being edited, as CollectionEditor expects.
+		/// </summary>
+		public ComponentCollectionEditor(Type type)
+			: base(type)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override object CreateInstance(Type itemType)
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using System.Runtime.CompilerServices;
+using DSkin.Html.Core.Entities;
+using DSkin.Html.Core.Dom;
+using DSkin.Html.Core.Utils;
+
+namespace Html.Styling
+{
+    /// <summary>
+    /// Pairs one layout box with its style block; both references are fixed at construction and
+    /// never change, so readers always see the same pair.
+    /// </summary>
+    sealed class StyledBox {
+        readonly CssBox box;
+        readonly CssBlock block;
+
+        /// <summary>
+        /// Stores arguments as given, without null checks.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StyledBox(CssBox a, CssBlock b) {
+            box = a;
+            block = b;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public CssBox GetBox() {
+            return box;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public CssBlock GetBlock() {
+            return block;
+        }
+    }
+}
