@@ -1,13 +1,15 @@
+using System;
+
 namespace DSkin.Animations
 {
     public class CircleEase : IEase
     {
         /// <summary>
-        /// Returns 0 for every input, including NaN and values outside 0..1.
+        /// The circle ease-in curve, 1 - sqrt(1 - t*t).
         /// </summary>
         public float EaseInCore(float normalizedTime)
         {
-            return 0f;
+            return 1f - (float)Math.Sqrt(1.0 - normalizedTime * normalizedTime);
         }
     }
 }

@@ -3,11 +3,11 @@ namespace DSkin.Animations
     public class QuadraticEase : IEase
     {
         /// <summary>
-        /// Returns 0 for every input, including NaN and values outside 0..1.
+        /// The quadratic ease-in curve, t^2.
         /// </summary>
         public float EaseInCore(float normalizedTime)
         {
-            return 0f;
+            return normalizedTime * normalizedTime;
         }
     }
 }

@@ -3,11 +3,11 @@ namespace DSkin.Animations
     public class QuinticEase : IEase
     {
         /// <summary>
-        /// Returns 0 for every input, including NaN and values outside 0..1.
+        /// The quintic ease-in curve, t^5.
         /// </summary>
         public float EaseInCore(float normalizedTime)
         {
-            return 0f;
+            return normalizedTime * normalizedTime * normalizedTime * normalizedTime * normalizedTime;
         }
     }
 }
