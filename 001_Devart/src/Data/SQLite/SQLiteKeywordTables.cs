@@ -36,10 +36,10 @@ namespace Devart.Data.SQLite
       new Hashtable(CommonTokenTables.SymbolTokenMap);
 
     /// <summary>
-    /// Copying keeps the shared map's case-insensitive comparer, so lookups here ignore case as
+    /// The copy is given the shared map's case-insensitive comparer, so lookups here ignore case as
     /// well.
     /// </summary>
-    public static Hashtable KeywordMap = new Hashtable(CommonTokenTables.KeywordTokenMap);
+    public static Hashtable KeywordMap = new Hashtable(CommonTokenTables.KeywordTokenMap, System.StringComparer.OrdinalIgnoreCase);
 
     public static char[] QuoteChars = new char[] { '\"' };
 

@@ -38,8 +38,8 @@ namespace Devart.Data.SQLite {
       if (trimmed != name)
         return true;
 
-      // ToUpper is culture-sensitive, but the map compares ignoring case anyway.
-      if (SQLiteKeywordTables.KeywordMap[trimmed.ToUpper()] != null)
+      // The map compares ignoring case, ordinally, so the lookup does not depend on the culture.
+      if (SQLiteKeywordTables.KeywordMap[trimmed] != null)
         return true;
 
       num = trimmed.Length;
