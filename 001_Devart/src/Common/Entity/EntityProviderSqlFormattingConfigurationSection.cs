@@ -33,7 +33,7 @@ namespace Devart.Common.Entity
     {
       clientConfig.ColumnListStacking = entityConfig.ColumnListStacking;
       clientConfig.ExtraSpaces = entityConfig.ExtraSpaces;
-      clientConfig.Indenting = entityConfig.Indenting;
+      clientConfig.Indenting = entityConfig.Indenting || entityConfig.Identation;
       clientConfig.MultilineStatements = entityConfig.MultilineStatements;
     }
     
@@ -82,8 +82,8 @@ namespace Devart.Common.Entity
     [ConfigurationProperty("Identation")]
     public bool Identation
     {
-      get { return this.Indenting; }
-      set { this.Indenting = value; }
+      get { return (bool)this["Identation"]; }
+      set { this["Identation"] = value; }
     }
 
     /// <summary>

@@ -35,7 +35,7 @@ namespace Devart.Common.Entity
     {
       PrepareVersion(version);
 
-      if (DbConfiguration2.NamingOptions().ConfigOptions())
+      if (DbConfiguration2.NamingOptions.AllowUnique)
         return GetProviderName();
 
       return BuildVersionName(version);

@@ -16,14 +16,14 @@ namespace Devart.Common.Entity
     {
       // Seeds from the shared ForeignKey options, so attributes absent from the file keep the
       // current runtime values.
-      CopyValues(DbConfiguration2.ConfigOptions.ForeignKey, this);
+      CopyValues(DbConfiguration2.ConfigOptions.ScriptOptions, this);
     }
 
     protected override void PostDeserialize()
     {
       // Pushes the deserialized values into the shared options. Enabled goes to BatchStatements
       // and IndexCreation goes to WrapInTransaction.
-      CopyValues(this, DbConfiguration2.ConfigOptions.ForeignKey);
+      CopyValues(this, DbConfiguration2.ConfigOptions.ScriptOptions);
     }
 
     private static void CopyValues(EntityProviderForeignKeyConfigurationElement entityConfig, ExecutionOptions clientConfig)
@@ -72,13 +72,13 @@ namespace Devart.Common.Entity
     {
       // Seeds from the shared Schema options, so a file without DeleteDatabaseBehaviour keeps the
       // runtime value.
-      CopyValues(DbConfiguration2.ConfigOptions.Schema, this);
+      CopyValues(DbConfiguration2.ConfigOptions.DeleteDatabase, this);
     }
 
     protected override void PostDeserialize()
     {
       // Writes the file value into the shared Schema.Behaviour.
-      CopyValues(this, DbConfiguration2.ConfigOptions.Schema);
+      CopyValues(this, DbConfiguration2.ConfigOptions.DeleteDatabase);
     }
 
     private static void CopyValues(EntityProviderCommonSchemaConfigurationElement entityConfig, DatabaseDeleteConfig clientConfig)

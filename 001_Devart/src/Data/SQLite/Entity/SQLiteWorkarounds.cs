@@ -308,7 +308,7 @@ namespace Devart.Data.SQLite.Entity
       Guid guid = (Guid)value;
       // Text GUID storage uses the quoted string form; binary storage writes the 16 bytes from
       // ToByteArray as a blob literal, in that method's byte order.
-      if (this.GetVersionInfo().IsNonBinaryGuid())
+      if (this.GetVersionInfo().IsNonBinaryGuid)
       {
         return base.FormatGuid(guid, typeModifier);
       }
@@ -654,7 +654,7 @@ namespace Devart.Common.Entity
       this.SetParameters(new List<DbParameterBase>());
       // The by-type index exists only when view options are enabled; FindCachedParameter must not
       // be called otherwise, because the dictionary would be null.
-      if (DbConfiguration2.ViewOptions().IsEnabled())
+      if (DbConfiguration2.ViewOptions.IsEnabled())
       {
         this.SetParametersByType(new Dictionary<DbType, List<DbParameterBase>>());
       }
@@ -696,7 +696,7 @@ namespace Devart.Common.Entity
     /// </summary>
     private void StoreParameter(DbParameterBase parameter)
     {
-      if (DbConfiguration2.ViewOptions().IsEnabled())
+      if (DbConfiguration2.ViewOptions.IsEnabled())
       {
         List<DbParameterBase> sameType;
         if (!this.GetParametersByType().TryGetValue(parameter.DbType, out sameType))
@@ -887,7 +887,7 @@ namespace Devart.Common.Entity
     {
       parameter.Value = value;
       this.InitializeParameter(parameter, typeUsage);
-      if (DbConfiguration2.ViewOptions().IsEnabled())
+      if (DbConfiguration2.ViewOptions.IsEnabled())
       {
         DbParameterBase cached = this.FindCachedParameter(parameter);
         // A matching cached parameter replaces the new one, which is then neither stored nor
@@ -962,7 +962,7 @@ namespace Devart.Common.Entity
         {
           originalNames.Add(parameter.ParameterName);
           parameter.ParameterName = this.NextParameterName();
-          if (DbConfiguration2.ViewOptions().IsEnabled())
+          if (DbConfiguration2.ViewOptions.IsEnabled())
           {
             DbParameterBase cached = this.FindCachedParameter(parameter);
             if (cached != null && cached != parameter)

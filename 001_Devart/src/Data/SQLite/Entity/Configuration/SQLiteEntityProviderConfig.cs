@@ -17,7 +17,7 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       // The configuration section is read at run time, and at design time only while the
       // migrations tool is running.
-      if (HostDetector.CurrentHost != HostKind.DesignTime || MigrationHistoryConfig.IsMigrationsToolRunning)
+      if (HostDetector.CurrentHost() != ExecutionMode.DesignTime || MigrationHistoryConfig.IsMigrationsToolRunning())
       {
         var configSection = (SQLiteEntityProviderConfigurationSection)ConfigurationManager.GetSection("Devart.Data.SQLite.Entity");
       }
@@ -34,6 +34,7 @@ namespace Devart.Data.SQLite.Entity.Configuration
       DmlOptions = new SQLiteEntityProviderDmlConfig();
       DatabaseScript = new SQLiteEntityProviderDatabaseScriptConfig();
       Workarounds = new SQLiteEntityProviderWorkaroundConfig();
+      CodeFirstOptions = new SQLiteEntityProviderCodeFirstConfig();
     }
 
     /// <summary>

@@ -3,7 +3,7 @@ namespace Devart.Data.SQLite.Entity.Configuration
   /// <summary>
   /// Configuration for schema.
   /// </summary>
-  public class SQLiteEntityProviderSchemaConfig : global::Devart.Data.SQLite.Entity.SqliteOptions
+  public class SQLiteEntityProviderSchemaConfig : global::Devart.Common.Entity.DbEntityProviderConfig
   {
     internal SQLiteEntityProviderSchemaConfig()
     {
@@ -14,8 +14,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public DeleteDatabaseBehaviour DeleteDatabaseBehaviour
     {
-      get { return (DeleteDatabaseBehaviour)global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.Schema.Behaviour; }
-      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.Schema.Behaviour = (global::Devart.Common.Entity.DeleteDatabaseBehaviour)value; }
+      get { return (DeleteDatabaseBehaviour)global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.DeleteDatabase.Behaviour; }
+      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.DeleteDatabase.Behaviour = (global::Devart.Common.Entity.DeleteDatabaseBehaviour)value; }
     }
   }
 
@@ -33,8 +33,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool Enabled
     {
-      get { return global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ForeignKey.BatchStatements; }
-      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ForeignKey.BatchStatements = value; }
+      get { return global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements; }
+      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements = value; }
     }
 
     /// <summary>
@@ -42,8 +42,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool IndexCreation
     {
-      get { return global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ForeignKey.WrapInTransaction; }
-      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ForeignKey.WrapInTransaction = value; }
+      get { return global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ScriptOptions.WrapInTransaction; }
+      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ScriptOptions.WrapInTransaction = value; }
     }
   }
 }

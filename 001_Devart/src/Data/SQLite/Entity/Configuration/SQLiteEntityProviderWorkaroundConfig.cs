@@ -23,11 +23,11 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       get
       {
-        return DbConfiguration2.NamingOptions.IgnoreSchemaName;
+        return DbConfiguration2.NamingOptions.AllowNull;
       }
       set
       {
-        DbConfiguration2.NamingOptions.IgnoreSchemaName = value;
+        DbConfiguration2.NamingOptions.AllowNull = value;
       }
     }
 
@@ -40,11 +40,11 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       get
       {
-        return DbConfiguration2.NamingOptions.IgnoreDboSchemaName;
+        return DbConfiguration2.NamingOptions.AllowDefault;
       }
       set
       {
-        DbConfiguration2.NamingOptions.IgnoreDboSchemaName = value;
+        DbConfiguration2.NamingOptions.AllowDefault = value;
       }
     }
 
@@ -58,11 +58,11 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       get
       {
-        return DbConfiguration2.NamingOptions.DisableQuoting;
+        return DbConfiguration2.NamingOptions.AllowIdentity;
       }
       set
       {
-        DbConfiguration2.NamingOptions.DisableQuoting = value;
+        DbConfiguration2.NamingOptions.AllowIdentity = value;
       }
     }
 
@@ -72,11 +72,11 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       get
       {
-        return DbConfiguration2.NamingOptions.UseInvariantManifestToken;
+        return DbConfiguration2.NamingOptions.AllowUnique;
       }
       set
       {
-        DbConfiguration2.NamingOptions.UseInvariantManifestToken = value;
+        DbConfiguration2.NamingOptions.AllowUnique = value;
       }
     }
 

@@ -1,0 +1,6 @@
+namespace Devart.Common.Entity
+{
+  internal class CacheOptions
+  {
+  }
+}

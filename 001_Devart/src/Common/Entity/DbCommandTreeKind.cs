@@ -1,0 +1,11 @@
+namespace Devart.Common.Entity
+{
+  internal enum DbCommandTreeKind
+  {
+    Query,
+    Update,
+    Insert,
+    Delete,
+    Function
+  }
+}

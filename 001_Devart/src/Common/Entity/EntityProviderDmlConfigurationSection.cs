@@ -1,0 +1,116 @@
+using System.ComponentModel;
+using System.Configuration;
+
+namespace Devart.Common.Entity
+{
+  /// <summary>
+  /// Configuration for DML options.
+  /// </summary>
+  [EditorBrowsable(EditorBrowsableState.Never)]
+  public class EntityProviderDmlConfigurationSection : ConfigurationElement
+  {
+    public EntityProviderDmlConfigurationSection()
+    {
+      // Seeds from ViewOptions, so attributes missing from the file keep the runtime values.
+      CopyValues(DbConfiguration2.ViewOptions, this);
+    }
+
+    protected override void PostDeserialize()
+    {
+      CopyValues(this, DbConfiguration2.ViewOptions);
+    }
+
+    private static void CopyValues(EntityProviderDmlConfigurationSection entityConfig, SqlGenerationOptions clientConfig)
+    {
+      clientConfig.SetStrict(entityConfig.ParametersAsLiterals);
+      clientConfig.SetInsertNullBehaviour(entityConfig.InsertNullBehaviour);
+      clientConfig.SetEnabled(entityConfig.ReuseParameters);
+    }
+
+    private static void CopyValues(SqlGenerationOptions clientConfig, EntityProviderDmlConfigurationSection entityConfig)
+    {
+      entityConfig.ParametersAsLiterals = clientConfig.IsStrict();
+      entityConfig.InsertNullBehaviour = clientConfig.GetInsertNullBehaviour();
+      entityConfig.ReuseParameters = clientConfig.IsEnabled();
+    }
+
+    [ConfigurationProperty("ParametersAsLiterals")]
+    public bool ParametersAsLiterals
+    {
+      get { return (bool)this["ParametersAsLiterals"]; }
+      set { this["ParametersAsLiterals"] = value; }
+    }
+
+    [ConfigurationProperty("InsertNullBehaviour")]
+    public InsertNullBehaviour InsertNullBehaviour
+    {
+      get { return (InsertNullBehaviour)this["InsertNullBehaviour"]; }
+      set { this["InsertNullBehaviour"] = value; }
+    }
+
+    [ConfigurationProperty("ReuseParameters")]
+    public bool ReuseParameters
+    {
+      get { return (bool)this["ReuseParameters"]; }
+      set { this["ReuseParameters"] = value; }
+    }
+
+    public EntityProviderCommonBatchUpdateConfigurationSection BatchUpdates
+    {
+      get { return (EntityProviderCommonBatchUpdateConfigurationSection)this["BatchUpdates"]; }
+      set { this["BatchUpdates"] = value; }
+    }
+  }
+
+  /// <summary>
+  /// Configuration for batch updates.
+  /// </summary>
+  [EditorBrowsable(EditorBrowsableState.Never)]
+  public class EntityProviderCommonBatchUpdateConfigurationSection : ConfigurationElement
+  {
+    public EntityProviderCommonBatchUpdateConfigurationSection()
+    {
+      CopyValues(DbConfiguration2.ViewOptions.GetOptions(), this);
+    }
+
+    protected override void PostDeserialize()
+    {
+      CopyValues(this, DbConfiguration2.ViewOptions.GetOptions());
+    }
+
+    private static void CopyValues(EntityProviderCommonBatchUpdateConfigurationSection entityConfig, SqlOptions clientConfig)
+    {
+      clientConfig.Enabled = entityConfig.Enabled;
+      clientConfig.BatchSize = entityConfig.BatchSize;
+      clientConfig.AsynchronousBatch = entityConfig.AsynchronousBatch;
+    }
+
+    private static void CopyValues(SqlOptions clientConfig, EntityProviderCommonBatchUpdateConfigurationSection entityConfig)
+    {
+      entityConfig.Enabled = clientConfig.Enabled;
+      entityConfig.BatchSize = clientConfig.BatchSize;
+      entityConfig.AsynchronousBatch = clientConfig.AsynchronousBatch;
+    }
+
+    [ConfigurationProperty("Enabled")]
+    public bool Enabled
+    {
+      get { return (bool)this["Enabled"]; }
+      set { this["Enabled"] = value; }
+    }
+
+    [ConfigurationProperty("BatchSize")]
+    public int BatchSize
+    {
+      get { return (int)this["BatchSize"]; }
+      set { this["BatchSize"] = value; }
+    }
+
+    [ConfigurationProperty("AsynchronousBatch")]
+    public bool AsynchronousBatch
+    {
+      get { return (bool)this["AsynchronousBatch"]; }
+      set { this["AsynchronousBatch"] = value; }
+    }
+  }
+}

@@ -1,0 +1,10 @@
+namespace Devart.Common.Entity
+{
+  internal enum ParameterMode
+  {
+    In,
+    Out,
+    InOut,
+    ReturnValue
+  }
+}

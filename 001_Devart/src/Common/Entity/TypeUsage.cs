@@ -1,0 +1,13 @@
+namespace Devart.Common.Entity
+{
+  /// <summary>
+  /// A typed node of the provider's command tree: its primitive type kind and, where a provider
+  /// needs one, a provider-specific type code.
+  /// </summary>
+  internal abstract class TypeUsage
+  {
+    public PrimitiveTypeKind PrimitiveTypeKind { get; set; }
+
+    public int DatabaseSpecificType { get; set; }
+  }
+}
