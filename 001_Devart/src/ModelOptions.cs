@@ -10,6 +10,24 @@ internal class ModelOptions {
 
   public bool ColumnListStacking { get; set; }
 
+  /// <summary>
+  /// The separator of list items.
+  /// </summary>
+  public string f() {
+    return ExtraSpaces ? " , " : ", ";
+  }
+
+  /// <summary>
+  /// The operator of an assignment or an equality test.
+  /// </summary>
+  public string g() {
+    return " = ";
+  }
+
+  public string Param_Separator {
+    get { return f(); }
+  }
+
   public void Enable() {
     SetAll(true);
   }

@@ -1,3 +1,4 @@
+using System.Configuration;
 using Devart.Data.SQLite;
 using Devart.Data.SQLite.Entity;
 using Devart.Data.SQLite.Entity.Configuration;
@@ -11,6 +12,8 @@ namespace SQLiteEntity.Tests
         public void AppConfigSectionReachesTheOptions()
         {
             var config = SQLiteEntityProviderConfig.Instance;
+            // The file's values are read again: other tests may have changed the options since.
+            ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).GetSection("Devart.Data.SQLite.Entity");
             try
             {
                 Assert.True(config.Workarounds.DisableQuoting);

@@ -51,5 +51,11 @@ namespace Devart.Common.Entity
     public abstract void Visit(DropIndexAction action);
 
     public abstract void Visit(RawSqlAction action);
+
+    public abstract void VisitDropTable(DropTableAction action);
+
+    public abstract void VisitDropPrimaryKey(DropIndexAction2 action);
+
+    public abstract void VisitCommitAction(ParameterAction action);
   }
 }

@@ -88,11 +88,6 @@ namespace Devart.Common.Entity
       return RenameIndexAction.Create();
     }
 
-    public virtual UserAction GetUserAction()
-    {
-      return UserAction.Create();
-    }
-
     public virtual CreateColumnAction GetDomainAction()
     {
       return CreateColumnAction.Create();
@@ -140,21 +135,6 @@ namespace Devart.Common.Entity
     public virtual RawSqlAction GetCommandAction()
     {
       return new RawSqlAction();
-    }
-
-    public virtual SynonymAction GetSynonymAction()
-    {
-      return SynonymAction.Create();
-    }
-
-    public virtual AliasAction GetAliasAction()
-    {
-      return AliasAction.Create();
-    }
-
-    public virtual FunctionAction GetFunctionAction()
-    {
-      return FunctionAction.Create();
     }
   }
 }

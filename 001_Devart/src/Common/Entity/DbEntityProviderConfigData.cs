@@ -107,9 +107,16 @@ namespace Devart.Common.Entity
     /// The explicit interface members forward to the public properties, so both views always return
     /// the same values.
     /// </summary>
-    string IDbNamedObject.GetName()
+    string IDbNamedObject.UnquotedSchemaName
     {
-      return Name2;
+      get
+      {
+        return Name2;
+      }
+      set
+      {
+        Name2 = value;
+      }
     }
 
     public string SchemaName
@@ -124,9 +131,16 @@ namespace Devart.Common.Entity
       }
     }
 
-    string IDbNamedObject.GetSchemaName()
+    string IDbNamedObject.SchemaName
     {
-      return SchemaName;
+      get
+      {
+        return SchemaName;
+      }
+      set
+      {
+        SchemaName = value;
+      }
     }
 
     public string CatalogName
@@ -141,9 +155,16 @@ namespace Devart.Common.Entity
       }
     }
 
-    string IDbNamedObject.GetCatalogName()
+    string IDbNamedObject.UnquotedObjectName
     {
-      return CatalogName;
+      get
+      {
+        return CatalogName;
+      }
+      set
+      {
+        CatalogName = value;
+      }
     }
 
     public string Comment

@@ -18,6 +18,10 @@ namespace Devart.Common.Entity
       return new DropTableAction2();
     }
 
+    public string TableName { get; set; }
+
+    public string RelatedTableName { get; set; }
+
     public override void Execute(ActionVisitor visitor)
     {
       visitor.Visit(this);

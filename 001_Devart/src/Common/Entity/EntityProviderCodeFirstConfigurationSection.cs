@@ -14,7 +14,13 @@ namespace Devart.Common.Entity
     /// </summary>
     public EntityProviderCodeFirstConfigurationSection()
     {
+    }
+
+    protected override void Reset(ConfigurationElement parentElement)
+    {
+      base.Reset(parentElement);
       // Seeds from TraceOptions, so attributes missing from the file keep the runtime values.
+      // Seeding here, after the reset that precedes reading the file, keeps the values.
       CopyValues(DbConfiguration2.TraceOptions, this);
     }
 

@@ -11,7 +11,13 @@ namespace Devart.Common.Entity
   {
     public EntityProviderDmlConfigurationSection()
     {
+    }
+
+    protected override void Reset(ConfigurationElement parentElement)
+    {
+      base.Reset(parentElement);
       // Seeds from ViewOptions, so attributes missing from the file keep the runtime values.
+      // Seeding here, after the reset that precedes reading the file, keeps the values.
       CopyValues(DbConfiguration2.ViewOptions, this);
     }
 
@@ -70,6 +76,12 @@ namespace Devart.Common.Entity
   {
     public EntityProviderCommonBatchUpdateConfigurationSection()
     {
+    }
+
+    protected override void Reset(ConfigurationElement parentElement)
+    {
+      base.Reset(parentElement);
+      // Seeding here, after the reset that precedes reading the file, keeps the values.
       CopyValues(DbConfiguration2.ViewOptions.GetOptions(), this);
     }
 

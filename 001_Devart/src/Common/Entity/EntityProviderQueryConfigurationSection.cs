@@ -14,7 +14,13 @@ namespace Devart.Common.Entity
     /// </summary>
     public EntityProviderQueryConfigurationSection()
     {
+    }
+
+    protected override void Reset(ConfigurationElement parentElement)
+    {
+      base.Reset(parentElement);
       // Seeds from ProviderOptions. Only these two flags round-trip through the config file.
+      // Seeding here, after the reset that precedes reading the file, keeps the values.
       CopyValues(DbConfiguration2.ProviderOptions, this);
     }
 

@@ -15,8 +15,14 @@ namespace Devart.Common.Entity
     /// </summary>
     public EntityProviderSqlFormattingConfigurationSection()
     {
+    }
+
+    protected override void Reset(ConfigurationElement parentElement)
+    {
+      base.Reset(parentElement);
       // Seeds from the current ModelOptions, so attributes missing from the file keep the runtime
       // values.
+      // Seeding here, after the reset that precedes reading the file, keeps the values.
       CopyValues(DbConfiguration2.ModelOptions, this);
     }
 

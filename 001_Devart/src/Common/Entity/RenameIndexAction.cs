@@ -20,6 +20,10 @@ namespace Devart.Common.Entity
       return new RenameIndexAction();
     }
 
+    public string IndexName { get; set; }
+
+    public string NewIndexName { get; set; }
+
     // Properties
 
     public string NewName

@@ -14,8 +14,14 @@ namespace Devart.Common.Entity
     /// </summary>
     public EntityProviderForeignKeyConfigurationElement()
     {
+    }
+
+    protected override void Reset(ConfigurationElement parentElement)
+    {
+      base.Reset(parentElement);
       // Seeds from the shared ForeignKey options, so attributes absent from the file keep the
       // current runtime values.
+      // Seeding here, after the reset that precedes reading the file, keeps the values.
       CopyValues(DbConfiguration2.ConfigOptions.ScriptOptions, this);
     }
 
@@ -70,8 +76,14 @@ namespace Devart.Common.Entity
     /// </summary>
     public EntityProviderCommonSchemaConfigurationElement()
     {
+    }
+
+    protected override void Reset(ConfigurationElement parentElement)
+    {
+      base.Reset(parentElement);
       // Seeds from the shared Schema options, so a file without DeleteDatabaseBehaviour keeps the
       // runtime value.
+      // Seeding here, after the reset that precedes reading the file, keeps the values.
       CopyValues(DbConfiguration2.ConfigOptions.DeleteDatabase, this);
     }
 

@@ -36,10 +36,9 @@ namespace Devart.Common.Entity
     {
       IsInitialized = false;
 
-      var emptyStringList = new List<string>();
-
+      // Each schema gets a list of its own, so a table filter added to one schema stays its own.
       foreach (var scheme in schemaList)
-        _schemaColumnListDictionary.Add(scheme, emptyStringList);
+        _schemaColumnListDictionary.Add(scheme, new List<string>());
     }
 
     /// <summary>

@@ -33,6 +33,8 @@ namespace Devart.Common.Entity
     /// <summary>
     /// The setter is private, so the list itself is never replaced, though callers can add to it.
     /// </summary>
+    public bool SuppressTransaction { get; set; }
+
     public List<int> ErrorCodes
     {
       get { return this._errorCodes; }

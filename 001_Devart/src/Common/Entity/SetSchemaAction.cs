@@ -20,6 +20,10 @@ namespace Devart.Common.Entity
       return new SetSchemaAction();
     }
 
+    public string ColumnName { get; set; }
+
+    public string NewColumnName { get; set; }
+
     // Properties
 
     public string SchemaName

@@ -4,7 +4,7 @@ namespace Devart.Common.Entity
   /// A typed node of the provider's command tree: its primitive type kind and, where a provider
   /// needs one, a provider-specific type code.
   /// </summary>
-  internal abstract class TypeUsage
+  internal class TypeUsage
   {
     public PrimitiveTypeKind PrimitiveTypeKind { get; set; }
 

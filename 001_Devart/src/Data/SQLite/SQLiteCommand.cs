@@ -11,6 +11,16 @@ namespace Devart.Data.SQLite {
     public SQLiteCommand() {
     }
 
+    /// <summary>
+    /// The types the provider reads the result's columns as, when it knows them.
+    /// </summary>
+    internal Type[] ResultTypes { get; set; }
+
+    protected override System.Data.Common.DbDataReader ExecuteDbDataReader(CommandBehavior behavior) {
+      SqliteDataReader reader = ExecuteReader(behavior);
+      return ResultTypes == null ? (System.Data.Common.DbDataReader)reader : new SQLiteDataReader(reader, ResultTypes);
+    }
+
     public override SqliteDataReader ExecuteReader(CommandBehavior behavior) {
       SQLiteConnection connection = Connection as SQLiteConnection;
       bool binaryGuid = connection == null || connection.BinaryGuid;
@@ -29,7 +39,8 @@ namespace Devart.Data.SQLite {
         CommandTimeout = CommandTimeout,
         Connection = Connection,
         Transaction = Transaction,
-        UpdatedRowSource = UpdatedRowSource
+        UpdatedRowSource = UpdatedRowSource,
+        ResultTypes = ResultTypes
       };
       foreach (SqliteParameter parameter in Parameters)
         clone.Parameters.Add((SqliteParameter)((ICloneable)parameter).Clone());

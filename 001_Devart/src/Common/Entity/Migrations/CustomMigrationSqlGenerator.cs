@@ -134,7 +134,7 @@ namespace Devart.Common.Entity.Migrations
       // call stack includes ScriptUpdateRunner. Everywhere else it is reported through
       // BatchTerminator.
       bool presetBatchTerminator = false;
-      if (HostDetector.CurrentHost == ExecutionMode.VisualStudio)
+      if (HostDetector.CurrentHost() == ExecutionMode.VisualStudio)
       {
         presetBatchTerminator = Environment.StackTrace.Contains("ScriptUpdateRunner");
       }
@@ -166,8 +166,8 @@ namespace Devart.Common.Entity.Migrations
         {
           migrationStatement.BatchTerminator = sender.StatementTerminator;
         }
-        // Every statement runs inside the migration transaction.
-        migrationStatement.SuppressTransaction = false;
+        // A statement runs inside the migration transaction unless its operation asked otherwise.
+        migrationStatement.SuppressTransaction = writer.SuppressTransaction;
 
         AddMigrationStatement(migrationStatements, migrationStatement);
       }

@@ -27,7 +27,7 @@ namespace Devart.Common.Entity.Migrations
 
     protected abstract DbActionFactoryBase CreateOperationFactory();
 
-    protected abstract IdentifierLengthValidator CreateFragmentCollector();
+    protected abstract ActionVisitor CreateFragmentCollector();
 
     protected abstract System.Data.Common.CommandTrees.CommandTreeTranslatorBase CreateCommandTreeFactory();
 
@@ -175,14 +175,14 @@ namespace Devart.Common.Entity.Migrations
         case OperationKind.AddForeignKeyOperation:
           // Foreign key operations produce no statement at all when this configuration check
           // fails. Add and drop are gated the same way, so they stay symmetric.
-          if (!DbConfiguration2.ConfigOptions.c().a())
+          if (!DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements)
           {
             return;
           }
           addOperation = this.GenerateAddForeignKey((System.Data.Entity.Migrations.Model.AddForeignKeyOperation)migrationOperation);
           break;
         case OperationKind.DropForeignKeyOperation:
-          if (!DbConfiguration2.ConfigOptions.c().a())
+          if (!DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements)
           {
             return;
           }
@@ -312,15 +312,15 @@ namespace Devart.Common.Entity.Migrations
 
     protected virtual DbActionBase GenerateMoveTable(System.Data.Entity.Migrations.Model.MoveTableOperation operation)
     {
-      if (DbConfiguration2.NamingOptions.a())
+      if (DbConfiguration2.NamingOptions.AllowNull)
       {
         return null;
       }
-      if (DbConfiguration2.NamingOptions.b() && operation.NewSchema == MigrationHistoryConfig.DefaultSchema)
+      if (DbConfiguration2.NamingOptions.AllowDefault && operation.NewSchema == MigrationHistoryConfig.DefaultSchema)
       {
         return null;
       }
-      if (DbConfiguration2.NamingOptions.b() && operation.Name == MigrationHistoryConfig.DefaultSchemaPrefix + MigrationHistoryConfig.HistoryTableName)
+      if (DbConfiguration2.NamingOptions.AllowDefault && operation.Name == MigrationHistoryConfig.DefaultSchemaPrefix + MigrationHistoryConfig.HistoryTableName)
       {
         return null;
       }
@@ -339,8 +339,8 @@ namespace Devart.Common.Entity.Migrations
       string str = operation.NewName;
       // Both the old and the new name are schema-qualified and quoted. The history-table
       // substitution in ResolveNameCore is not applied to renames.
-      renameTable.b(this.MigrationOperationKinds(name));
-      renameTable.c(this.MigrationOperationKinds(str));
+      renameTable.TableName = this.MigrationOperationKinds(name);
+      renameTable.RelatedTableName = this.MigrationOperationKinds(str);
       return renameTable;
     }
 
@@ -367,8 +367,8 @@ namespace Devart.Common.Entity.Migrations
       string table = operation.Table;
       // Passing null as the store means only the qualified name is produced. No name parts are
       // recorded.
-      addColumn.a(this.ResolveName(table, null));
-      addColumn.b(this.BuildColumnDefinition(this.GetAddedColumn(operation), false, false, true, false));
+      addColumn.TableName = this.ResolveName(table, null);
+      addColumn.Column = (this.BuildColumnDefinition(this.GetAddedColumn(operation), false, false, true, false));
       return addColumn;
     }
 
@@ -380,8 +380,8 @@ namespace Devart.Common.Entity.Migrations
     {
       RenameColumnAction alterColumn = this.OperationFactory.GetSchemaAction();
       string table = operation.Table;
-      alterColumn.a(this.ResolveName(table, null));
-      alterColumn.b(this.BuildColumnDefinition(this.GetAlteredColumn(operation), false, false, false, true));
+      alterColumn.TableName = this.ResolveName(table, null);
+      alterColumn.Column = (this.BuildColumnDefinition(this.GetAlteredColumn(operation), false, false, false, true));
       return alterColumn;
     }
 
@@ -407,8 +407,8 @@ namespace Devart.Common.Entity.Migrations
       SetSchemaAction renameColumn = this.OperationFactory.GetTableAction();
       string table = operation.Table;
       renameColumn.SchemaName = this.MigrationOperationKinds(table);
-      renameColumn.b(this.QuoteIdentifier(operation.Name));
-      renameColumn.c(this.QuoteIdentifier(operation.NewName));
+      renameColumn.ColumnName = this.QuoteIdentifier(operation.Name);
+      renameColumn.NewColumnName = this.QuoteIdentifier(operation.NewName);
       return renameColumn;
     }
 
@@ -599,8 +599,8 @@ namespace Devart.Common.Entity.Migrations
       // never inserts the table name here.
       bool hasDefaultName = false;
       renameIndex.NewName = this.MigrationOperationKinds(table);
-      renameIndex.b(this.ResolveIndexName(operation.Name, table, hasDefaultName, false));
-      renameIndex.c(this.ResolveIndexName(operation.NewName, table, hasDefaultName, false));
+      renameIndex.IndexName = this.ResolveIndexName(operation.Name, table, hasDefaultName, false);
+      renameIndex.NewIndexName = this.ResolveIndexName(operation.NewName, table, hasDefaultName, false);
       return renameIndex;
     }
 
@@ -619,7 +619,7 @@ namespace Devart.Common.Entity.Migrations
       string schema;
       string str1;
       string qualifiedName = this.QualifyName(name, out schema, out str1);
-      if (hasDefaultName && DbConfiguration2.TraceOptions.c())
+      if (hasDefaultName && DbConfiguration2.TraceOptions.GenerateForeignKeys)
       {
         string str2;
         string str3;
@@ -643,7 +643,7 @@ namespace Devart.Common.Entity.Migrations
         else
           throw new System.InvalidOperationException("Unexpected default index name");
       }
-      if (DbConfiguration2.TraceOptions.a())
+      if (DbConfiguration2.TraceOptions.GenerateDrops)
       {
         string str2;
         string str3;
@@ -717,7 +717,7 @@ namespace Devart.Common.Entity.Migrations
       // A default key name built from a schema-qualified table has the "schema." text removed. For
       // example, "PK_dbo.Orders" becomes "PK_Orders". This happens only when the table name
       // contains a dot.
-      if (operation.HasDefaultName && DbConfiguration2.TraceOptions.b() && Enumerable.Contains<char>((System.Collections.Generic.IEnumerable<char>)operation.Table, '.') && name.Contains(operation.Table))
+      if (operation.HasDefaultName && DbConfiguration2.TraceOptions.GenerateIndexes && Enumerable.Contains<char>((System.Collections.Generic.IEnumerable<char>)operation.Table, '.') && name.Contains(operation.Table))
       {
         name = this.StripSchema(operation.Table, name);
       }
@@ -789,7 +789,7 @@ namespace Devart.Common.Entity.Migrations
     private string GetForeignKeyName(System.Data.Entity.Migrations.Model.ForeignKeyOperation operation)
     {
       string name = operation.Name;
-      if (operation.HasDefaultName && DbConfiguration2.TraceOptions.b())
+      if (operation.HasDefaultName && DbConfiguration2.TraceOptions.GenerateIndexes)
       {
         // Both the dependent and the principal table's "schema." text are stripped from a default
         // foreign key name. For example, "FK_dbo.Orders_dbo.Customers_Id" becomes
@@ -814,10 +814,10 @@ namespace Devart.Common.Entity.Migrations
     protected virtual DbActionBase GenerateSql(System.Data.Entity.Migrations.Model.SqlOperation operation)
     {
       ParameterAction sqlCommand = this.OperationFactory.GetParameterAction();
-      sqlCommand.a(operation.Sql);
+      sqlCommand.Sql = operation.Sql;
       // The same call name is used for the SQL text and for the suppress-transaction flag. They
       // are different overloads, and both are needed.
-      sqlCommand.a(operation.SuppressTransaction);
+      sqlCommand.SuppressTransaction = operation.SuppressTransaction;
       return sqlCommand;
     }
 
@@ -1046,7 +1046,7 @@ namespace Devart.Common.Entity.Migrations
       // support. Otherwise null is passed, and AppendInsertStatement omits those columns.
       this.AppendInsertStatement(insertSqlBuilder, this.GetTableName(operation.Preamble), this.TypeMapper.FormatString(operation.Postamble, this.DefaultStringLength), !this.LegacyTypeSupport ? null : this.TypeMapper.FormatDateTime((object)this.GetCreatedOn(operation), this.CreatedOnLength), !this.ModernTypeSupport ? null : this.TypeMapper.FormatString(this.GetProductVersion(operation), this.ContextKeyLength), this.TypeMapper.FormatBinary(operation.Fingerprint, this.ModelLength), this.TypeMapper.FormatString(operation.Header, this.ProductVersionLength), true, operation.BeginStatement, operation.EndStatement, operation.Terminator, operation.Footer, operation.Trailer);
       ParameterAction insertCommand = this.OperationFactory.GetParameterAction();
-      insertCommand.a(insertSqlBuilder.ToString());
+      insertCommand.Sql = insertSqlBuilder.ToString();
       return insertCommand;
     }
 
@@ -1134,7 +1134,7 @@ namespace Devart.Common.Entity.Migrations
         deleteSqlBuilder.Append(this.TypeMapper.FormatString(this.GetDeleteContextKey(operation), this.ContextKeyLength));
       }
       ParameterAction deleteCommand = this.OperationFactory.GetParameterAction();
-      deleteCommand.a(deleteSqlBuilder.ToString());
+      deleteCommand.Sql = deleteSqlBuilder.ToString();
       return deleteCommand;
     }
 
@@ -1173,7 +1173,7 @@ namespace Devart.Common.Entity.Migrations
       this.SplitSchemaAndName(name, out schema, out tableName);
       // At design time, with this naming option set, the history table's name is replaced by
       // HistoryTablePrefix before quoting.
-      if (isSource && DbConfiguration2.NamingOptions.c() && MigrationHistoryConfig.IsDesignTime && tableName == MigrationHistoryConfig.HistoryTableName)
+      if (isSource && DbConfiguration2.NamingOptions.AllowIdentity && MigrationHistoryConfig.IsDesignTime && tableName == MigrationHistoryConfig.HistoryTableName)
       {
         tableName = MigrationHistoryConfig.HistoryTablePrefix;
       }
@@ -1182,9 +1182,9 @@ namespace Devart.Common.Entity.Migrations
       {
         // The store receives the quoted schema (null when there is none), the raw schema part and
         // the table part, in that order.
-        store.a(quotedSchema);
-        store.b(schema);
-        store.c(tableName);
+        store.SchemaName = quotedSchema;
+        store.UnquotedSchemaName = schema;
+        store.UnquotedObjectName = tableName;
       }
       return qualifiedName;
     }
@@ -1231,7 +1231,7 @@ namespace Devart.Common.Entity.Migrations
       this.SplitMultiPartName(name, out schema, out name1);
       // The schema is dropped entirely under this naming option, or when it equals the default
       // schema and the second option is set. Either way, callers then emit an unqualified name.
-      if (DbConfiguration2.NamingOptions.a() || DbConfiguration2.NamingOptions.b() && schema == MigrationHistoryConfig.DefaultSchema)
+      if (DbConfiguration2.NamingOptions.AllowNull || DbConfiguration2.NamingOptions.AllowDefault && schema == MigrationHistoryConfig.DefaultSchema)
       {
         schema = null;
       }
@@ -1281,7 +1281,7 @@ namespace Devart.Common.Entity.Migrations
     protected string TruncateIdentifier(string prefix, string name, int sizeOrNull)
     {
       // When truncation is disabled, the name is returned unchanged, whatever its length.
-      if (DbConfiguration2.TraceOptions.d())
+      if (DbConfiguration2.TraceOptions.GenerateComments)
         return IdentifierTruncator.a(prefix, name, sizeOrNull);
       else
         return name;
@@ -1307,7 +1307,7 @@ namespace Devart.Common.Entity.Migrations
 
     protected DbActionFactoryBase OperationFactory { get; private set; }
 
-    protected IdentifierLengthValidator FragmentCollector { get; private set; }
+    protected ActionVisitor FragmentCollector { get; private set; }
 
     protected string ProviderManifestVersion
     {

@@ -995,14 +995,11 @@ namespace Devart.Data.SQLite.Entity
     }
 
     /// <summary>
-    /// This pair maps to the store function group_concatt under the method name GroupConcatt,
-    /// unlike the other concatenation overloads. In this class, Int64 and Int64? sequences reach
-    /// concatenation only through these two methods. The string in the attribute decides which SQL
-    /// function a query asks for, so changing it or the method name changes what existing queries
-    /// call.
+    /// Concatenates Int64 values. The string in the attribute decides which SQL function a query
+    /// asks for.
     /// </summary>
-    [DbFunction("Devart.Data.SQLite", "group_concatt")]
-    public static String GroupConcatt(IEnumerable<Int64> arg)
+    [DbFunction("Devart.Data.SQLite", "group_concat")]
+    public static String GroupConcat(IEnumerable<Int64> arg)
     {
       ObjectQuery<String> source = arg as ObjectQuery<String>;
       if ((arg is ObjectQuery<String>))
@@ -1011,11 +1008,11 @@ namespace Devart.Data.SQLite.Entity
       throw NotSupportedException();
     }
     /// <summary>
-    /// This is the nullable twin of GroupConcatt above and maps to the same store name,
-    /// group_concatt.
+    /// This is the nullable twin of the Int64 overload above and maps to the same store name,
+    /// group_concat.
     /// </summary>
-    [DbFunction("Devart.Data.SQLite", "group_concatt")]
-    public static String GroupConcatt(IEnumerable<Int64?> arg)
+    [DbFunction("Devart.Data.SQLite", "group_concat")]
+    public static String GroupConcat(IEnumerable<Int64?> arg)
     {
       ObjectQuery<String> source = arg as ObjectQuery<String>;
       if ((arg is ObjectQuery<String>))

@@ -1,4 +1,3 @@
-using System.Data.Common;
 using Devart.Common.Entity;
 
 namespace Devart.Data.SQLite.Entity

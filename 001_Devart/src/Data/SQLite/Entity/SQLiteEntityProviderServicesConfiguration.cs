@@ -11,6 +11,8 @@ namespace Devart.Data.SQLite.Entity
     public SQLiteEntityProviderServicesConfiguration()
       : base()
     {
+      // EF finds the provider of a connection through its factory.
+      SetProviderFactory(InvariantName, SQLiteProviderFactory.Instance);
     }
 
     public override string InvariantName

@@ -292,6 +292,14 @@ namespace Devart.Data.SQLite.Entity
       return builder.ToString();
     }
 
+    /// <summary>
+    /// Written as text in the form that parameters store, with the offset: '2024-01-01 10:00:00+02:00'.
+    /// </summary>
+    internal override string FormatDateTimeOffset(object value, int typeModifier)
+    {
+      return this.FormatStringLiteral(((DateTimeOffset)value).ToString("yyyy-MM-dd HH:mm:ss.FFFFFFFzzz", CultureInfo.InvariantCulture));
+    }
+
     internal override string FormatBinary(object value, int typeModifier)
     {
       StringBuilder builder = new StringBuilder();

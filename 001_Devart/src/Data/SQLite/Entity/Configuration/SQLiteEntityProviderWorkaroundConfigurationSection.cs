@@ -11,8 +11,14 @@ namespace Devart.Data.SQLite.Entity.Configuration
   {
     public SQLiteEntityProviderWorkaroundConfigurationSection()
     {
+    }
+
+    protected override void Reset(ConfigurationElement parentElement)
+    {
+      base.Reset(parentElement);
       // Seeds the element from the current runtime settings, so attributes missing from the file
       // keep the runtime values.
+      // Seeding here, after the reset that precedes reading the file, keeps the values.
       CopyValues(SQLiteEntityProviderConfig.Instance.Workarounds, this);
     }
 

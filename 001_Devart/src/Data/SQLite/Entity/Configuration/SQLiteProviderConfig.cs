@@ -86,8 +86,14 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public SQLiteEntityProviderColumnConfigurationElement()
     {
+    }
+
+    protected override void Reset(ConfigurationElement parentElement)
+    {
+      base.Reset(parentElement);
       // Seeds the element from the current runtime settings. Attributes missing from the config
       // file then keep the runtime values instead of falling back to type defaults.
+      // Seeding here, after the reset that precedes reading the file, keeps the values.
       CopyValues(SQLiteEntityProviderConfig.Instance.DatabaseScript.Column, this);
     }
 

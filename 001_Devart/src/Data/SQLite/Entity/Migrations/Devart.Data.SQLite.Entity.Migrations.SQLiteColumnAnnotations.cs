@@ -50,12 +50,12 @@ namespace Devart.Data.SQLite.Entity.Migrations
 
       AnnotationValues value;
       if (columnModel.Annotations.TryGetValue("Collation", out value))
-        column.StringCollation((SQLiteCollation)value.NewValue);
+        column.StringCollation = (SQLiteCollation)value.NewValue;
       if (columnModel.Annotations.TryGetValue("CustomCollationName", out value))
-        column.CustomCollationName((string)value.NewValue);
+        column.CustomCollationName = (string)value.NewValue;
 
       if (columnModel.Annotations.TryGetValue("DefaultValue", out value))
-        column.DataType((string)value.NewValue);
+        column.DataType = (string)value.NewValue;
     }
 
     #endregion

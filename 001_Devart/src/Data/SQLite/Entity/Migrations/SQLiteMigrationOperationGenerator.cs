@@ -36,7 +36,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
       if (isIntegerRowId)
         table.Schema = null;
 			// Table type and FTS tokenizer come from the operation's configuration and are set
-			// before Create() is evaluated.
+			// before the table type is tested.
 			SQLiteCreateTableConfiguration sqliteCreateTableConfiguration = SQLiteCreateTableConfigurationBuilder.BuildConfiguration(operation);
       table.TableType = sqliteCreateTableConfiguration.TableType;
       table.FtsTokenizer = sqliteCreateTableConfiguration.FtsTokenizer;
@@ -44,7 +44,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
       // Iterates backwards so removing a column does not shift the indexes still to be visited.
       // Columns named "rowid", or named like the table's CatalogName, are dropped without regard
       // to case.
-      if ((int)table.Create() != 0)
+      if (table.TableType != SQLiteTableType.Ordinary)
       {
         for (int i = table.Columns.Count - 1; i >= 0; i--)
         {
@@ -99,22 +99,19 @@ namespace Devart.Data.SQLite.Entity.Migrations
 
     protected override void OnGenerationCompleted()
     {
-      // Merging runs only when MergeActions is on, and the order matters. Foreign keys folded into
-      // new tables are removed from Statements first, so RecreateAlteredForeignKeys only sees keys
-      // that target existing tables. RemoveRenameColumnStatement runs in every case.
-      if (DbConfiguration2.ConfigOptions.DatabaseScript.MergeActions)
-      {
-        CreateMigrationAssociations();
-        RecreateAlteredForeignKeys();
-        RemoveDropColumnsOfDroppedTables();
-      }
+      // SQLite cannot add a constraint to an existing table, so merging always runs, and the order
+      // matters. Foreign keys folded into new tables are removed from Statements first, so
+      // RecreateAlteredForeignKeys only sees keys that target existing tables.
+      CreateMigrationAssociations();
+      RecreateAlteredForeignKeys();
+      RemoveDropColumnsOfDroppedTables();
 
       RemoveRenameColumnStatement();
     }
 
     private void CreateMigrationAssociations()
     {
-      var createTableActions = Statements.Where(o => o.ActionType == ActionKind.Create).ToList();
+      var createTableActions = Statements.OfType<TableAction2>().ToList();
       // Every Create action is cast to TableAction2, so any other Create action type throws
       // InvalidCastException here.
       foreach (TableAction2 createTableAction in createTableActions)
@@ -165,13 +162,13 @@ namespace Devart.Data.SQLite.Entity.Migrations
 
     private void RemoveDropColumnsOfDroppedTables()
     {
-      var dropTableActions = Statements.Where(o => o.ActionType == ActionKind.Drop).ToList();
+      var dropTableActions = Statements.OfType<DropTableAction>().ToList();
       foreach (DropTableAction dropTableAction in dropTableActions)
       {
         // The drop action's ActionName is compared as the table name. Column drops on that table
         // are removed, because the whole table goes away.
         string tableName = dropTableAction.ActionName;
-        var dropColumnActions = Statements.OfType<DropColumnAction>().Where(o => o.TableName == tableName).ToList();
+        var dropColumnActions = Statements.OfType<DropColumnAction>().Where(o => o.ColumnName == tableName).ToList();
         if (dropColumnActions.Count > 0)
           Statements.RemoveAll(o => dropColumnActions.Contains<DbActionBase>(o));
       }
@@ -182,12 +179,12 @@ namespace Devart.Data.SQLite.Entity.Migrations
       // SingleOrDefault throws if more than one matching alter action exists. With the prefix
       // option on, the table name must equal the prefix itself, not just contain it.
       var alterColumn = Statements.OfType<AlterColumnAction>().Where(o =>
-        (DbConfiguration2.NamingOptions.UseHistoryTablePrefix && o.TableName == MigrationHistoryConfig.HistoryTablePrefix || !DbConfiguration2.NamingOptions.UseHistoryTablePrefix && o.TableName == MigrationHistoryConfig.HistoryTableName) && o.ColumnName == MigrationHistoryConfig.CreatedOnColumn
+        (DbConfiguration2.NamingOptions.AllowIdentity && o.ColumnName == MigrationHistoryConfig.HistoryTablePrefix || !DbConfiguration2.NamingOptions.AllowIdentity && o.ColumnName == MigrationHistoryConfig.HistoryTableName) && o.ActionName == MigrationHistoryConfig.CreatedOnColumn
         ).SingleOrDefault();
       if (alterColumn == null)
         return false;
 
-      tableName = alterColumn.TableName;
+      tableName = alterColumn.ColumnName;
       // The index is read before removal, so the caller can insert replacement statements at the
       // removed action's position.
       index = Statements.IndexOf(alterColumn);
@@ -200,14 +197,14 @@ namespace Devart.Data.SQLite.Entity.Migrations
       // Unlike the other checks, the history table name only needs to contain the prefix or name
       // here.
       var renameColumn = Statements.OfType<RenameColumnAction>().Where(o =>
-        o.Column.Name == MigrationHistoryConfig.MigrationIdColumn && (DbConfiguration2.NamingOptions.UseHistoryTablePrefix && o.TableName.Contains(MigrationHistoryConfig.HistoryTablePrefix) || !DbConfiguration2.NamingOptions.UseHistoryTablePrefix && o.TableName.Contains(MigrationHistoryConfig.HistoryTableName))
+        o.Column.Name == MigrationHistoryConfig.MigrationIdColumn && (DbConfiguration2.NamingOptions.AllowIdentity && o.TableName.Contains(MigrationHistoryConfig.HistoryTablePrefix) || !DbConfiguration2.NamingOptions.AllowIdentity && o.TableName.Contains(MigrationHistoryConfig.HistoryTableName))
         ).SingleOrDefault();
       if (renameColumn == null)
         return false;
 
       tableName = renameColumn.TableName;
       var dropIndex = Statements.OfType<DropIndexAction2>().Where(
-        o => o.TableName == renameColumn.TableName
+        o => o.ColumnName == renameColumn.TableName
         ).SingleOrDefault();
       var addPrimaryKey = Statements.OfType<AddPrimaryKeyAction>().Where(
         o => o.PrimaryKey.TableName == renameColumn.TableName
@@ -229,7 +226,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
     private bool PostprocessRenameColumnCondition(ref int index, ref string tableName)
     {
       var renameColumnCondition = Statements.OfType<RenameColumnAction>().Where(o =>
-        (DbConfiguration2.NamingOptions.UseHistoryTablePrefix && o.TableName == MigrationHistoryConfig.HistoryTablePrefix || !DbConfiguration2.NamingOptions.UseHistoryTablePrefix && o.TableName == MigrationHistoryConfig.HistoryTableName) && o.Column.Name == MigrationHistoryConfig.MigrationIdColumn
+        (DbConfiguration2.NamingOptions.AllowIdentity && o.TableName == MigrationHistoryConfig.HistoryTablePrefix || !DbConfiguration2.NamingOptions.AllowIdentity && o.TableName == MigrationHistoryConfig.HistoryTableName) && o.Column.Name == MigrationHistoryConfig.MigrationIdColumn
         ).SingleOrDefault();
       if (renameColumnCondition == null)
         return false;
@@ -253,7 +250,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
 
     protected override DbProviderManifestAdapter CreateProviderTypes()
     {
-      return new SQLiteProviderManifestAdapter(VersionInfo);
+      return new t(VersionInfo);
     }
 
     protected override LiteralFormatter CreateTypeMapper()
@@ -276,7 +273,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
       return SQLiteActionFactory.Instance;
     }
 
-    protected override IdentifierLengthValidator CreateFragmentCollector()
+    protected override ActionVisitor CreateFragmentCollector()
     {
       return null;
     }
@@ -286,12 +283,12 @@ namespace Devart.Data.SQLite.Entity.Migrations
       return new CommandTreeConverter(ProviderTypes);
     }
 
-    protected override DbExpressionBuilder CreateExpressionTranslator()
+    protected override ExpressionTranslator CreateExpressionTranslator()
     {
       return new SQLiteDbExpressionBuilder(VersionInfo);
     }
 
-		protected override InsertBulkDefaultGenerator BuildModificationCommand(StringBuilder oLocalBuilder, EntityProtoFacade bulkProto, bool forceDefaultParam)
+		protected override CommandBuilderResult BuildModificationCommand(StringBuilder oLocalBuilder, DmlCommandBase bulkProto, bool forceDefaultParam)
 		{
 			return new SQLiteInsertBulkDefaultGenerator(oLocalBuilder, bulkProto, forceDefaultParam, VersionInfo);
 		}

@@ -74,7 +74,7 @@ namespace System.Data.Common.CommandTrees
       // This finishing step runs after the command is created and before its remaining part is
       // attached.
       context.i();
-      result.a(context.e());
+      result.SetQueryExpression(context.e());
     }
 
     private CommandTreeBase ConvertInsertTree(DbInsertCommandTree tree)
@@ -116,7 +116,7 @@ namespace System.Data.Common.CommandTrees
         tree.ResultType == null ? null : context.a(tree.ResultType));
     }
 
-    protected virtual QueryCommandTree CreateCommand(SqlExpression rootExpression, List<SetClause> parameters)
+    protected virtual QueryCommandTree CreateCommand(QueryExpression rootExpression, List<FunctionParameter> parameters)
     {
       return new QueryCommandTree(rootExpression, parameters);
     }

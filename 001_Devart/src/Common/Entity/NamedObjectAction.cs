@@ -3,11 +3,11 @@ namespace Devart.Common.Entity
   /// <summary>
   /// Base for actions identified by a single name, which is null until set.
   /// </summary>
-  internal abstract class NamedAction : DbActionBase
+  internal abstract class NamedObjectAction : DbActionBase
   {
     private string _name;
 
-    public NamedAction(ActionKind actionId)
+    public NamedObjectAction(ActionKind actionId)
       : base(actionId)
     {
     }
