@@ -5,6 +5,7 @@ namespace Devart.Data.SQLite {
 
   public class SQLiteParameter : Devart.Common.DbParameterBase, ICloneable {
     private SQLiteType? sqliteType;
+    private bool sizeSet;
 
     public SQLiteParameter() {
     }
@@ -12,6 +13,17 @@ namespace Devart.Data.SQLite {
     public SQLiteParameter(string parameterName, object value) {
       ParameterName = parameterName;
       Value = value;
+    }
+
+    /// <summary>
+    /// The size that text and blob values are cut to; unless set, the size of the value.
+    /// </summary>
+    public override int Size {
+      get { return base.Size; }
+      set {
+        base.Size = value;
+        sizeSet = true;
+      }
     }
 
     /// <summary>
@@ -56,7 +68,8 @@ namespace Devart.Data.SQLite {
       clone.DbType = DbType;
       clone.sqliteType = sqliteType;
       clone.Direction = Direction;
-      clone.Size = Size;
+      if (sizeSet)
+        clone.Size = Size;
       clone.Precision = Precision;
       clone.Scale = Scale;
       clone.IsNullable = IsNullable;

@@ -61,6 +61,8 @@ namespace Devart.Data.SQLite.Entity.Migrations
     {
 			CreateIndexAction addColumnAction = (CreateIndexAction)base.GenerateAddColumn(operation);
       AddSQLiteAnnotationsToColumn((SQLiteColumn)addColumnAction.Column, operation);
+      // The column's annotations win over the operation's arguments, as they do in CREATE TABLE.
+      SQLiteColumnAnnotations.ApplyAnnotations((SQLiteColumn)addColumnAction.Column, operation.Column);
       return addColumnAction;
     }
 
