@@ -43,7 +43,7 @@ namespace Devart.Common.Entity.Migrations
 		{
 			// When this option is off, the sequence is passed through untouched and no operation
 			// is inspected or dropped.
-			if (DbConfiguration2.NamingOptions().ShouldLogQueries())
+			if (DbConfiguration2.NamingOptions.AllowDefault)
 				return RewriteOperationSequence(operations);
 
 			return operations;
@@ -105,11 +105,11 @@ namespace Devart.Common.Entity.Migrations
 				case OperationKind.AddForeignKeyOperation:
 					// Both adding and dropping foreign keys are omitted together under the same
 					// option, so Up and Down stay symmetric.
-					if (!DbConfiguration2.ConfigOptions().c().a())
+					if (!DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements)
 						return null;
 					return Rewrite((AddForeignKeyOperation) operation);
 				case OperationKind.DropForeignKeyOperation:
-					if (!DbConfiguration2.ConfigOptions().c().a())
+					if (!DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements)
 						return null;
 					return Rewrite((DropForeignKeyOperation) operation);
 				case OperationKind.SqlOperation:
@@ -132,7 +132,7 @@ namespace Devart.Common.Entity.Migrations
 				return operation;
 			// Columns and primary key are copied onto the new operation because the constructor
 			// takes only the name, annotations and arguments.
-			var createTableOperation = new CreateTableOperation(RemoveDboSchema(operation.Name), operation.Annotations, operation.AnonymousArguments);
+			var createTableOperation = CopyArguments(new CreateTableOperation(RemoveDboSchema(operation.Name), operation.Annotations, null), operation);
 			foreach (var addColumnOperation in operation.Columns)
 				createTableOperation.Columns.Add(addColumnOperation);
 			if (operation.PrimaryKey != null)
@@ -145,8 +145,8 @@ namespace Devart.Common.Entity.Migrations
 			if (!HasDboSchema(operation.Name))
 				return operation;
 			// The inverse is passed on unchanged, so it still carries the original "dbo." name.
-			return new DropTableOperation(RemoveDboSchema(operation.Name), operation.RemovedAnnotations, operation.RemovedColumnAnnotations,
-				(CreateTableOperation) operation.Inverse, operation.AnonymousArguments);
+			return CopyArguments(new DropTableOperation(RemoveDboSchema(operation.Name), operation.RemovedAnnotations, operation.RemovedColumnAnnotations,
+				(CreateTableOperation) operation.Inverse, null), operation);
 		}
 
 		protected MigrationOperation RewriteMoveTable(MoveTableOperation operation)
@@ -160,14 +160,14 @@ namespace Devart.Common.Entity.Migrations
 			// RemoveDboSchema, which leaves an unprefixed name as it is.
 			if (!HasDboSchema(operation.Name) && !HasDboSchema(operation.NewName))
 				return operation;
-			return new RenameTableOperation(RemoveDboSchema(operation.Name), RemoveDboSchema(operation.NewName), operation.AnonymousArguments);
+			return CopyArguments(new RenameTableOperation(RemoveDboSchema(operation.Name), RemoveDboSchema(operation.NewName), null), operation);
 		}
 
 		private MigrationOperation Rewrite(AlterTableOperation operation)
 		{
 			if (!HasDboSchema(operation.Name))
 				return operation;
-			var alterTableOperation = new AlterTableOperation(RemoveDboSchema(operation.Name), operation.Annotations, operation.AnonymousArguments);
+			var alterTableOperation = CopyArguments(new AlterTableOperation(RemoveDboSchema(operation.Name), operation.Annotations, null), operation);
 			foreach (var alterColumnOperation in operation.Columns)
 				alterTableOperation.Columns.Add(alterColumnOperation);
 			return alterTableOperation;
@@ -177,29 +177,28 @@ namespace Devart.Common.Entity.Migrations
 		{
 			if (!HasDboSchema(operation.Table))
 				return operation;
-			return new AddColumnOperation(RemoveDboSchema(operation.Table), operation.Column, operation.AnonymousArguments);
+			return CopyArguments(new AddColumnOperation(RemoveDboSchema(operation.Table), operation.Column, null), operation);
 		}
 
 		private MigrationOperation Rewrite(AlterColumnOperation operation)
 		{
 			if (!HasDboSchema(operation.Table))
 				return operation;
-			return new AlterColumnOperation(RemoveDboSchema(operation.Table), operation.Column, operation.IsDestructiveChange, operation.AnonymousArguments);
+			return CopyArguments(new AlterColumnOperation(RemoveDboSchema(operation.Table), operation.Column, operation.IsDestructiveChange, null), operation);
 		}
 
 		private MigrationOperation Rewrite(DropColumnOperation operation)
 		{
 			if (!HasDboSchema(operation.Table))
 				return operation;
-			return new DropColumnOperation(RemoveDboSchema(operation.Table), operation.Name, operation.RemovedAnnotations, (AddColumnOperation) operation.Inverse,
-				operation.AnonymousArguments);
+			return CopyArguments(new DropColumnOperation(RemoveDboSchema(operation.Table), operation.Name, operation.RemovedAnnotations, (AddColumnOperation) operation.Inverse, null), operation);
 		}
 
 		private MigrationOperation Rewrite(RenameColumnOperation operation)
 		{
 			if (!HasDboSchema(operation.Table))
 				return operation;
-			return new RenameColumnOperation(RemoveDboSchema(operation.Table), operation.Name, operation.NewName, operation.AnonymousArguments);
+			return CopyArguments(new RenameColumnOperation(RemoveDboSchema(operation.Table), operation.Name, operation.NewName, null), operation);
 		}
 
 		private MigrationOperation Rewrite(CreateIndexOperation operation)
@@ -222,7 +221,7 @@ namespace Devart.Common.Entity.Migrations
 		{
 			if (!HasDboSchema(operation.Table))
 				return operation;
-			return new RenameIndexOperation(RemoveDboSchema(operation.Table), operation.Name, operation.NewName, operation.AnonymousArguments);
+			return CopyArguments(new RenameIndexOperation(RemoveDboSchema(operation.Table), operation.Name, operation.NewName, null), operation);
 		}
 
 		private MigrationOperation Rewrite(AddPrimaryKeyOperation operation)
@@ -262,15 +261,26 @@ namespace Devart.Common.Entity.Migrations
 			return operation;
 		}
 
+		/// <summary>
+		/// Copies the anonymous arguments of an operation to its rewritten copy. They are given as
+		/// entries, since an argument object would be read by its properties.
+		/// </summary>
+		private static T CopyArguments<T>(T target, MigrationOperation source) where T : MigrationOperation
+		{
+			foreach (KeyValuePair<string, object> argument in source.AnonymousArguments)
+				target.AnonymousArguments[argument.Key] = argument.Value;
+			return target;
+		}
+
 		private static bool HasDboSchema(string name)
 		{
 			// Only a leading "dbo." counts, e.g. "dbo.Orders" but not "sales.dbo.Orders".
-			return DbConfiguration2.NamingOptions().ShouldLogQueries() && name != null && name.StartsWith("dbo.");
+			return DbConfiguration2.NamingOptions.AllowDefault && name != null && name.StartsWith("dbo.");
 		}
 
 		private static string RemoveDboSchema(string name)
 		{
-			if (DbConfiguration2.NamingOptions().ShouldLogQueries() && name != null)
+			if (DbConfiguration2.NamingOptions.AllowDefault && name != null)
 				return name.Replace("dbo.", string.Empty);
 			return name;
 		}
