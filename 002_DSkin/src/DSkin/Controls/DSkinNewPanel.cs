@@ -97,6 +97,7 @@ namespace DSkin.Controls
                     innerDuiControl = new DuiControl(this);
                     innerDuiControl.Paint += new EventHandler<PaintEventArgs>(innerDuiControl_Paint);
                     innerDuiControl.BackgroundImageChanged += new EventHandler(innerDuiControl_BackgroundImageChanged);
+                    innerDuiControl.containerSizeChangedHandler += new EventHandler(innerDuiControl_ContainerSizeChanged);
                 }
                 return innerDuiControl;
             }
@@ -333,6 +334,7 @@ namespace DSkin.Controls
                 // Exceptions while drawing are swallowed, so one failed frame leaves the area
                 // unpainted instead of crashing the UI thread.
                 control.DrawToBitmap(g, g.ClipBounds);
+                OnLayeredPaint(new PaintEventArgs(g, invalidateRect));
             }
             catch
             {
@@ -366,6 +368,7 @@ namespace DSkin.Controls
         public void Invalidate(Rectangle rect)
         {
             base.Invalidate(rect);
+            OnLayeredInvalidated(new InvalidateEventArgs(rect));
         }
 
 
@@ -379,9 +382,9 @@ namespace DSkin.Controls
         {
             if (!this.DesignMode)
             {
-                // Painting is driven by the inner element; nothing is drawn through the Graphics
-                // passed in.
-                DuiControl.action_03_VerifyDirty();
+                // The inner element draws into the Graphics of this paint, which validates the
+                // area painted.
+                PaintControl(e.Graphics, e.ClipRectangle);
             }
         }
         /// <summary>
@@ -396,6 +399,10 @@ namespace DSkin.Controls
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
+            // A child anchored to the right or bottom keeps its margins to the panel's edges.
+            Control c = e.Control;
+            if ((c.Anchor & (AnchorStyles.Right | AnchorStyles.Bottom)) != 0)
+                anchorReserveMap[c] = new AnchorPadding { Left = c.Left, Top = c.Top, Right = Width - c.Right, Bottom = Height - c.Bottom, Width = c.Width, Height = c.Height };
             // Runs the layout check only before the layout has been resumed.
             if (!this.hasResumeLayout)
             {
@@ -485,8 +492,9 @@ namespace DSkin.Controls
         {
             // The comparison prevents a loop, because setting BackgroundImage raises the change
             // notification again.
-            if (BackgroundImage != sender)
-                BackgroundImage = (Image)sender;
+            Image image = ((DuiBaseControl)sender).BackgroundImage;
+            if (BackgroundImage != image)
+                BackgroundImage = image;
         }
 
         private void Panel_Invalidated(object sender, InvalidateEventArgs e)
@@ -611,29 +619,8 @@ namespace DSkin.Controls
         {
             const int IMN_CHANGECANDIDATE = 0x0003;
             const int WM_IME_NOTIFY = 0x0282;
-            const int WM_ERASEBKGND = 0x0014;
-            const int WM_PAINT = 0x000F;
             switch (m.Msg)
             {
-                // The inner element does all painting for WM_PAINT; base.WndProc is skipped by the
-                // return. When the panel is hidden, DefWndProc validates the region so the message
-                // does not repeat.
-                case WM_PAINT:
-                    if (Visible)
-                    { 
-                        this.DuiControl.action_03_VerifyDirty();
-                    }
-                    else
-                    {
-                        DefWndProc(ref m);
-                        
-                    }
-                    return;
-                // Returning 0 reports the background as not erased and skips default erasing,
-                // matching the empty OnPaintBackground.
-                case WM_ERASEBKGND:
-                        m.Result = (IntPtr)0;
-                    return;
                 case WM_IME_NOTIFY:
                     try
                     {
@@ -746,10 +733,9 @@ namespace DSkin.Controls
                 DuiControl.containerSizeChangedHandler(this, e);
             }
             DuiControl.Invalidate();
-            // With anchored children, layout is suspended here instead of performed; nothing in
-            // this method resumes it.
+            // Anchored children are placed by the panel's own anchoring.
             if (anchorReserveMap.Count > 0)
-                SuspendLayout();
+                SetAnchors();
             		else 
             			PerformLayout();
             base.OnSizeChanged(e);
@@ -762,6 +748,7 @@ namespace DSkin.Controls
         	// Attached on each control creation, and this also runs after a handle is recreated,
         	// so the handler can end up attached more than once.
         	this.Disposed += new EventHandler(DSkinNewPanel_Disposed);
+            parentPanel = Parent as DSkinPanel;
             System.Windows.Forms.Panel pth;
             if (Parent is System.Windows.Forms.Panel)
             {
@@ -781,6 +768,7 @@ namespace DSkin.Controls
         public void ResumeLayout(bool layout)
         {
             base.ResumeLayout(layout);
+            hasResumeLayout = true;
             if (Parent is Panel)
                 (Parent as Panel).PerformLayout();
         }
@@ -812,10 +800,11 @@ namespace DSkin.Controls
                 AnchorPadding apd;
                 if (anchorReserveMap.TryGetValue(c, out apd))
                 {
-                    // Reserve values are the distances kept from the right and bottom edges.
-                    // Example: width 300 with ReserveWidth 80 puts the child at x = 220.
-                    int margin_width = (int)this.Width - apd.ReserveWidth;
-                    int margin_height = (int)this.Height - apd.ReserveHeight;
+                    // The space kept beside the child: from its left edge to the panel's right edge
+                    // when it keeps its width, or its two margins when it stretches. Example: width
+                    // 300 with a right margin of 30 and a child 50 wide puts the child at x = 220.
+                    int margin_width = (int)this.Width - ((c.Anchor & AnchorStyles.Left) != 0 ? apd.Left.Value + apd.Right.Value : apd.Right.Value + apd.Width);
+                    int margin_height = (int)this.Height - ((c.Anchor & AnchorStyles.Top) != 0 ? apd.Top.Value + apd.Bottom.Value : apd.Bottom.Value + apd.Height);
                     // Anchor combinations are matched exactly; any other combination, including
                     // Top|Left, leaves the child unchanged.
                     switch (c.Anchor)
@@ -842,9 +831,6 @@ namespace DSkin.Controls
                 }
                 
             }
-            // Calls back into containerControlChanged, which returns here while the map is
-            // non-empty, so each call starts another pass.
-            this.containerControlChanged(this, EventArgs.Empty);
         }
         #endregion
         #endregion

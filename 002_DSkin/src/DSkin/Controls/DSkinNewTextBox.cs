@@ -18,9 +18,8 @@ namespace DSkin.Controls
     public class DSkinNewTextBox : DSkinBaseControl
     {
         /// <summary>
-        /// Every public member forwards to this inner editor and falls back to a fixed value while
-        /// it is null; nothing shown assigns it, so the fallbacks are what a caller sees until it
-        /// exists.
+        /// Every public member forwards to this inner editor, created with the control; the
+        /// fallbacks apply while it is null.
         /// </summary>
         private DuiTextBox m_TextBox;
         private bool m_autoSize;
@@ -29,6 +28,9 @@ namespace DSkin.Controls
         {
             // Drag-and-drop is enabled by default for every instance of this editor.
             AllowDrop = true;
+            m_TextBox = new DuiTextBox();
+            m_TextBox.LayoutContented += m_TextBox_LayoutContented;
+            m_TextBox.PopupImage += m_TextBox_PopupImage;
         }
 
         [DefaultValue(typeof(Color), "White")]
@@ -617,13 +619,12 @@ namespace DSkin.Controls
         [Description("光标颜色")]
         public Color CaretColor
         {
-            // This property reads and writes the inner editor's SelectionColor, while
-            // SelectionColor below maps to SelectionForeColor; the two names cross over.
+            // The inner editor keeps the caret's colour as SelectionForeColor.
             get
             {
                 if (m_TextBox != null)
                 {
-                    return m_TextBox.SelectionColor;
+                    return m_TextBox.SelectionForeColor;
                 }
                 else
                 {
@@ -635,7 +636,7 @@ namespace DSkin.Controls
             {
                 if (m_TextBox != null)
                 {
-                    m_TextBox.SelectionColor = value;
+                    m_TextBox.SelectionForeColor = value;
                 }
             }
         }
@@ -689,7 +690,7 @@ namespace DSkin.Controls
             {
                 if (m_TextBox != null)
                 {
-                    return m_TextBox.SelectionForeColor;
+                    return m_TextBox.SelectionColor;
                 }
                 else
                 {
@@ -700,7 +701,7 @@ namespace DSkin.Controls
             {
                 if (m_TextBox != null)
                 {
-                    m_TextBox.SelectionForeColor = value;
+                    m_TextBox.SelectionColor = value;
                 }
             }
         }
