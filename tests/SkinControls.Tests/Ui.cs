@@ -53,6 +53,18 @@ namespace SkinControls.Tests
             Xdotool(string.Format("mousemove {0} {1} click 1", screen.X, screen.Y));
         }
 
+        public static void Move(Control control, Point point)
+        {
+            var screen = control.PointToScreen(point);
+            Xdotool(string.Format("mousemove {0} {1}", screen.X, screen.Y));
+        }
+
+        public static void Wheel(Control control, Point point, bool down)
+        {
+            var screen = control.PointToScreen(point);
+            Xdotool(string.Format("mousemove {0} {1} click {2}", screen.X, screen.Y, down ? 5 : 4));
+        }
+
         public static void Type(string text)
         {
             Xdotool("type --delay 60 " + text);

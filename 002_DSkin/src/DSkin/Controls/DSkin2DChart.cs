@@ -20,7 +20,10 @@ namespace DSkin.Controls
 
         public DSkin2DChart()
         {
-
+            _Dui2DChart = new Dui2DChart();
+            _Dui2DChart.DataChanged += _Dui2DChart_DataChangedEvent;
+            _Dui2DChart.DataRemoved += _Dui2DChart_DataRemovedEvent;
+            DuiVScroll.ValueChanged += (sender, e) => ScrollValue = DuiVScroll.Value;
         }
 
         /// <summary>
@@ -32,14 +35,14 @@ namespace DSkin.Controls
             // The upper bound is the total count minus the visible width. If there are fewer
             // points than labels, this goes negative. It reads XAxis.Length, so the labels must be
             // set when data changes.
-            DuiVScroll.DuiScroll.MaxValue = _Dui2DChart.TotalCount - _Dui2DChart.XAxis.Length;
-            DuiVScroll.DuiScroll.MinValue = 0;
+            DuiVScroll.MaxValue = _Dui2DChart.TotalCount - _Dui2DChart.XAxis.Length;
+            DuiVScroll.MinValue = 0;
             // A large change of one X axis length makes a page jump move by exactly one screen of
             // points.
-            DuiVScroll.DuiScroll.LargeChange = _Dui2DChart.XAxis.Length;
-            // Runs after the range is set, so the chart's scroll position is pushed back through
-            // the property against the new bounds.
-            this.ScrollValue = _Dui2DChart.ScrollValue;
+            DuiVScroll.LargeChange = _Dui2DChart.XAxis.Length;
+            // Runs after the range is set, so the chart's scroll position is pushed to the scroll
+            // bar against the new bounds.
+            DuiVScroll.Value = (int)_Dui2DChart.ScrollValue;
         }
 
         private void _Dui2DChart_DataRemovedEvent(object sender, Common.CollectionEventArgs<ChartData> e)
@@ -318,9 +321,9 @@ namespace DSkin.Controls
         /// <summary>
         /// 网格展示模式
         /// </summary>
-        [DefaultValue(GridShowMode.None)]
+        [DefaultValue(GridLineShowModes.None)]
         [Description("鼠标移入选中的提示文字颜色")]
-        public GridShowMode GridShowMode
+        public GridLineShowModes GridShowMode
         {
             get
             {
@@ -384,6 +387,31 @@ namespace DSkin.Controls
         /// <summary>
         /// 刷新数据
         /// </summary>
+        Rectangle IChart.Bounds
+        {
+            get { return _Dui2DChart.Bounds; }
+        }
+
+        System.Collections.Generic.IList<ChartData> IChart.Datas
+        {
+            get { return ((IChart)_Dui2DChart).Datas; }
+        }
+
+        System.Collections.Generic.List<ChartInfos> IChart.ChartInfos
+        {
+            get { return _Dui2DChart.ChartInfos; }
+        }
+
+        int IChart.ItemWidth
+        {
+            get { return _Dui2DChart.ItemWidth; }
+        }
+
+        int IChart.TipDecimals
+        {
+            get { return _Dui2DChart.TipDecimals; }
+        }
+
         public void UpdateData()
         {
             // Delegates to the inner chart. Any scroll range update then comes through the data

@@ -47,6 +47,12 @@ namespace DSkin.Controls
             }
         }
 
+        /// <summary>
+        /// The scroll range of the control's content.
+        /// </summary>
+        [Browsable(false)]
+        public DuiScrollBar DuiVScroll { get; } = new DuiScrollBar();
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public virtual DuiControlCollection DUIControls
         {

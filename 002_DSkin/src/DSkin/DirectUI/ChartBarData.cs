@@ -56,22 +56,21 @@ namespace DSkin.DirectUI
 
 
         /// <summary>
-        /// The line series switches to its alternative vertical formula when the chart's maxValue
-        /// equals double.MaxValue.
+        /// The range of the visible window; 0..0 for an empty one.
         /// </summary>
         public override double GetMaxValue(int startIndex, int length)
         {
-            return double.MaxValue;
+            return this.Data.Skip(startIndex).Take(length).DefaultIfEmpty().Max();
         }
 
         public override double GetMinValue(int startIndex, int length)
         {
-            return double.MinValue;
+            return this.Data.Skip(startIndex).Take(length).DefaultIfEmpty().Min();
         }
 
         public override string GetTipString(int index)
         {
-            return "";
+            return this.data[index].ToString("F" + Chart.TipDecimals);
         }
 
 
@@ -93,15 +92,18 @@ namespace DSkin.DirectUI
             {
                 // Only the visible window of values, from startIndex for length items, is laid
                 // out.
-                var array2 = (from x in array.Data.Data.Skip(startIndex).Take(length)
-                              select new
+                // Each value stands in its point's slot: the slot's width is shared by the bar
+                // series side by side, and a bar rises from the bottom to its value.
+                int slotWidth = Math.Max(array.Count + 1, (bounds.Width - 2) / (length + 1));
+                int barWidth = slotWidth / (array.Count + 1);
+                var array2 = array.Data.Data.Skip(startIndex).Take(length).Select((x, i) => new
                               {
                                   Value = x,
-                                  Rect = new Rectangle(bounds.X + (bounds.Width - 2) * (startIndex + 1) / (this.Chart.Datas.Count + 1) + 1, bounds.Y, 1, bounds.Height)
+                                  Rect = new Rectangle(bounds.X + (bounds.Width - 2) * (i + 1) / (length + 1) + 1 - barWidth * array.Count / 2, bounds.Y, barWidth, bounds.Height)
                               }).Select((p, values) => new
                               {
                                   Data = p.Value,
-                                  Rect = new Rectangle(p.Rect.X + p.Rect.Width * array.Index - p.Rect.Width * (array.Count - 1) / 2, bounds.Y - (int)(p.Value * bounds.Height) / (int)(maxValue - minValue), p.Rect.Width - 1, p.Rect.Height)
+                                  Rect = Rectangle.FromLTRB(p.Rect.X + p.Rect.Width * array.Index, bounds.Bottom - (int)((p.Value - minValue) * bounds.Height / (maxValue - minValue)), p.Rect.X + p.Rect.Width * (array.Index + 1) - 1, bounds.Bottom)
                               }).ToArray();
                 var array3 = (from u in array2
                               select new ChartInfos

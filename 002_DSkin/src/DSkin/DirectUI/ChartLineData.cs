@@ -78,9 +78,9 @@ namespace DSkin.DirectUI
                     for (int i = 0; i < values.Count; i++)
                     {
                         double num2 = values[i];
-                        // Points are spaced over Chart.Datas.Count + 1 slots. Width 102, one
-                        // series, first value: 100 * 1 / 2 + 1 = 51 px from the left.
-                        int num3 = bounds.X + (bounds.Width - 2) * (startIndex + 1 + i) / (Chart.Datas.Count + 1) + 1;
+                        // Points are spaced over length + 1 slots, one for each visible point.
+                        // Width 102, three points, first value: 100 * 1 / 4 + 1 = 26 px from the left.
+                        int num3 = bounds.X + (bounds.Width - 2) * (1 + i) / (length + 1) + 1;
                         // When maxValue is double.MaxValue, the alternative formula applies, with
                         // a 2 px margin at top and bottom.
                         int num4 = bounds.Y + (maxValue != double.MaxValue ? ((int)(((double)bounds.Height - (num2 - minValue) * num))) : (2 + (int)(((double)bounds.Height - 4.0) * (num2 - minValue))));

@@ -22,6 +22,7 @@ namespace DSkin.DirectUI
         private Color backColor = Color.Transparent;
         private Color foreColor;
         private Font font;
+        private string text;
         private Image backgroundImage;
         private DuiControlCollection duiControls;
         private Borders borders;
@@ -80,7 +81,18 @@ namespace DSkin.DirectUI
         [Browsable(false)]
         public object Tag { get; set; }
 
-        public virtual string Text { get; set; }
+        /// <summary>
+        /// The element's text; never null.
+        /// </summary>
+        public virtual string Text
+        {
+            get { return text ?? string.Empty; }
+            set
+            {
+                text = value;
+                Invalidate();
+            }
+        }
 
         /// <summary>
         /// The element's font; unless set, its parent's, or for the root its host's.
