@@ -67,11 +67,13 @@ namespace DSkin.Controls
             get { return Element != null ? Element.Text : base.Text; }
             set
             {
-                if (Element != null)
-                    Element.Text = value;
-                else
+                if (Element == null)
+                {
                     base.Text = value;
-                Invalidate();
+                    return;
+                }
+                Element.Text = value;
+                OnTextChanged(EventArgs.Empty);
             }
         }
 

@@ -37,24 +37,26 @@ namespace DSkin.Controls
         private NewDatetimePickerShowType _showtype;
         public DSkinNewDatetimePicker()
         {
-            
+            this.dwtime = DateTime.Now;
         }
         /// <summary>
         /// 时间
         /// </summary>
         public DateTime DateTime
         {
-            // Reads through to the drop-down, so the value only exists once the drop-down has been
-            // created; before that the field is null.
+            // Reads through to the drop-down once it exists; before that, the value is kept here.
             get
             {
-                return this.dateTimeToolStripDropDown.DateTime;
+                return this.dateTimeToolStripDropDown != null ? this.dateTimeToolStripDropDown.DateTime : this.dwtime;
             }
             set
             {
                 // Writes only the drop-down's value; the content control keeps its own value,
                 // which the Text getter reads.
-                this.dateTimeToolStripDropDown.DateTime = value;
+                this.dwtime = value;
+                if (this.dateTimeToolStripDropDown != null)
+                    this.dateTimeToolStripDropDown.DateTime = value;
+                Invalidate();
             }
         }
 
@@ -172,7 +174,7 @@ namespace DSkin.Controls
                 // Re-renders the text in the new format by way of the Text setter, which parses
                 // that string back with Convert.ToDateTime; a format that parse cannot read makes
                 // it throw.
-                this.Text = this.dateTimeToolStripDropDown.DateTime.ToString(value);
+                this.Text = this.DateTime.ToString(value);
             }
         }
         /// <summary>
@@ -215,29 +217,52 @@ namespace DSkin.Controls
         {
             get
             {
-                // Formatted from the content control, not the drop-down, so the two can differ
-                // until Enter syncs them.
-                return this.dTimePicker1.DateTime.ToString(this._format);
+                // Formatted from the content control once it exists, not the drop-down, so the two
+                // can differ until Enter syncs them.
+                return (this.dTimePicker1 != null ? this.dTimePicker1.DateTime : this.DateTime).ToString(this._format);
             }
             set
             {
                 // Convert.ToDateTime throws FormatException on text it cannot parse; a null string
                 // gives DateTime.MinValue.
-                this.dateTimeToolStripDropDown.DateTime = Convert.ToDateTime(value);
-                this.dTimePicker1.DateTime = Convert.ToDateTime(value);
+                this.DateTime = Convert.ToDateTime(value);
+                if (this.dTimePicker1 != null)
+                    this.dTimePicker1.DateTime = Convert.ToDateTime(value);
 
             }
         }
         #endregion
         #region 重写父类方法
+        /// <summary>
+        /// A click opens the drop-down below the label, on the current value, styled as set.
+        /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            DateTime value = this.DateTime;
+            this.datetimeToolStripControlHost();
+            this.dateTimeToolStripDropDown.DateTime = value;
+            this.dTimePicker1.DateTime = value;
+            this.dTimePicker1.ShowType = this._showtype;
+            this.dTimePicker1.SelectBackColor = this.selectBackColor;
+            this.dateTimeToolStripDropDown.Show(this, new Point(0, this.Height));
         }
 
+        /// <summary>
+        /// While the drop-down is open, its keys may come to this label instead: they go on to it.
+        /// </summary>
         protected override void OnPreviewKeyDown(PreviewKeyDownEventArgs e)
         {
+            if (this.dateTimeToolStripDropDown != null && this.dateTimeToolStripDropDown.Visible)
+                this.dateTimeToolStripDropDown.ProcessKey(e.KeyData);
             base.OnPreviewKeyDown(e);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (this.dateTimeToolStripDropDown != null && this.dateTimeToolStripDropDown.Visible)
+                e.Handled = this.dateTimeToolStripDropDown.ProcessKey(e.KeyData);
+            base.OnKeyDown(e);
         }
         #endregion
         #region 事件
