@@ -9,6 +9,11 @@ namespace Dialogs
 {
 	internal partial class MessageBoxForm : DSkinForm
 	{
+		public MessageBoxForm()
+		{
+			this.InitializeComponent();
+		}
+
 		public string MessageText
 		{
 			get

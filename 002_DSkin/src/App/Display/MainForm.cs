@@ -30,13 +30,12 @@ namespace App.Display {
         }
 
         private void FadeTimer_Tick(Object sender, EventArgs e) {
-            // Each tick raises Opacity by 0.001, so the last value set is 999 * 0.001 = 0.999;
-            // full opacity is never assigned here.
-            if (this.fadeStep < 1000) {
+            // Each tick raises Opacity by 0.001, up to 1000 * 0.001 = 1, full opacity.
+            if (this.fadeStep <= 1000) {
                 this.Opacity = this.fadeStep * 0.001;
                 this.fadeStep += 1;
             } else {
-                // Stopping after step 1000 keeps later ticks from touching Opacity again.
+                // Stopping after the last step keeps later ticks from touching Opacity again.
                 this.fadeTimer.Stop();
             }
         }

@@ -1,0 +1,7 @@
+namespace DSkin
+{
+    internal static class OtetyCmerIeTQdbBUVl
+    {
+        internal static readonly string KIodPdwaxbO = string.Empty;
+    }
+}
