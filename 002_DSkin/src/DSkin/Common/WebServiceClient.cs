@@ -1,7 +1,10 @@
 using System;
 using System.Collections;
 using System.Net;
+using System.IO;
+using System.Text;
 using System.Xml;
+using System.Xml.Serialization;
 
 namespace DSkin.Common
 {
@@ -31,17 +34,28 @@ namespace DSkin.Common
         /// </summary>
         public static XmlDocument QueryPostWebService(String URL, String MethodName, Hashtable Pars)
         {
-            return null;
+            // The pairs go url-encoded in the body of a POST to the method's address.
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(URL + "/" + MethodName);
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded";
+            SetWebRequest(request);
+            WriteRequestData(request, EncodePars(Pars));
+            return ReadXmlResponse(request.GetResponse());
         }
 
         public static XmlDocument QueryGetWebService(String URL, String MethodName, Hashtable Pars)
         {
-            return null;
+            // The pairs go url-encoded in the query of a GET of the method's address.
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(URL + "/" + MethodName + "?" + ParsToString(Pars));
+            request.Method = "GET";
+            request.ContentType = "application/x-www-form-urlencoded";
+            SetWebRequest(request);
+            return ReadXmlResponse(request.GetResponse());
         }
 
         public static XmlDocument QuerySoapWebService(String URL, String MethodName, Hashtable Pars)
         {
-            return null;
+            return QuerySoapWebServiceWithNamespace(URL, MethodName, Pars, GetNamespace(URL));
         }
 
         /// <summary>
@@ -49,7 +63,13 @@ namespace DSkin.Common
         /// </summary>
         private static XmlDocument QuerySoapWebServiceWithNamespace(String url, String methodName, Hashtable pars, String xmlNamespace)
         {
-            return null;
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.Method = "POST";
+            request.ContentType = "text/xml; charset=utf-8";
+            request.Headers.Add("SOAPAction", "\"" + xmlNamespace + (xmlNamespace.EndsWith("/") ? "" : "/") + methodName + "\"");
+            SetWebRequest(request);
+            WriteRequestData(request, CreateSoapBody(pars, xmlNamespace, methodName));
+            return ReadXmlResponse(request.GetResponse());
         }
 
         /// <summary>
@@ -58,7 +78,19 @@ namespace DSkin.Common
         /// </summary>
         private static String GetNamespace(String url)
         {
-            return null;
+            lock (namespaceCache)
+            {
+                String xmlNamespace = (String)namespaceCache[url];
+                if (xmlNamespace != null)
+                    return xmlNamespace;
+                // The service's description gives its target namespace.
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url + "?WSDL");
+                SetWebRequest(request);
+                XmlDocument description = ReadXmlResponse(request.GetResponse());
+                xmlNamespace = description.DocumentElement.GetAttribute("targetNamespace");
+                namespaceCache[url] = xmlNamespace;
+                return xmlNamespace;
+            }
         }
 
         /// <summary>
@@ -66,16 +98,40 @@ namespace DSkin.Common
         /// </summary>
         private static Byte[] CreateSoapBody(Hashtable pars, String xmlNamespace, String methodName)
         {
-            return null;
+            const String soapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
+            XmlDocument document = new XmlDocument();
+            document.LoadXml("<soap:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap=\"" + soapNamespace + "\"></soap:Envelope>");
+            AddDeclaration(document);
+            XmlElement body = document.CreateElement("soap", "Body", soapNamespace);
+            XmlElement method = document.CreateElement(methodName, xmlNamespace);
+            foreach (DictionaryEntry parameter in pars)
+            {
+                XmlElement element = document.CreateElement((String)parameter.Key, xmlNamespace);
+                element.InnerXml = ObjectToSoapXml(parameter.Value);
+                method.AppendChild(element);
+            }
+            body.AppendChild(method);
+            document.DocumentElement.AppendChild(body);
+            return Encoding.UTF8.GetBytes(document.OuterXml);
         }
 
         private static String ObjectToSoapXml(Object value)
         {
-            return null;
+            // The value as the XML serializer writes it, without its own element.
+            XmlSerializer serializer = new XmlSerializer(value.GetType());
+            using (StringWriter writer = new StringWriter())
+            {
+                serializer.Serialize(writer, value);
+                XmlDocument document = new XmlDocument();
+                document.LoadXml(writer.ToString());
+                return document.DocumentElement.InnerXml;
+            }
         }
 
         private static void SetWebRequest(HttpWebRequest request)
         {
+            request.Credentials = CredentialCache.DefaultCredentials;
+            request.Timeout = 10000;
         }
 
         /// <summary>
@@ -83,16 +139,26 @@ namespace DSkin.Common
         /// </summary>
         private static void WriteRequestData(HttpWebRequest request, Byte[] data)
         {
+            request.ContentLength = data.Length;
+            using (Stream stream = request.GetRequestStream())
+                stream.Write(data, 0, data.Length);
         }
 
         private static Byte[] EncodePars(Hashtable pars)
         {
-            return null;
+            return Encoding.UTF8.GetBytes(ParsToString(pars));
         }
 
         private static String ParsToString(Hashtable pars)
         {
-            return null;
+            StringBuilder text = new StringBuilder();
+            foreach (DictionaryEntry parameter in pars)
+            {
+                if (text.Length > 0)
+                    text.Append('&');
+                text.Append(UrlEncode(parameter.Key.ToString())).Append('=').Append(UrlEncode(parameter.Value.ToString()));
+            }
+            return text.ToString();
         }
 
         /// <summary>
@@ -101,12 +167,19 @@ namespace DSkin.Common
         /// </summary>
         public static string UrlEncode(String str)
         {
-            return null;
+            return Uri.EscapeDataString(str);
         }
 
         private static XmlDocument ReadXmlResponse(WebResponse response)
         {
-            return null;
+            using (response)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                XmlDocument document = new XmlDocument();
+                document.LoadXml(reader.ReadToEnd());
+                AddDeclaration(document);
+                return document;
+            }
         }
 
         /// <summary>
@@ -114,6 +187,8 @@ namespace DSkin.Common
         /// </summary>
         private static void AddDeclaration(XmlDocument document)
         {
+            if (!(document.FirstChild is XmlDeclaration))
+                document.InsertBefore(document.CreateXmlDeclaration("1.0", "utf-8", null), document.FirstChild);
         }
     }
 }

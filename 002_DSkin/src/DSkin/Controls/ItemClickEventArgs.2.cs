@@ -5,13 +5,8 @@ using DSkin.DirectUI;
 
 namespace DSkin.Controls
 {
-    public class ItemClickEventArgs : MouseEventArgs
+    public partial class ItemClickEventArgs : MouseEventArgs
     {
-        public ItemClickEventArgs(MouseButtons button, int clicks, int x, int y, int delta)
-            : base(button, clicks, x, y, delta)
-        {
-        }
-
         /// <summary>
         /// Gets or sets the index.
         /// </summary>

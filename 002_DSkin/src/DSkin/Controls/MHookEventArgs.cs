@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DSkin.DirectUI;
-using DSkin.Core;
 using DSkin.Win32;
 
 namespace DSkin.Controls
