@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.InteropServices;
 using DSkin.DirectUI;
 using DSkin.Forms;
 
@@ -74,25 +75,45 @@ namespace DSkin.Controls
 
 		[Description("关闭后，点 a 标签将不会弹出新窗口，而是在本窗口跳转")]
 		[DefaultValue(true)]
-		public bool NavigationToNewWindowEnabled { get => true; set { } }
+		public bool NavigationToNewWindowEnabled
+		{
+			get => navigationToNewWindowEnabled;
+			set
+			{
+				navigationToNewWindowEnabled = value;
+				MiniblinkPInvoke.wkeSetNavigationToNewWindowEnable(MiniBlinkHandle, value);
+			}
+		}
+
+		private bool navigationToNewWindowEnabled = true;
 
 		[DefaultValue(false)]
 		[Description("开启后，将不会渲染页面，提升了网页性能。此功能方便用来实现一些爬虫，或者刷单工具")]
-		public bool HeadlessEnabled { get => true; set { } }
+		public bool HeadlessEnabled
+		{
+			get => headlessEnabled;
+			set
+			{
+				headlessEnabled = value;
+				MiniblinkPInvoke.wkeSetHeadlessEnabled(MiniBlinkHandle, value);
+			}
+		}
+
+		private bool headlessEnabled;
 
 		[Browsable(false)]
-		public bool IsLoadingFailed => true;
+		public bool IsLoadingFailed => MiniblinkPInvoke.wkeIsLoadingFailed(MiniBlinkHandle);
 
 		[Browsable(false)]
-		public bool IsLoadingSucceeded => true;
+		public bool IsLoadingSucceeded => MiniblinkPInvoke.wkeIsLoadingSucceeded(MiniBlinkHandle);
 
 		[Description("启用背景透明")]
 		[DefaultValue(true)]
 		[Category("Browser")]
 		public bool EnabledTransparent
 		{
-			get => true;
-			set { }
+			get => MiniblinkPInvoke.wkeIsTransparent(MiniBlinkHandle);
+			set => MiniblinkPInvoke.wkeSetTransparent(MiniBlinkHandle, value);
 		}
 
 		[DefaultValue("Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/62.0.3202.75 Safari/537.36")]
@@ -116,10 +137,10 @@ namespace DSkin.Controls
 		}
 
 		[Browsable(false)]
-		public bool IsLoadingCompleted => true;
+		public bool IsLoadingCompleted => MiniblinkPInvoke.wkeIsLoadingCompleted(MiniBlinkHandle);
 
 		[Browsable(false)]
-		public string Title => "";
+		public string Title => duiMb.Title;
 
 		public Jquery Jquery(string selector)
 		{
@@ -128,10 +149,8 @@ namespace DSkin.Controls
 			// backslash added before each quote and end the string early. A null selector becomes
 			// an empty string here.
 			string safeSelector = (selector ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
-			// If InvokeJS returns null (no inner control) or the result is not a string, the
-			// trailing ".Value" or the "as" cast decides the outcome; a non-string value gives
-			// null text.
-			string js = InvokeJS("document.querySelector('" + safeSelector + "').innerText").Value as string;
+			// The text is the script result as a string; it is null when there is no inner control.
+			string js = InvokeJS("document.querySelector('" + safeSelector + "').innerText")?.ToString();
 
 			// The unescaped selector is passed on, so Jquery sees what the caller wrote, not the
 			// JS-escaped form.
@@ -146,11 +165,15 @@ namespace DSkin.Controls
 			{
 				// Reads cookies through the page's document.cookie, so only cookies visible to the
 				// current page's script are returned.
-				return InvokeJS("document.cookie").Value as string;
+				return InvokeJS("document.cookie")?.ToString();
 			}
 			set
 			{
-
+				IntPtr url = (Url ?? "").Utf8StringToIntptr();
+				IntPtr cookie = value.Utf8StringToIntptr();
+				MiniblinkPInvoke.wkeSetCookie(MiniBlinkHandle, url, cookie);
+				Marshal.FreeHGlobal(url);
+				Marshal.FreeHGlobal(cookie);
 			}
 		}
 
@@ -159,7 +182,7 @@ namespace DSkin.Controls
 		public float ZoomFactor { get => duiMb.ZoomFactor; set => duiMb.ZoomFactor = value; }
 
 		[Browsable(false)]
-		public IntPtr GlobalExec => IntPtr.Zero;
+		public IntPtr GlobalExec => MiniblinkPInvoke.wkeGlobalExec(MiniBlinkHandle);
 
 		[Browsable(false)]
 		public string GetCookiesFromFile => "";
@@ -183,7 +206,11 @@ namespace DSkin.Controls
 		public IntPtr MiniBlinkHandle => duiMb.MiniBlinkHandle;
 
 		[DefaultValue(false)]
-		public bool CookieEnabled { get => true; set { } }
+		public bool CookieEnabled
+		{
+			get => MiniblinkPInvoke.wkeIsCookieEnabled(MiniBlinkHandle);
+			set => MiniblinkPInvoke.wkeSetCookieEnabled(MiniBlinkHandle, value);
+		}
 
 		/// <summary>
 		/// 媒体音量
@@ -200,7 +227,7 @@ namespace DSkin.Controls
 		/// <summary>
 		/// 清除Cookie
 		/// </summary>
-		public void ClearCookie() { }
+		public void ClearCookie() => MiniblinkPInvoke.wkeClearCookie(MiniBlinkHandle);
 
 		/// <summary>
 		/// Creates a new inner control and subscribes the forwarding handlers. Calling it again

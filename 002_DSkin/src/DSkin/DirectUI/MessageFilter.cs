@@ -1,5 +1,6 @@
 using System.Text;
 using System.Windows.Forms;
+using NativeMethods = DSkin.Common.Win32;
 
 namespace DSkin.DirectUI
 {
@@ -23,10 +24,12 @@ namespace DSkin.DirectUI
                     if (sb.ToString() == "wkeWebWindow")
                     {
                         NativeMethods.SendMessage(m.HWnd, m.Msg, m.WParam, m.LParam);
+                        // The window has the key now, so it is not dispatched a second time.
+                        return true;
                     }
                 }
             }
-            // Returning false still lets the message dispatch normally.
+            // Other messages dispatch normally.
             return false;
         }
 

@@ -25,13 +25,14 @@ namespace DSkin.DirectUI
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return pageNameSpace;
 			}
 			// The setter is a static member, so one value is shared by every web view in the
 			// process.
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				pageNameSpace = value;
 			}
 		}
 
@@ -932,7 +933,7 @@ namespace DSkin.DirectUI
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return resourceAssemblys;
 			}
 		}
 	}

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
-using MessageFiltering;
 
 namespace DSkin.DirectUI
 {
@@ -21,19 +21,27 @@ namespace DSkin.DirectUI
 			// The filter is added to the message loop of whichever thread first touches this
 			// class. Because the static constructor runs only once, later threads never get it.
 			// The first use should therefore come from the UI thread.
-			Application.AddMessageFilter(new GlobalMessageFilter());
+			Application.AddMessageFilter(new MessageFilter());
 		}
 
 		// Token: 0x06000020 RID: 32 RVA: 0x000030EF File Offset: 0x000012EF
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void wkeInitializeExWrap(MiniblinkPInvoke.wkeSettings settings)
 		{
+			IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(settings));
+			Marshal.StructureToPtr(settings, ptr, false);
+			wkeInitializeEx(ptr);
+			Marshal.FreeHGlobal(ptr);
 		}
 
 		// Token: 0x06000021 RID: 33 RVA: 0x000030E4 File Offset: 0x000012E4
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void wkeConfigureWrap(MiniblinkPInvoke.wkeSettings settings)
 		{
+			IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(settings));
+			Marshal.StructureToPtr(settings, ptr, false);
+			wkeConfigure(ptr);
+			Marshal.FreeHGlobal(ptr);
 		}
 
 		// Token: 0x06000022 RID: 34 RVA: 0x0000310A File Offset: 0x0000130A
@@ -41,8 +49,22 @@ namespace DSkin.DirectUI
 		public static string Utf8IntptrToString(this IntPtr ptr, int length = 0)
 		{
 			// This is an extension method on IntPtr, so callers write ptr.Utf8IntptrToString().
-			// The length parameter defaults to 0 when left out.
-			return null;
+			// The length parameter defaults to 0 when left out: the string then ends at the first
+			// zero byte.
+			if (ptr == IntPtr.Zero)
+			{
+				return null;
+			}
+			if (length == 0)
+			{
+				while (Marshal.ReadByte(ptr, length) != 0)
+				{
+					length++;
+				}
+			}
+			byte[] bytes = new byte[length];
+			Marshal.Copy(ptr, bytes, 0, length);
+			return Encoding.UTF8.GetString(bytes);
 		}
 
 		// Token: 0x06000023 RID: 35 RVA: 0x0000309F File Offset: 0x0000129F
@@ -50,8 +72,13 @@ namespace DSkin.DirectUI
 		public static IntPtr Utf8StringToIntptr(this string str)
 		{
 			// This is an extension method on string, the reverse direction of Utf8IntptrToString.
-			// The returned IntPtr crosses into native code as a raw pointer.
-			return default(IntPtr);
+			// The returned IntPtr crosses into native code as a raw pointer; the caller frees it
+			// with Marshal.FreeHGlobal.
+			byte[] bytes = Encoding.UTF8.GetBytes(str ?? "");
+			IntPtr ptr = Marshal.AllocHGlobal(bytes.Length + 1);
+			Marshal.Copy(bytes, 0, ptr, bytes.Length);
+			Marshal.WriteByte(ptr, bytes.Length, 0);
+			return ptr;
 		}
 
 		// Token: 0x04000011 RID: 17
@@ -70,7 +97,7 @@ namespace DSkin.DirectUI
 			{
 				// The fields x, y, w and h are laid out in the order the native rect uses.
 				// Reordering them changes how wkeGetCaretRect's return value is read.
-				return default(global::System.Drawing.Rectangle);
+				return new global::System.Drawing.Rectangle(x, y, w, h);
 			}
 
 			// Token: 0x040009F7 RID: 2551
@@ -93,12 +120,16 @@ namespace DSkin.DirectUI
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public JsValue(long value, IntPtr jsExecState)
 			{
+				this.value = value;
+				this.jsExecState = jsExecState;
 			}
 
 			// Token: 0x06002DA4 RID: 11684 RVA: 0x00002043 File Offset: 0x00000243
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public JsValue(IntPtr jsExecState, int argIndex)
 			{
+				this.value = jsArg(jsExecState, argIndex);
+				this.jsExecState = jsExecState;
 			}
 
 			// Token: 0x06002DA5 RID: 11685 RVA: 0x000054D3 File Offset: 0x000036D3
@@ -107,7 +138,7 @@ namespace DSkin.DirectUI
 			{
 				// The exec state passed here must be the one for the current native call. This
 				// pairs with the jsArgCount import, which takes the same IntPtr.
-				return 0;
+				return jsArgCount(jsExecState);
 			}
 
 			// Token: 0x06002DA6 RID: 11686 RVA: 0x000054F3 File Offset: 0x000036F3
@@ -117,7 +148,7 @@ namespace DSkin.DirectUI
 				// Script values cross interop as a 64-bit long, as the jsDouble import returns.
 				// The result is kept as long so it matches that signature on both 32-bit and
 				// 64-bit processes.
-				return 0L;
+				return jsDouble(d);
 			}
 
 			// Token: 0x06002DA7 RID: 11687 RVA: 0x000056A3 File Offset: 0x000038A3
@@ -126,7 +157,7 @@ namespace DSkin.DirectUI
 			{
 				// This matches the shape of the jsFalse import: no exec state and a long value
 				// handle.
-				return 0L;
+				return jsFalse();
 			}
 
 			// Token: 0x06002DA8 RID: 11688 RVA: 0x000056BA File Offset: 0x000038BA
@@ -135,7 +166,7 @@ namespace DSkin.DirectUI
 			{
 				// This matches the shape of the jsFloat import, which takes a float and returns a
 				// long handle.
-				return 0L;
+				return jsFloat(f);
 			}
 
 			// Token: 0x06002DA9 RID: 11689 RVA: 0x000054C0 File Offset: 0x000036C0
@@ -144,7 +175,7 @@ namespace DSkin.DirectUI
 			{
 				// This matches the shape of the jsInt import, which takes an int and returns a
 				// long handle.
-				return 0L;
+				return jsInt(n);
 			}
 
 			// Token: 0x06002DAA RID: 11690 RVA: 0x0000560B File Offset: 0x0000380B
@@ -153,7 +184,7 @@ namespace DSkin.DirectUI
 			{
 				// This matches the shape of the jsNull import: no exec state and a long value
 				// handle.
-				return 0L;
+				return jsNull();
 			}
 
 			// Token: 0x06002DAB RID: 11691 RVA: 0x00002339 File Offset: 0x00000539
@@ -162,7 +193,10 @@ namespace DSkin.DirectUI
 			{
 				// Unlike the number and constant helpers, this one takes an exec state. The native
 				// jsString and jsStringW imports also require one.
-				return 0L;
+				IntPtr ptr = str.Utf8StringToIntptr();
+				long result = jsString(jsExecState, ptr);
+				Marshal.FreeHGlobal(ptr);
+				return result;
 			}
 
 			// Token: 0x06002DAC RID: 11692 RVA: 0x000054BD File Offset: 0x000036BD
@@ -171,7 +205,7 @@ namespace DSkin.DirectUI
 			{
 				// This matches the shape of the jsTrue import: no exec state and a long value
 				// handle.
-				return 0L;
+				return jsTrue();
 			}
 
 			// Token: 0x06002DAD RID: 11693 RVA: 0x000056BA File Offset: 0x000038BA
@@ -180,7 +214,7 @@ namespace DSkin.DirectUI
 			{
 				// This matches the shape of the jsUndefined import: no exec state and a long value
 				// handle.
-				return 0L;
+				return jsUndefined();
 			}
 
 			// Token: 0x06002DAE RID: 11694 RVA: 0x000052D1 File Offset: 0x000034D1
@@ -189,7 +223,7 @@ namespace DSkin.DirectUI
 			{
 				// This corresponds to the jsToBoolean import, whose result is marshalled as a
 				// one-byte bool.
-				return true;
+				return jsToBoolean(jsExecState, value);
 			}
 
 			// Token: 0x06002DAF RID: 11695 RVA: 0x00005437 File Offset: 0x00003637
@@ -198,7 +232,7 @@ namespace DSkin.DirectUI
 			{
 				// This corresponds to the jsToDouble import, which reads a long handle with its
 				// exec state.
-				return 0.0;
+				return jsToDouble(jsExecState, value);
 			}
 
 			// Token: 0x06002DB0 RID: 11696 RVA: 0x000056BA File Offset: 0x000038BA
@@ -207,7 +241,7 @@ namespace DSkin.DirectUI
 			{
 				// This corresponds to the jsToFloat import, which reads a long handle with its
 				// exec state.
-				return 0f;
+				return jsToFloat(jsExecState, value);
 			}
 
 			// Token: 0x06002DB1 RID: 11697 RVA: 0x00002043 File Offset: 0x00000243
@@ -216,7 +250,7 @@ namespace DSkin.DirectUI
 			{
 				// This corresponds to the jsToInt import, which reads a long handle with its exec
 				// state.
-				return 0;
+				return jsToInt(jsExecState, value);
 			}
 
 			// Token: 0x06002DB2 RID: 11698 RVA: 0x0000309F File Offset: 0x0000129F
@@ -225,7 +259,7 @@ namespace DSkin.DirectUI
 			{
 				// This overrides object.ToString. String formatting and debugger display of a
 				// JsValue go through it.
-				return null;
+				return jsToString(jsExecState, value).Utf8IntptrToString();
 			}
 
 			// Token: 0x17000A40 RID: 2624
@@ -238,7 +272,7 @@ namespace DSkin.DirectUI
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return MiniblinkPInvoke.jsType.JSTYPE_NUMBER;
+					return jsTypeOf(value);
 				}
 			}
 
@@ -251,7 +285,7 @@ namespace DSkin.DirectUI
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return 0L;
+					return value;
 				}
 			}
 
@@ -264,7 +298,7 @@ namespace DSkin.DirectUI
 				{
 					// A value handle is read together with this exec state, since every read
 					// import such as jsToInt or jsGet takes both.
-					return default(IntPtr);
+					return jsExecState;
 				}
 			}
 
@@ -274,13 +308,14 @@ namespace DSkin.DirectUI
 			{
 				// The property name is passed as an ANSI string (LPStr) in the jsGet import that
 				// this pairs with.
-				return null;
+				return new MiniblinkPInvoke.JsValue(jsGet(jsExecState, value, prop), jsExecState);
 			}
 
 			// Token: 0x06002DB7 RID: 11703 RVA: 0x0000560B File Offset: 0x0000380B
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void Set(string prop, MiniblinkPInvoke.JsValue v)
 			{
+				jsSet(jsExecState, value, prop, v.Value);
 			}
 
 			// Token: 0x040009F9 RID: 2553
@@ -729,6 +764,131 @@ namespace DSkin.DirectUI
 			WKE_WINDOW_TYPE_TRANSPARENT,
 			// Token: 0x04000A9F RID: 2719
 			WKE_WINDOW_TYPE_CONTROL
+		}
+
+		// The engine's callbacks and the structs that its imports take. The engine calls them
+		// with the C calling convention; each string argument is one of the engine's own string
+		// handles (read it with wkeGetString), unless it is named otherwise.
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void AlertBoxCallback(IntPtr webView, IntPtr param, IntPtr msg);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
+		public delegate bool ConfirmBoxCallback(IntPtr webView, IntPtr param, IntPtr msg);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void TitleChangedCallback(IntPtr webView, IntPtr param, IntPtr title);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void UrlChangedCallback(IntPtr webView, IntPtr param, IntPtr url);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeUrlChangedCallback2(IntPtr webView, IntPtr param, IntPtr frameId, IntPtr url);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate long jsGetPropertyCallback(IntPtr es, long obj, [MarshalAs(UnmanagedType.LPStr)] string propertyName);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
+		public delegate bool jsSetPropertyCallback(IntPtr es, long obj, [MarshalAs(UnmanagedType.LPStr)] string propertyName, long value);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void jsFinalizeCallback(IntPtr data);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate long jsCallAsFunctionCallback(IntPtr es, long obj, IntPtr args, int argCount);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate long wkeJsNativeFunction(IntPtr es, IntPtr param);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeConsoleMessageCallback(IntPtr webView, IntPtr param, MiniblinkPInvoke.wkeConsoleLevel level, IntPtr message, IntPtr sourceName, uint sourceLine, IntPtr stackTrace);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate IntPtr wkeCreateViewCallback(IntPtr webView, IntPtr param, MiniblinkPInvoke.wkeNavigationType navigationType, IntPtr url, IntPtr windowFeatures);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeDidCreateScriptContextCallback(IntPtr webView, IntPtr param, IntPtr frameId, IntPtr context, int extensionGroup, int worldId);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeWillReleaseScriptContextCallback(IntPtr webView, IntPtr param, IntPtr frameId, IntPtr context, int worldId);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeDocumentReadyCallback(IntPtr webView, IntPtr param, ref MiniblinkPInvoke.wkeDocumentReadyInfo info);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeDocumentReady2Callback(IntPtr webView, IntPtr param, IntPtr frameId);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
+		public delegate bool wkeDownloadCallback(IntPtr webView, IntPtr param, IntPtr url);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
+		public delegate bool wkeLoadUrlBeginCallback(IntPtr webView, IntPtr param, IntPtr url, IntPtr job);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeLoadUrlEndCallback(IntPtr webView, IntPtr param, IntPtr url, IntPtr job, IntPtr buf, int len);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeLoadingFinishCallback(IntPtr webView, IntPtr param, IntPtr url, MiniblinkPInvoke.wkeLoadingResult result, IntPtr failedReason);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
+		public delegate bool wkeNavigationCallback(IntPtr webView, IntPtr param, MiniblinkPInvoke.wkeNavigationType navigationType, IntPtr url);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
+		public delegate bool wkeNetResponseCallback(IntPtr webView, IntPtr param, IntPtr url, IntPtr job);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeOnShowDevtoolsCallback(IntPtr webView, IntPtr param);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkePaintUpdatedCallback(IntPtr webView, IntPtr param, IntPtr hdc, int x, int y, int cx, int cy);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
+		public delegate bool wkePromptBoxCallback(IntPtr webView, IntPtr param, IntPtr msg, IntPtr defaultResult, IntPtr result);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void EweCallBack(IntPtr context);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeDraggableRegionsChangedCallback(IntPtr webView, IntPtr param, IntPtr rects, int rectCount);
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		public delegate void wkeStartDraggingCallback(IntPtr webView, IntPtr param, IntPtr frame, ref MiniblinkPInvoke.wkeWebDragData data, MiniblinkPInvoke.wkeWebDragOperationsMask mask, IntPtr image, ref MiniblinkPInvoke.POINT dragImageOffset);
+
+		public struct POINT
+		{
+			public int x;
+
+			public int y;
+		}
+
+		[Flags]
+		public enum wkeWebDragOperationsMask
+		{
+			wkeWebDragOperationNone = 0,
+			wkeWebDragOperationCopy = 1,
+			wkeWebDragOperationLink = 2,
+			wkeWebDragOperationGeneric = 4,
+			wkeWebDragOperationPrivate = 8,
+			wkeWebDragOperationMove = 16,
+			wkeWebDragOperationDelete = 32,
+			wkeWebDragOperationEvery = -1
+		}
+
+		public struct wkeWebDragData
+		{
+			public IntPtr m_itemList;
+
+			public int m_itemListLength;
+
+			public int m_modifierKeyState;
+
+			public IntPtr m_filesystemId;
 		}
 	}
 }
