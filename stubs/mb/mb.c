@@ -208,7 +208,6 @@ view *wkeCreateWebView(void)
     v->cookies = copy("");
     v->zoom = 1;
     v->volume = 1;
-    v->transparent = true;
     v->cookie_enabled = true;
     return v;
 }

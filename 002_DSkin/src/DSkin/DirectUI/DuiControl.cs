@@ -4,7 +4,7 @@ namespace DSkin.DirectUI
 {
     /// <summary>
     /// The root element of a host control: it fills the host's client area and takes the host's
-    /// mouse and keys to the elements under it.
+    /// mouse and keys to the elements under it. It is drawn in the host's back colour.
     /// </summary>
     public class DuiControl : DuiBaseControl
     {
@@ -12,6 +12,8 @@ namespace DSkin.DirectUI
         {
             HostControl = host;
             Size = host.ClientSize;
+            BackColor = host.BackColor;
+            host.BackColorChanged += (sender, e) => BackColor = host.BackColor;
             host.SizeChanged += (sender, e) => Size = host.ClientSize;
             host.MouseDown += (sender, e) => HostMouseDown(e);
             host.MouseUp += (sender, e) => HostMouseUp(e);
