@@ -20,7 +20,7 @@ namespace SkinControlsExample
             var panel = new DSkinNewPanel { Location = new Point(10, 10), Size = new Size(200, 120), BackColor = Color.LightSteelBlue };
             panel.DUIControls.Add(new DuiBaseControl { Location = new Point(20, 20), Size = new Size(80, 40), BackColor = Color.SeaGreen });
 
-            var textBox = new DSkinNewTextBox { Location = new Point(10, 140), Size = new Size(200, 30), WaterText = "Type here" };
+            var textBox = new DSkinNewTextBox { Location = new Point(10, 140), Size = new Size(200, 30), WaterText = "Type here", FocusHideWaterText = false };
 
             var picker = new DSkinNewDatetimePicker { Location = new Point(10, 180), DateTime = DateTime.Now };
 
