@@ -137,7 +137,7 @@ static void show(view *v, bool failed)
     v->loading = true;
     if (v->url_changed)
         ((void (*)(view *, void *, wke_string *))v->url_changed)(v, NULL, handle_of(&url, e->url));
-    replace(&v->title, NULL);
+    free(v->title);
     v->title = title_of(e->html);
     free(v->title_w);
     v->title_w = utf8_to_utf16(v->title);
