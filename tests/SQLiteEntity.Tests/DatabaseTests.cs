@@ -101,14 +101,21 @@ namespace SQLiteEntity.Tests
                 Assert.Equal(new[] { "Customers", "Notes", "Orders", "__MigrationHistory" }, Tables());
                 context.Database.Delete();
                 Assert.False(context.Database.Exists());
-                Assert.Equal(new[] { "__MigrationHistory" }, Tables());
+                Assert.Empty(Tables());
+                context.Database.Create();
+                context.Customers.Add(new Customer { Name = "Dora", Joined = new DateTime(2022, 2, 3), Code = Guid.NewGuid() });
+                context.SaveChanges();
+                using (var other = new ShopContext(connectionString))
+                    Assert.Equal("Dora", other.Customers.Single().Name);
 
                 var objectContext = ((IObjectContextAdapter)context).ObjectContext;
-                Execute(objectContext.CreateDatabaseScript());
-                Assert.Equal(new[] { "Customers", "Notes", "Orders", "__MigrationHistory" }, Tables());
                 var storeItems = (StoreItemCollection)objectContext.MetadataWorkspace.GetItemCollection(DataSpace.SSpace);
                 Execute(SQLiteEntityProviderServices.Instance.DeleteDatabaseScript("SQLite", storeItems));
-                Assert.Equal(new[] { "__MigrationHistory" }, Tables());
+                Assert.Empty(Tables());
+                Execute(objectContext.CreateDatabaseScript());
+                Assert.Equal(new[] { "Customers", "Notes", "Orders" }, Tables());
+                context.Database.Delete();
+                Assert.Empty(Tables());
             }
         }
 

@@ -60,8 +60,9 @@ namespace Devart.Data.SQLite.Entity
     }
 
     /// <summary>
-    /// Deletes as the database script configuration says: the model's tables, every object of the
-    /// database, or the database file, which an in-memory database does not have.
+    /// Deletes as the database script configuration says: the model's tables and the migrations
+    /// history table, every object of the database, or the database file, which an in-memory
+    /// database does not have.
     /// </summary>
     internal void z()
     {
@@ -80,7 +81,7 @@ namespace Devart.Data.SQLite.Entity
           DropScript(AllObjects()).Execute(connection, commandTimeout);
           return;
         default:
-          DropScript(Tables().Select(Name).Reverse()).Execute(connection, commandTimeout);
+          DropScript(ModelTables()).Execute(connection, commandTimeout);
           return;
       }
     }
@@ -104,7 +105,15 @@ namespace Devart.Data.SQLite.Entity
 
     internal string aa()
     {
-      return DropScript(Tables().Select(Name).Reverse()).BuildScript;
+      return DropScript(ModelTables()).BuildScript;
+    }
+
+    /// <summary>
+    /// The model's tables, children first, and the migrations history table that Create() makes with them.
+    /// </summary>
+    private IEnumerable<string> ModelTables()
+    {
+      return Tables().Select(Name).Reverse().Concat(new[] { names.a(new ScanExpression(MigrationHistoryConfig.DefaultSchema, MigrationHistoryConfig.HistoryTableName)) });
     }
 
     private bool IsMemory
