@@ -64,11 +64,14 @@ namespace SQLiteEntity.Tests
         {
             using (var context = new ShopContext(connectionString))
             {
-                var carol = new Customer { Name = "Carol", Joined = DateTime.Today, Code = Guid.NewGuid() };
+                var joined = new DateTime(2002, 3, 4, 5, 6, 7, 250);
+                var carol = new Customer { Name = "Carol", Joined = joined, Code = Guid.NewGuid() };
                 context.Customers.Add(carol);
                 context.SaveChanges();
                 Assert.Equal(3, carol.Id);
                 Assert.Equal(carol.Code, context.Customers.AsNoTracking().Single(c => c.Id == 3).Code);
+                // The stored literal and the query's parameter compare alike.
+                Assert.Equal(joined, context.Customers.AsNoTracking().Single(c => c.Joined == joined).Joined);
 
                 carol.Name = "Caroline";
                 context.SaveChanges();

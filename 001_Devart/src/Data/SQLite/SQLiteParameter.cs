@@ -1,6 +1,7 @@
 namespace Devart.Data.SQLite {
   using System;
   using System.Data;
+  using System.Globalization;
   using Microsoft.Data.Sqlite;
 
   public class SQLiteParameter : Devart.Common.DbParameterBase, ICloneable {
@@ -36,12 +37,15 @@ namespace Devart.Data.SQLite {
 
     /// <summary>
     /// Hands the value to the engine in the provider's storage: GUIDs as blobs unless the connection
-    /// stores them as text, SQLiteDateTime as a date and time with its offset.
+    /// stores them as text, SQLiteDateTime as a date and time with its offset, DateTime as the text of
+    /// the provider's literal (milliseconds only when there are any), so both compare alike.
     /// </summary>
     internal void Bind(bool binaryGuid) {
       object value = Value;
       if (value is SQLiteDateTime)
         Value = ((SQLiteDateTime)value).ToDateTimeOffset();
+      if (value is DateTime)
+        Value = ((DateTime)value).ToString(((DateTime)value).Millisecond == 0 ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
       if (value is Guid || SQLiteType == SQLiteType.Guid)
         base.SqliteType = binaryGuid ? Microsoft.Data.Sqlite.SqliteType.Blob : Microsoft.Data.Sqlite.SqliteType.Text;
       else if (sqliteType != null)
