@@ -1,4 +1,5 @@
 using System;
+using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.IO;
 using System.Linq;
@@ -106,6 +107,42 @@ namespace SQLiteEntity.Tests
                 Assert.Equal("Alice 2 19.5|Bob 1 3", string.Join("|", groups.Select(g => g.Key + " " + g.Count + " " + g.Sum)));
                 Assert.Equal(new[] { "BOB" }, context.Customers.Where(c => c.Name.Contains("o")).Select(c => c.Name.ToUpper()).ToArray());
                 Assert.Equal(new[] { 2021 }, context.Customers.Where(c => c.Joined.Year > 2020).Select(c => c.Joined.Year).ToArray());
+            }
+        }
+
+        [Fact]
+        public void CanonicalDateAndNumberFunctionsAreWritten()
+        {
+            var start = new DateTime(2019, 8, 15, 10, 0, 0, 125);
+            var bobJoined = new DateTime(2021, 1, 2);
+            var value = 12.345;
+            using (var context = new ShopContext(connectionString))
+            {
+                var row = context.Customers.Where(c => c.Name == "Bob").Select(c => new
+                {
+                    Hours = DbFunctions.DiffHours(c.Joined, DbFunctions.AddDays(c.Joined, 1)),
+                    Later = DbFunctions.AddMilliseconds(c.Joined, 250),
+                    Milliseconds = DbFunctions.DiffMilliseconds(c.Joined, DbFunctions.AddMilliseconds(c.Joined, -1250)),
+                    Made = DbFunctions.CreateDateTime(1969, 3, 1, 0, 0, 0),
+                    Time = DbFunctions.CreateTime(10, 30, 15.5),
+                    Years = DbFunctions.DiffYears(start, c.Joined),
+                    Months = DbFunctions.DiffMonths(start, c.Joined),
+                    BackMonths = DbFunctions.DiffMonths(c.Joined, start),
+                    Minutes = DbFunctions.DiffMinutes(c.Joined, start),
+                    Seconds = DbFunctions.DiffSeconds(start, c.Joined),
+                    Truncated = DbFunctions.Truncate(value, 1)
+                }).Single();
+                Assert.Equal(24, row.Hours);
+                Assert.Equal(bobJoined.AddMilliseconds(250), row.Later);
+                Assert.Equal(-1250, row.Milliseconds);
+                Assert.Equal(new DateTime(1969, 3, 1), row.Made);
+                Assert.Equal(new TimeSpan(0, 10, 30, 15, 500), row.Time);
+                Assert.Equal(1, row.Years);
+                Assert.Equal(16, row.Months);
+                Assert.Equal(-16, row.BackMonths);
+                Assert.Equal((int)(start - bobJoined).TotalMinutes, row.Minutes);
+                Assert.Equal((int)(bobJoined - start).TotalSeconds, row.Seconds);
+                Assert.Equal(12.3, row.Truncated);
             }
         }
 

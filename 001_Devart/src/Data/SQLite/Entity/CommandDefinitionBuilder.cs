@@ -586,9 +586,44 @@ namespace Devart.Data.SQLite.Entity
         case "AddSeconds":
           AddToDate(a, " seconds");
           return;
+        case "AddMilliseconds":
+          Write("strftime('%Y-%m-%d %H:%M:%f', ", a[0], ", ");
+          Write("((", a[1], ") / 1000.0) || ' seconds')");
+          return;
+        case "DiffYears":
+          sql.Append("(");
+          MonthsBetween(a[0], a[1]);
+          sql.Append(" / 12)");
+          return;
+        case "DiffMonths":
+          MonthsBetween(a[0], a[1]);
+          return;
         case "DiffDays":
           Write("CAST(julianday(", a[1], ") - julianday(");
           Write("", a[0], ") AS INTEGER)");
+          return;
+        case "DiffHours":
+          MillisecondsBetween(a, " / 3600000");
+          return;
+        case "DiffMinutes":
+          MillisecondsBetween(a, " / 60000");
+          return;
+        case "DiffSeconds":
+          MillisecondsBetween(a, " / 1000");
+          return;
+        case "DiffMilliseconds":
+          MillisecondsBetween(a, "");
+          return;
+        case "CreateDateTime":
+          Call("printf('%04d-%02d-%02d %02d:%02d:%06.3f', ", a);
+          return;
+        case "CreateTime":
+          Call("printf('%02d:%02d:%06.3f', ", a);
+          return;
+        case "Truncate":
+          Write("(CAST((", a[0], ") * CAST('1e' || (");
+          Write("", a[1], ") AS REAL) AS INTEGER) / CAST('1e' || (");
+          Write("", a[1], ") AS REAL))");
           return;
         case "Floor":
           Write("(CAST(", a[0], " AS INTEGER) - (");
@@ -632,6 +667,45 @@ namespace Devart.Data.SQLite.Entity
     {
       Write("strftime('%Y-%m-%d %H:%M:%f', ", arguments[0], ", ");
       Write("(", arguments[1], ") || '" + unit + "')");
+    }
+
+    /// <summary>
+    /// The whole milliseconds from the first date to the second, divided into the unit asked for.
+    /// </summary>
+    private void MillisecondsBetween(List<SqlExpression> arguments, string divisor)
+    {
+      Write("(CAST(round((julianday(", arguments[1], ") - julianday(");
+      Write("", arguments[0], ")) * 86400000) AS INTEGER)" + divisor + ")");
+    }
+
+    /// <summary>
+    /// The whole months from one date to another: the months between their years and months, less
+    /// one where the later date's day and time have not reached the earlier one's.
+    /// </summary>
+    private void MonthsBetween(SqlExpression start, SqlExpression end)
+    {
+      sql.Append("(");
+      CalendarMonths(start, end);
+      sql.Append(" - (");
+      CalendarMonths(start, end);
+      Write(" > 0 AND strftime('%d %H:%M:%f', ", end, ") < ");
+      Write("strftime('%d %H:%M:%f', ", start, ")) + (");
+      CalendarMonths(start, end);
+      Write(" < 0 AND strftime('%d %H:%M:%f', ", end, ") > ");
+      Write("strftime('%d %H:%M:%f', ", start, ")))");
+    }
+
+    private void CalendarMonths(SqlExpression start, SqlExpression end)
+    {
+      sql.Append("((");
+      DatePart("%Y", end);
+      sql.Append(" - ");
+      DatePart("%Y", start);
+      sql.Append(") * 12 + ");
+      DatePart("%m", end);
+      sql.Append(" - ");
+      DatePart("%m", start);
+      sql.Append(")");
     }
 
     private void StoreCall(string name, List<SqlExpression> arguments)
