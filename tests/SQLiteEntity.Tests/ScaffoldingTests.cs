@@ -26,6 +26,11 @@ namespace SQLiteEntity.Tests
             Assert.Contains("CreateTable(", scaffolded.UserCode);
             Assert.Contains("\"Blogs\"", scaffolded.UserCode);
             Assert.DoesNotContain("dbo.", scaffolded.UserCode);
+            // The foreign key and index come with the new table, and Down drops them.
+            Assert.Contains(".ForeignKey(\"Blogs\", Function(t) t.BlogId, cascadeDelete := True) _", scaffolded.UserCode);
+            Assert.Contains(".Index(Function(t) t.BlogId)", scaffolded.UserCode);
+            Assert.Contains("DropForeignKey(\"Posts\", \"BlogId\", \"Blogs\")", scaffolded.UserCode);
+            Assert.Contains("DropIndex(\"Posts\", New String() { \"BlogId\" })", scaffolded.UserCode);
 
             var column = new ColumnModel(PrimitiveTypeKind.String) { Name = "Tag", Annotations = SQLiteColumnAnnotations.Create(SQLiteCollation.NoCase) };
             var addColumn = new AddColumnOperation("dbo.Blogs", column, new SQLiteAddColumnConfiguration { Collation = SQLiteCollation.NoCase });

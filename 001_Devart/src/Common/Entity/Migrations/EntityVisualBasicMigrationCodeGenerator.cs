@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Data.Entity.Migrations.Model;
 using System.Data.Entity.Migrations.Utilities;
 
@@ -23,20 +24,24 @@ namespace Devart.Common.Entity.Migrations
 		}
 
 		/// <summary>
-		/// Generates the code needed to implement  a migration class.
+		/// Generates the code of a migration class and its designer code.
 		/// </summary>
+		/// <param name="migrationId">Unique identifier of the migration.</param>
 		/// <param name="operations">The operations that should be included in the migration class.</param>
+		/// <param name="sourceModel">The source model to be stored in the migration metadata.</param>
+		/// <param name="targetModel">The target model to be stored in the migration metadata.</param>
 		/// <param name="namespace">Namespace that the generated partital class should go in.</param>
 		/// <param name="className">The name of the partial class that should be generated.</param>
-		/// <returns>The code of a partaial class that implements a migration.</returns>
-		protected override string Generate(IEnumerable<MigrationOperation> operations, string @namespace,
-			string className)
+		/// <returns>The scaffolded migration.</returns>
+		public override System.Data.Entity.Migrations.Design.ScaffoldedMigration Generate(string migrationId, IEnumerable<MigrationOperation> operations,
+			string sourceModel, string targetModel, string @namespace, string className)
 		{
-			// Rewriting must happen before the base generator walks the operations, otherwise the
-			// emitted code keeps "dbo." names and foreign key steps.
-			operations = this.rewriter.RewriteOperations(operations);
+			// Rewriting happens once, before the base generator pairs the foreign keys and indexes
+			// with the tables they come with: the pairs and the code are made on the same objects,
+			// without "dbo." names.
+			operations = this.rewriter.RewriteOperations(operations).ToList();
 
-			return base.Generate(operations, @namespace, className);
+			return base.Generate(migrationId, operations, sourceModel, targetModel, @namespace, className);
 		}
 
 		/// <summary>
