@@ -48,5 +48,22 @@ namespace SkinControls.Tests
                 timer.Dispose();
             }
         }
+
+        [Fact]
+        public void PanelKeepsTheMarginsOfAnchoredChildren()
+        {
+            var panel = new DSkinNewPanel { Size = new Size(320, 220) };
+            var right = new Button { Bounds = new Rectangle(260, 20, 50, 40), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right };
+            var bottom = new Button { Bounds = new Rectangle(10, 150, 100, 30), Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
+            panel.Controls.Add(right);
+            panel.Controls.Add(bottom);
+            using (var form = Ui.Show(panel))
+            {
+                panel.Size = new Size(340, 240);
+                Ui.Pump();
+                Assert.Equal(new Rectangle(280, 20, 50, 60), right.Bounds);
+                Assert.Equal(new Rectangle(10, 170, 120, 30), bottom.Bounds);
+            }
+        }
     }
 }

@@ -822,7 +822,8 @@ namespace DSkin.Controls
                             c.Size = new Size(margin_width, c.Size.Height);
                             break;
                         case AnchorStyles.Bottom | AnchorStyles.Top | AnchorStyles.Right:
-                            c.Size = new Size(margin_width, margin_height);
+                            c.Location = new Point(margin_width, c.Location.Y);
+                            c.Size = new Size(c.Size.Width, margin_height);
                             break;
                         default:
                             break;
