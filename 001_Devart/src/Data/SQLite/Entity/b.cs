@@ -109,7 +109,8 @@ namespace Devart.Data.SQLite.Entity
     }
 
     /// <summary>
-    /// The model's tables, children first, and the migrations history table that Create() makes with them.
+    /// The model's tables, children first, and the migrations history table that Create() makes
+    /// with them.
     /// </summary>
     private IEnumerable<string> ModelTables()
     {
