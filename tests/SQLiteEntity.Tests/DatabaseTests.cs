@@ -119,6 +119,20 @@ namespace SQLiteEntity.Tests
             }
         }
 
+        class SchemaFilter : Devart.Common.Entity.SchemaFilterBuilder
+        {
+            internal override string SchemaPrefix => "main";
+        }
+
+        [Fact]
+        public void SchemaFilterKeepsTheTablesOfEachSchema()
+        {
+            var filter = new SchemaFilter();
+            filter.AddSchemas(new List<string> { "main", "aux" });
+            filter.AddSchemaFilter("main", "Blogs");
+            Assert.Equal("((s = 'main' AND t = 'Blogs')\n    OR (s = 'aux'))", filter.BuildWhereClause("s", "t"));
+        }
+
         [Fact]
         public void DeleteBehaviourDatabaseDeletesTheFile()
         {

@@ -154,6 +154,8 @@ namespace SQLiteEntity.Tests
                 Assert.Equal(new[] { "Alice" }, context.Customers.Where(c => SQLiteFunctions.Like(c.Name, "a%")).Select(c => c.Name).ToArray());
                 Assert.Equal("12.5,7", context.Orders.Where(o => o.CustomerId == 1).GroupBy(o => o.CustomerId)
                     .Select(g => SQLiteAggregateFunctions.GroupConcat(g.Select(o => o.Total))).Single());
+                Assert.Equal("1,2", context.Notes.GroupBy(n => 1).Select(g => SQLiteAggregateFunctions.GroupConcat(g.Select(n => n.Id))).Single());
+                Assert.Equal(2451545.25, context.Customers.Select(c => SQLiteFunctions.Julianday("2000-01-01 18:00:00")).First());
                 Assert.Equal(new[] { "a lazy dog" }, context.Notes.Where(n => SQLiteTextFunctions.Match(n.Body, "laz*")).Select(n => n.Body).ToArray());
             }
         }

@@ -5,5 +5,10 @@ namespace Devart.Common {
   /// one that the engine's parameter collection takes.
   /// </summary>
   public abstract class DbParameterBase : Microsoft.Data.Sqlite.SqliteParameter {
+
+    /// <summary>
+    /// A provider-specific type code, such as the marks of a null spatial value.
+    /// </summary>
+    internal int DatabaseSpecificType { get; set; }
   }
 }

@@ -99,6 +99,9 @@ namespace Devart.Common.Entity
 
         stringBuilder.Append("(");
 
+        // A schema added without tables takes all of its tables, so it gets no table condition.
+        bool filterTables = tableColumnName != null && _schemaColumnListDictionary[schema].Count > 0;
+
         if (qualifySchema)
         {
           if (schema == CurrentSchemaKey)
@@ -110,11 +113,11 @@ namespace Devart.Common.Entity
           }
           // AND is added only when a table condition follows, so a schema-only filter stays well
           // formed.
-          if (tableColumnName != null)
+          if (filterTables)
             stringBuilder.Append(" AND ");
         }
 
-        if (tableColumnName != null)
+        if (filterTables)
         {
           var columnNameList = _schemaColumnListDictionary[schema];
 

@@ -119,22 +119,23 @@ namespace Devart.Common.Entity
     /// </summary>
     private void executeCommand(DbConnection connection, int? commandTimeout, ScriptStatement command)
     {
-      DbCommand dbCommand = connection.CreateCommand();
-
-      if (commandTimeout.HasValue)
-        dbCommand.CommandTimeout = commandTimeout.Value;
-
-      dbCommand.CommandText = command.Text;
-      try
+      using (DbCommand dbCommand = connection.CreateCommand())
       {
-        dbCommand.ExecuteNonQuery();
-      }
-      catch (Exception e)
-      {
-        // When the hook returns false the original exception is rethrown with its stack intact;
-        // true skips the statement and continues.
-        if (!this.HandleExecutionError(command, e))
-          throw;
+        if (commandTimeout.HasValue)
+          dbCommand.CommandTimeout = commandTimeout.Value;
+
+        dbCommand.CommandText = command.Text;
+        try
+        {
+          dbCommand.ExecuteNonQuery();
+        }
+        catch (Exception e)
+        {
+          // When the hook returns false the original exception is rethrown with its stack intact;
+          // true skips the statement and continues.
+          if (!this.HandleExecutionError(command, e))
+            throw;
+        }
       }
     }
 

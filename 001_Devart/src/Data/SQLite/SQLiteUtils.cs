@@ -109,7 +109,7 @@ namespace Devart.Data.SQLite {
     /// escape; other names return unchanged.
     /// </summary>
     public static string UnQuoteName(string name) {
-      if (name == null || name.Length == 0)
+      if (name == null || name.Length < 2)
         return name;
       int lastIndex = name.Length - 1;
       const char QUOTE_CHAR = '"';

@@ -280,8 +280,8 @@ namespace Devart.Common.Entity.Migrations
 
 		private static string RemoveDboSchema(string name)
 		{
-			if (DbConfiguration2.NamingOptions.AllowDefault && name != null)
-				return name.Replace("dbo.", string.Empty);
+			if (DbConfiguration2.NamingOptions.AllowDefault && name != null && name.StartsWith("dbo."))
+				return name.Substring("dbo.".Length);
 			return name;
 		}
 	}

@@ -400,15 +400,15 @@ namespace Devart.Data.SQLite.Entity
 			throw Exception ();
 		}
 		/// <summary>
-		/// Julianday is declared as long?, so the result is read as an integer value.
+		/// Julianday is declared as double?, so the fraction of the day (the time) is kept.
 		/// </summary>
 		[DbFunction("Devart.Data.SQLite", "julianday")]
-		public static long? Julianday (string ts1)
+		public static double? Julianday (string ts1)
 		{
 			throw Exception ();
 		}
 		[DbFunction("Devart.Data.SQLite", "julianday")]
-		public static long? Julianday (string ts1, string ts2)
+		public static double? Julianday (string ts1, string ts2)
 		{
 			throw Exception ();
 		}

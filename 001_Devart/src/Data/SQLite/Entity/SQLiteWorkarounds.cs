@@ -773,9 +773,6 @@ namespace Devart.Common.Entity
       {
         throw new System.ArgumentNullException("typeUsage");
       }
-      // Direction is reset to Input for every resolved parameter; CreateFunctionParameter's
-      // direction is set before this runs.
-      parameter.Direction = ParameterDirection.Input;
       // DateTime2 marks "not resolved": no case sets it, so reaching the check below means an
       // unsupported kind.
       System.Data.DbType dbType = System.Data.DbType.DateTime2;
@@ -992,7 +989,7 @@ namespace Devart.Common.Entity
       object providerValue = SpatialProviderValues.ToProviderValue(parameter.Value);
       if (providerValue == null)
       {
-        ((TypeUsage)(object)parameter).DatabaseSpecificType = 8001;
+        ((DbParameterBase)parameter).DatabaseSpecificType = NullWrapCode;
         return;
       }
       parameter.Value = EntitySpatialServices.Default.ConvertToDbValue(providerValue);
@@ -1003,7 +1000,7 @@ namespace Devart.Common.Entity
     {
       if (SpatialProviderValues.ToProviderValue(parameter.Value) == null)
       {
-        ((TypeUsage)(object)parameter).DatabaseSpecificType = 8002;
+        ((DbParameterBase)parameter).DatabaseSpecificType = NullUnwrapCode;
         return;
       }
       parameter.Value = SpatialProviderValues.GetCoordinateSystemId(parameter.Value);
