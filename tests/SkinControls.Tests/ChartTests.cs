@@ -74,5 +74,29 @@ namespace SkinControls.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ChartDrawsTheSeriesAfterALineOfOnePoint()
+        {
+            var chart = new Chart { Location = new Point(0, 0), Size = new Size(400, 250), XAxis = new[] { "Mon", "Tue" }, MaxValue = 10, MinValue = 0 };
+            var point = new ChartLineData { LineColor = Color.Red, LineType = LineTypes.Line };
+            point.Data.Add(5);
+            var curve = new ChartLineData { LineColor = Color.Red, LineType = LineTypes.Curve, FillBrush = new DSkinBrush(Color.Lime) };
+            curve.Data.AddRange(new double[] { 3, 4 });
+            var bars = new ChartBarData { FillBrush = new DSkinBrush(Color.Blue) };
+            bars.Data.AddRange(new double[] { 2, 2 });
+            chart.Data.Add(point);
+            chart.Data.Add(curve);
+            chart.Data.Add(bars);
+            chart.UpdateData();
+
+            using (Ui.Show(chart))
+            using (var shot = Ui.Capture(chart))
+            {
+                // The slots are at x = 163 and 276; the bars of 2 reach from y 182 to 220.
+                Assert.True(Near(shot, 163, 210, c => c.B > 150 && c.R < 50 && c.G < 50), "the bar is drawn");
+                Assert.Equal(Color.Lime.ToArgb(), shot.GetPixel(220, 200).ToArgb());
+            }
+        }
     }
 }

@@ -34,6 +34,12 @@ namespace SkinControls.Tests
                 Ui.Click(picker, new Point(5, 5));
                 Assert.Equal(1, content.Controls.OfType<DateTimePicker>().Count(p => p.Visible));
                 Assert.Equal("2024-03-15", picker.Text);
+
+                picker.Format = "HH:mm";
+                Assert.Equal(new DateTime(2024, 3, 15, 10, 20, 30), picker.DateTime);
+                picker.Format = "yyyy-MM-dd";
+                picker.DateTime = new DateTime(2025, 6, 7, 8, 9, 0);
+                Assert.Equal("2025-06-07", picker.Text);
             }
         }
     }

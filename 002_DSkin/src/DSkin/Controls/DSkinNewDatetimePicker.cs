@@ -51,11 +51,13 @@ namespace DSkin.Controls
             }
             set
             {
-                // Writes only the drop-down's value; the content control keeps its own value,
-                // which the Text getter reads.
+                // Writes the drop-down's value and the content control's, which the Text getter
+                // reads.
                 this.dwtime = value;
                 if (this.dateTimeToolStripDropDown != null)
                     this.dateTimeToolStripDropDown.DateTime = value;
+                if (this.dTimePicker1 != null)
+                    this.dTimePicker1.DateTime = value;
                 Invalidate();
             }
         }
@@ -171,10 +173,8 @@ namespace DSkin.Controls
             set
             {
                 _format = value;
-                // Re-renders the text in the new format by way of the Text setter, which parses
-                // that string back with Convert.ToDateTime; a format that parse cannot read makes
-                // it throw.
-                this.Text = this.DateTime.ToString(value);
+                // Re-renders the text in the new format; the value itself stays as it is.
+                this.Invalidate();
             }
         }
         /// <summary>
@@ -263,6 +263,16 @@ namespace DSkin.Controls
             if (this.dateTimeToolStripDropDown != null && this.dateTimeToolStripDropDown.Visible)
                 e.Handled = this.dateTimeToolStripDropDown.ProcessKey(e.KeyData);
             base.OnKeyDown(e);
+        }
+
+        /// <summary>
+        /// The drop-down, with its host and content control, goes with the label.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.dateTimeToolStripDropDown != null)
+                this.dateTimeToolStripDropDown.Dispose();
+            base.Dispose(disposing);
         }
         #endregion
         #region 事件

@@ -26,6 +26,10 @@ namespace DSkin.Controls
         bool hasResumeLayout;
         DSkinPanel parentPanel;
         /// <summary>
+        /// The outermost Panel whose resizes OnCreateControl listens to, until this panel is disposed.
+        /// </summary>
+        System.Windows.Forms.Panel sizeChangedPanel;
+        /// <summary>
         /// Maps child controls to reserved distances from the right and bottom edges; SetAnchors
         /// only repositions the controls listed here.
         /// </summary>
@@ -759,6 +763,7 @@ namespace DSkin.Controls
                     pth = (System.Windows.Forms.Panel)pth.Parent;
                 }
                 pth.SizeChanged += new EventHandler(containerControlChanged);
+                sizeChangedPanel = pth;
             }
             
         	
@@ -847,12 +852,11 @@ namespace DSkin.Controls
 
         private void DSkinNewPanel_Disposed(object sender, EventArgs e)
         {
-            if (Parent is System.Windows.Forms.Panel)
+            if (sizeChangedPanel != null)
             {
-                // Unsubscribes from the direct parent, not the outermost Panel that
-                // OnCreateControl subscribed to, so the two match only when there is one level of
-                // nesting.
-                Parent.SizeChanged -= new EventHandler(containerControlChanged);
+                // Unsubscribes from the outermost Panel that OnCreateControl subscribed to, even
+                // when this panel has left it since.
+                sizeChangedPanel.SizeChanged -= new EventHandler(containerControlChanged);
             }
                
         }

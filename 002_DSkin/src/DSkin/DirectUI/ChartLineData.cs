@@ -65,7 +65,7 @@ namespace DSkin.DirectUI
                 // window.
                 this.DotPointList = new List<Point>();
                 // A non-empty LineColor wins over LinePen, and a new pen is created for every
-                // paint.
+                // paint and disposed at its end.
                 Pen pen = (this.lineColor == Color.Empty) ? this.linePen : new DSkin.Controls.DSkinPen(lineColor);
                 // With no pen, LineType None or an empty window, no line is drawn and no hit areas
                 // are added.
@@ -127,17 +127,21 @@ namespace DSkin.DirectUI
                         FillBrush.Paint(g, this.Chart.Bounds);
 
                     }
+                    // A line needs two points: a single point draws none.
                     if (flag)
                     {
-                        g.DrawLines(pen, DotPointList.ToArray());
+                        if (DotPointList.Count > 1)
+                            g.DrawLines(pen, DotPointList.ToArray());
                     }
-                    else
+                    else if (DotPointList.Count > 2)
                     {
                         // When filled, the outline leaves out the last point, so it stops one
                         // segment short.
                         g.DrawLines(pen, DotPointList.Take(DotPointList.Count - 1).ToArray());
                     }
                 }
+                if (pen != null)
+                    pen.Dispose();
             }
         }
 
