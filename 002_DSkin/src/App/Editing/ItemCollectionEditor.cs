@@ -20,9 +20,8 @@ namespace App.Editing
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override Type[] CreateNewItemTypes()
         {
-            // Returns null instead of the base class's item types, so this editor offers no item
-            // types of its own for new entries.
-            return default(Type[]);
+            // Offers the base class's item types for new entries: the collection's item type.
+            return base.CreateNewItemTypes();
         }
     }
 }

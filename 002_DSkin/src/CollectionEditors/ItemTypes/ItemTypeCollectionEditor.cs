@@ -16,6 +16,11 @@ namespace CollectionEditors.ItemTypes
     /// </summary>
     internal class ItemTypeCollectionEditor : CollectionEditor
     {
+        public ItemTypeCollectionEditor(Type type)
+            : base(type)
+        {
+        }
+
         protected override bool CanSelectMultipleInstances()
         {
             // Lets several items be selected and edited together.

@@ -7,9 +7,10 @@ using System.Windows.Forms.Design;
 namespace DSkin.Controls
 {
     /// <summary>
-    /// Allows user to add/edit/delete instances of DSkinTabPage type to DSkinTabControl
+    /// Allows user to add/edit/delete instances of DSkinTabPage type to DSkinTabControl; the page
+    /// types it offers are in DSkinTabPageCollectionEditor.2.cs.
     /// </summary>
-    public class DSkinTabPageCollectionEditor : CollectionEditor
+    public partial class DSkinTabPageCollectionEditor : CollectionEditor
     {
         public DSkinTabPageCollectionEditor(Type type)
             : base(type)
@@ -24,17 +25,6 @@ namespace DSkin.Controls
         {
             // Lets the editor select several pages at once.
             return true;
-        }
-
-        /// <summary>
-        /// Offers only DSkinTabPage in the editor's add menu, so no other item type can be picked.
-        /// </summary>
-        protected override Type[] CreateNewItemTypes()
-        {
-            List<Type> typelist = new List<Type>();
-
-            typelist.Add(typeof(DSkin.Controls.DSkinTabPage));
-            return typelist.ToArray();
         }
 
         /// <summary>

@@ -42,9 +42,8 @@ namespace DSkin.Skin
         private Image indeterminatePressedImage;
 
         /// <summary>
-        /// The layout fields below start at the CLR default (0 or false). The [DefaultValue]
-        /// attributes only tell the designer what not to serialize; they do not initialise these
-        /// fields.
+        /// The constructor gives the layout fields below the values of their [DefaultValue]
+        /// attributes.
         /// </summary>
         private bool adaptImage;
         private int innerPaddingWidth;
@@ -60,8 +59,7 @@ namespace DSkin.Skin
         private int innerRectInflate;
 
         /// <summary>
-        /// Colour fields start as Color.Empty. The designer defaults, such as DodgerBlue or Gray,
-        /// are not assigned in the constructor.
+        /// The constructor assigns the designer defaults, such as DodgerBlue or Gray.
         /// </summary>
         private Color checkRectColor;
         private Color checkRectColorDisabled;
@@ -74,7 +72,7 @@ namespace DSkin.Skin
         private Color checkRectBackColorDisabled;
 
         /// <summary>
-        /// The designer default is MiddleLeft, but the field starts at the enum's zero value.
+        /// The designer default, MiddleLeft, is assigned in the constructor.
         /// </summary>
         private ContentAlignment checkAlign;
 
@@ -107,7 +105,7 @@ namespace DSkin.Skin
         [Description("点击后自动更改状态")]
         public bool AutoCheck
         {
-            // This auto-property starts false even though the designer default is true.
+            // The constructor sets it to true, the designer default.
             get;
             set;
         }
@@ -435,6 +433,21 @@ namespace DSkin.Skin
             // Enabled is read while this object is still being constructed, so the result reflects
             // the base state at that point.
             this.isDisable = !Enabled;
+            AutoCheck = true;
+            innerPaddingWidth = 2;
+            checkRectWidth = 14;
+            innerRectInflate = 3;
+            spaceBetweenCheckMarkAndText = 3;
+            checkRectColor = Color.DodgerBlue;
+            checkRectColorDisabled = Color.Gray;
+            checkFlagColor = Color.FromArgb(93, 151, 2);
+            checkFlagColorDisabled = Color.Gray;
+            checkRectBackColorNormal = Color.FromArgb(246, 239, 219);
+            checkRectBackColorHighLight = Color.FromArgb(246, 239, 219);
+            checkRectBackColorPressed = Color.FromArgb(239, 226, 188);
+            checkRectBackColorDisabled = Color.Silver;
+            checkAlign = ContentAlignment.MiddleLeft;
+            textColorDisabled = Color.Gray;
         }
     }
 }

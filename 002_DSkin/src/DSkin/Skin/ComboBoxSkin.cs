@@ -12,8 +12,8 @@ namespace DSkin.Skin
         #region 字段
 
         /// <summary>
-        /// These fields start at the CLR default. The [DefaultValue] attributes on their properties
-        /// only affect designer serialization.
+        /// The constructor gives these fields the values of the [DefaultValue] attributes on their
+        /// properties.
         /// </summary>
         private bool canEdit;
         private bool autoDrawSelecedItem;
@@ -46,6 +46,10 @@ namespace DSkin.Skin
             this.TextAlign = ContentAlignment.MiddleLeft;
             paddingLeft = 2;
             dropDownAutoSize = true;
+            autoDrawSelecedItem = true;
+            autoClose = true;
+            maxLenght = 250;
+            itemHoverBackColor = Color.FromArgb(51, 153, 255);
             this.Radius = 0;
             this.BaseColor = Color.White;
         }

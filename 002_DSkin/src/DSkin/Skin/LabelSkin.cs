@@ -15,8 +15,8 @@ namespace DSkin.Skin
         #region 私有变量
 
         /// <summary>
-        /// All fields start at the CLR default. The [DefaultValue] values (TopLeft, true for
-        /// IsDrawText, Black, 5) are not assigned by the empty constructor.
+        /// The constructor assigns the [DefaultValue] values (TopLeft, true for IsDrawText, Black,
+        /// 5); the other fields start at the CLR default.
         /// </summary>
         private bool autoEllipsis;
         private ContentAlignment textAlign;
@@ -220,7 +220,10 @@ namespace DSkin.Skin
         /// </summary>
         public LabelSkin()
         {
-
+            textAlign = ContentAlignment.TopLeft;
+            isDrawText = true;
+            effectColor = Color.Black;
+            effectValue = 5;
         }
     }
 }

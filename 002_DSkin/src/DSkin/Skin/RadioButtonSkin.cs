@@ -13,6 +13,7 @@ namespace DSkin.Skin
         /// </summary>
         public RadioButtonSkin()
         {
+            InnerRectInflate = 4;
         }
 
         /// <summary>

@@ -77,8 +77,8 @@ namespace DSkin.Skin
         { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return waterFont; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { waterFont = value; } }
         /// <summary>
         /// DefaultValue only tells the designer when to skip serializing a value and what Reset
-        /// restores; it never assigns the field. Because the constructor sets nothing, every field
-        /// here starts at its CLR default: Color.Empty, false, 0, null or the first enum member.
+        /// restores; the constructor assigns those values, and the fields without one start at
+        /// their CLR default: Color.Empty, false, 0, null or the first enum member.
         /// </summary>
         [System.ComponentModel.Description("水印文字颜色")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "Gray")]
@@ -164,6 +164,13 @@ namespace DSkin.Skin
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TextBoxSkin()
         {
+            waterColor = Color.Gray;
+            rollSize = 12;
+            caretColor = SystemColors.ControlText;
+            selectionBackColor = Color.Gray;
+            selectionColor = Color.White;
+            showScrollBar = true;
+            allowPasteImage = true;
         }
     }
 
