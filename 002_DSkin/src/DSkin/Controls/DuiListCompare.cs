@@ -37,7 +37,10 @@ namespace DSkin.Controls
                 object y1 = ry.Cells[index].Value;
                 if (x1 != null && y1 != null)
                 {
-                    if (x1.GetType().IsValueType)
+                    // Values of one type, such as dates, compare as that type; mixed numbers as doubles.
+                    if (x1.GetType().IsValueType && x1.GetType() == y1.GetType())
+                        return descending ? Comparer<object>.Default.Compare(y1, x1) : Comparer<object>.Default.Compare(x1, y1);
+                    else if (x1.GetType().IsValueType)
                         return descending ? Convert.ToDouble(y1).CompareTo(Convert.ToDouble(x1)) : Convert.ToDouble(x1).CompareTo(Convert.ToDouble(y1));
                     else
                         return descending ? string.Compare(y1.ToString(), x1.ToString()) : string.Compare(x1.ToString(), y1.ToString());

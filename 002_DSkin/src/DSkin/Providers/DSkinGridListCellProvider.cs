@@ -82,10 +82,13 @@ namespace DSkin.Providers
 
 		public object GetPropertyValue(int propertyId)
 		{
-			if (propertyId == AutomationElementIdentifiers.ControlTypeProperty.Id ||
-				propertyId == AutomationElementIdentifiers.LocalizedControlTypeProperty.Id)
+			if (propertyId == AutomationElementIdentifiers.ControlTypeProperty.Id)
 			{
 				return ControlType.DataItem.Id;
+			}
+			else if (propertyId == AutomationElementIdentifiers.LocalizedControlTypeProperty.Id)
+			{
+				return ControlType.DataItem.LocalizedControlType;
 			}
 			else if (propertyId == AutomationElementIdentifiers.AutomationIdProperty.Id)
 			{
@@ -94,8 +97,8 @@ namespace DSkin.Providers
 			}
 			else if (propertyId == AutomationElementIdentifiers.NameProperty.Id)
 			{
-				// The raw cell Value object is returned, not its string.
-				return dSkinGridList.Rows[_rowIndex].Cells[_cellIndex].Value;
+				// The cell Value as text; an empty cell gives an empty name.
+				return Convert.ToString(dSkinGridList.Rows[_rowIndex].Cells[_cellIndex].Value);
 			}
 			else if (propertyId == AutomationElementIdentifiers.ClassNameProperty.Id)
 			{
@@ -199,7 +202,7 @@ namespace DSkin.Providers
 
 		public string Value
 		{
-			get { return dSkinGridList.Rows[_rowIndex].Cells[_cellIndex].Value.ToString(); }
+			get { return Convert.ToString(dSkinGridList.Rows[_rowIndex].Cells[_cellIndex].Value); }
 		}
 
 		public void SetValue(string value)

@@ -13,7 +13,7 @@ namespace DSkin.Providers
     /// Root element of the grid. Children are row providers, and each row's children are its cells.
     /// Grid pattern access goes through GetItem.
     /// </summary>
-    public class DSkinGridListProvider : IRawElementProviderFragmentRoot, IGridProvider
+    public class DSkinGridListProvider : IRawElementProviderFragmentRoot, IGridProvider, ISelectionProvider
     {
         private DSkinGridList dSkinGridList;
 
@@ -81,9 +81,11 @@ namespace DSkin.Providers
                 cPoint = dSkinGridList.PointToClient(cPoint);
                 for (int i = 0; i < dSkinGridList.RowCount; i++)
                 {
-                    // The first row whose rectangle holds the point wins. A row is returned, never
-                    // a cell, and null if none matches.
-                    if (dSkinGridList.Rows[i].RowControl.ClientRectangle.Contains(cPoint))
+                    // The first row whose rectangle, placed where the row is in the grid, holds the
+                    // point wins. A row is returned, never a cell, and null if none matches.
+                    System.Drawing.Rectangle rowRect = dSkinGridList.Rows[i].RowControl.ClientRectangle;
+                    rowRect.Location = dSkinGridList.PointToClient(dSkinGridList.Rows[i].RowControl.LocationToScreen);
+                    if (rowRect.Contains(cPoint))
                     {
                         returnRow = new DSkinGridListRowProvider(dSkinGridList, this, i);
                         break;
@@ -95,12 +97,8 @@ namespace DSkin.Providers
 
         public IRawElementProviderSimple[] GetEmbeddedFragmentRoots()
         {
-            List<IRawElementProviderSimple> list = new List<IRawElementProviderSimple>();
-            for (int i = 0; i < dSkinGridList.Rows.Count; i++)
-            {
-                list.Add(new DSkinGridListRowProvider(dSkinGridList, this, i));
-            }
-            return list.ToArray();
+            // The rows are children reached by Navigate, not roots of embedded fragments.
+            return null;
         }
 
         public IRawElementProviderFragment GetFocus()
@@ -205,6 +203,32 @@ namespace DSkin.Providers
 
             // The cell's root is this grid, so its Parent rebuilds a row provider under this root.
             return new DSkinGridListCellProvider(dSkinGridList, this, row, column);
+        }
+
+        #endregion
+
+        #region ISelectionProvider Members
+
+        public bool CanSelectMultiple
+        {
+            // AddToSelection on a row keeps the other rows selected.
+            get { return true; }
+        }
+
+        public bool IsSelectionRequired
+        {
+            get { return false; }
+        }
+
+        public IRawElementProviderSimple[] GetSelection()
+        {
+            List<IRawElementProviderSimple> list = new List<IRawElementProviderSimple>();
+            for (int i = 0; i < dSkinGridList.RowCount; i++)
+            {
+                if (dSkinGridList.Rows[i].IsSelected)
+                    list.Add(new DSkinGridListRowProvider(dSkinGridList, this, i));
+            }
+            return list.ToArray();
         }
 
         #endregion

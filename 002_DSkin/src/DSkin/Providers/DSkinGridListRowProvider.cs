@@ -97,8 +97,11 @@ namespace DSkin.Providers
             {
                 return this.GetType().ToString();
             }
-            else if (propertyId == AutomationElementIdentifiers.LocalizedControlTypeProperty.Id ||
-                     propertyId == AutomationElementIdentifiers.ControlTypeProperty.Id)
+            else if (propertyId == AutomationElementIdentifiers.LocalizedControlTypeProperty.Id)
+            {
+                return ControlType.DataItem.LocalizedControlType;
+            }
+            else if (propertyId == AutomationElementIdentifiers.ControlTypeProperty.Id)
             {
                 return ControlType.DataItem.Id;
             }
@@ -187,7 +190,9 @@ namespace DSkin.Providers
 
         public void Select()
         {
-            dSkinGridList.Rows[_rowIndex].IsSelected = true;
+            // Selects this row alone: every other row is deselected.
+            for (int i = 0; i < dSkinGridList.RowCount; i++)
+                dSkinGridList.Rows[i].IsSelected = i == _rowIndex;
         }
 
         #endregion

@@ -100,8 +100,11 @@ namespace DSkin.Providers
 			{
 				return this.GetType().ToString();
 			}
-			else if (propertyId == AutomationElementIdentifiers.LocalizedControlTypeProperty.Id ||
-					 propertyId == AutomationElementIdentifiers.ControlTypeProperty.Id)
+			else if (propertyId == AutomationElementIdentifiers.LocalizedControlTypeProperty.Id)
+			{
+				return ControlType.DataItem.LocalizedControlType;
+			}
+			else if (propertyId == AutomationElementIdentifiers.ControlTypeProperty.Id)
 			{
 				return ControlType.DataItem.Id;
 			}
@@ -122,8 +125,9 @@ namespace DSkin.Providers
 
 		public int[] GetRuntimeId()
 		{
-			// 3 prepends the host window's runtime id.
-			return new int[] { 3, this._itemIndex };
+			// 3 prepends the host window's runtime id; the node index keeps items of different
+			// nodes apart.
+			return new int[] { 3, this._nodeIndex, this._itemIndex };
 		}
 
 		public IRawElementProviderFragment Navigate(NavigateDirection direction)
@@ -131,17 +135,27 @@ namespace DSkin.Providers
 			switch (direction)
 			{
 				case NavigateDirection.NextSibling:
-					// Siblings stay within one parent node. The last item has no next sibling even
-					// if a later node has items.
+					// Siblings run through the items of all nodes, flat as the root exposes them: the
+					// last item of a node is followed by the first item of the next node with items.
 					if (_itemIndex < dSkinTreeView.Nodes[_nodeIndex].Nodes.Count - 1)
 					{
 						return new DSkinTreeViewNodeProvider(dSkinTreeView, parent.FragmentRoot, _nodeIndex, _itemIndex + 1);
+					}
+					for (int i = _nodeIndex + 1; i < dSkinTreeView.Nodes.Count; i++)
+					{
+						if (dSkinTreeView.Nodes[i].Nodes.Count > 0)
+							return new DSkinTreeViewNodeProvider(dSkinTreeView, parent.FragmentRoot, i, 0);
 					}
 					break;
 				case NavigateDirection.PreviousSibling:
 					if (_itemIndex > 0)
 					{
 						return new DSkinTreeViewNodeProvider(dSkinTreeView, parent.FragmentRoot, _nodeIndex, _itemIndex - 1);
+					}
+					for (int i = _nodeIndex - 1; i >= 0; i--)
+					{
+						if (dSkinTreeView.Nodes[i].Nodes.Count > 0)
+							return new DSkinTreeViewNodeProvider(dSkinTreeView, parent.FragmentRoot, i, dSkinTreeView.Nodes[i].Nodes.Count - 1);
 					}
 					break;
 				case NavigateDirection.Parent:
@@ -186,7 +200,12 @@ namespace DSkin.Providers
 
 		public void Select()
 		{
-			dSkinTreeView.Nodes[_nodeIndex].Nodes[_itemIndex].Item.IsSelected = true;
+			// Selects this item alone: every other item is deselected.
+			for (int i = 0; i < dSkinTreeView.Nodes.Count; i++)
+			{
+				for (int j = 0; j < dSkinTreeView.Nodes[i].Nodes.Count; j++)
+					dSkinTreeView.Nodes[i].Nodes[j].Item.IsSelected = i == _nodeIndex && j == _itemIndex;
+			}
 		}
 	}
 }

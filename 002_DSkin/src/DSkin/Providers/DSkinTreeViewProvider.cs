@@ -13,7 +13,7 @@ namespace DSkin.Providers
     /// Root element of the tree. Its children are the second-level items Nodes[i].Nodes[j], exposed
     /// flat in order of i then j. Top-level nodes get no element of their own.
     /// </summary>
-    public class DSkinTreeViewProvider : IRawElementProviderFragmentRoot
+    public class DSkinTreeViewProvider : IRawElementProviderFragmentRoot, IGridProvider, ISelectionProvider
     {
         private DSkinTreeView dSkinTreeView;
 
@@ -84,7 +84,10 @@ namespace DSkin.Providers
                 {
                     for (int j = 0; j < dSkinTreeView.Nodes[i].Nodes.Count; j++)
                     {
-                        if (dSkinTreeView.Nodes[i].Nodes[j].Item.ClientRectangle.Contains(cPoint))
+                        // The item's rectangle is placed where the item is in the tree.
+                        System.Drawing.Rectangle itemRect = dSkinTreeView.Nodes[i].Nodes[j].Item.ClientRectangle;
+                        itemRect.Location = dSkinTreeView.PointToClient(dSkinTreeView.Nodes[i].Nodes[j].Item.LocationToScreen);
+                        if (itemRect.Contains(cPoint))
                         {
                             returnRow = new DSkinTreeViewNodeProvider(dSkinTreeView, this, i, j);
                             break;
@@ -98,15 +101,8 @@ namespace DSkin.Providers
 
         public IRawElementProviderSimple[] GetEmbeddedFragmentRoots()
         {
-            List<IRawElementProviderSimple> list = new List<IRawElementProviderSimple>();
-            for (int i = 0; i < dSkinTreeView.Nodes.Count; i++)
-            {
-                for (int j = 0; j < dSkinTreeView.Nodes[i].Nodes.Count; j++)
-                {
-                    list.Add(new DSkinTreeViewNodeProvider(dSkinTreeView, this, i, j));
-                }
-            }
-            return list.ToArray();
+            // The items are children reached by Navigate, not roots of embedded fragments.
+            return null;
         }
 
         public IRawElementProviderFragment GetFocus()
@@ -172,19 +168,26 @@ namespace DSkin.Providers
 
         public IRawElementProviderFragment Navigate(NavigateDirection direction)
         {
-            // There are no children without nodes. LastChild is the last item of the last node:
-            // with 3 nodes, the last holding 4 items, it is (2, 3). Other directions return null,
-            // leaving parent and siblings to the host.
-            if (dSkinTreeView.Nodes.Count > 0)
+            // There are no children without items. FirstChild is the first item of the first node
+            // holding items, LastChild the last item of the last such node: with 3 nodes, the last
+            // holding 4 items, it is (2, 3). Other directions return null, leaving parent and
+            // siblings to the host.
+            switch (direction)
             {
-                switch (direction)
-                {
-                    case NavigateDirection.FirstChild:
-                        return new DSkinTreeViewNodeProvider(dSkinTreeView, this, 0, 0);
-                    case NavigateDirection.LastChild:
-                        return new DSkinTreeViewNodeProvider(dSkinTreeView, this, dSkinTreeView.Nodes.Count - 1,
-                            dSkinTreeView.Nodes[dSkinTreeView.Nodes.Count - 1].Nodes.Count - 1);
-                }
+                case NavigateDirection.FirstChild:
+                    for (int i = 0; i < dSkinTreeView.Nodes.Count; i++)
+                    {
+                        if (dSkinTreeView.Nodes[i].Nodes.Count > 0)
+                            return new DSkinTreeViewNodeProvider(dSkinTreeView, this, i, 0);
+                    }
+                    break;
+                case NavigateDirection.LastChild:
+                    for (int i = dSkinTreeView.Nodes.Count - 1; i >= 0; i--)
+                    {
+                        if (dSkinTreeView.Nodes[i].Nodes.Count > 0)
+                            return new DSkinTreeViewNodeProvider(dSkinTreeView, this, i, dSkinTreeView.Nodes[i].Nodes.Count - 1);
+                    }
+                    break;
             }
 
             return null;
@@ -194,5 +197,70 @@ namespace DSkin.Providers
         {
             throw new NotImplementedException();
         }
+
+        #region IGridProvider Members
+
+        /// <summary>
+        /// The items, flat in order of node then item, are the rows of a single column.
+        /// </summary>
+        public int RowCount
+        {
+            get
+            {
+                int count = 0;
+                for (int i = 0; i < dSkinTreeView.Nodes.Count; i++)
+                    count += dSkinTreeView.Nodes[i].Nodes.Count;
+                return count;
+            }
+        }
+
+        public int ColumnCount
+        {
+            get { return 1; }
+        }
+
+        public IRawElementProviderSimple GetItem(int row, int column)
+        {
+            if (row < 0 || column != 0)
+                throw new ArgumentException("Invalid row or column index specified.");
+            for (int i = 0; i < dSkinTreeView.Nodes.Count; i++)
+            {
+                if (row < dSkinTreeView.Nodes[i].Nodes.Count)
+                    return new DSkinTreeViewNodeProvider(dSkinTreeView, this, i, row);
+                row -= dSkinTreeView.Nodes[i].Nodes.Count;
+            }
+            throw new ArgumentException("Invalid row or column index specified.");
+        }
+
+        #endregion
+
+        #region ISelectionProvider Members
+
+        public bool CanSelectMultiple
+        {
+            // AddToSelection on an item keeps the other items selected.
+            get { return true; }
+        }
+
+        public bool IsSelectionRequired
+        {
+            get { return false; }
+        }
+
+        public IRawElementProviderSimple[] GetSelection()
+        {
+            List<IRawElementProviderSimple> list = new List<IRawElementProviderSimple>();
+            for (int i = 0; i < dSkinTreeView.Nodes.Count; i++)
+            {
+                for (int j = 0; j < dSkinTreeView.Nodes[i].Nodes.Count; j++)
+                {
+                    if (dSkinTreeView.Nodes[i].Nodes[j].Item.IsSelected)
+                        list.Add(new DSkinTreeViewNodeProvider(dSkinTreeView, this, i, j));
+                }
+            }
+            return list.ToArray();
+        }
+
+        #endregion
     }
 }
