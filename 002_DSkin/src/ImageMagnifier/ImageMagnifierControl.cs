@@ -94,9 +94,11 @@ namespace ImageMagnifier
                 this.components.Dispose();
             }
             base.Dispose(disp);
-            // The pen and brush made in the constructor are released on every Dispose call.
+            // The pen and brush made in the constructor, and the zoomed buffer, are released on
+            // every Dispose call.
             this.textBrush.Dispose();
             this.borderPen.Dispose();
+            if (this.buffBitmap != null) this.buffBitmap.Dispose();
         }
 
         /// <summary>
@@ -195,7 +197,7 @@ namespace ImageMagnifier
         /// <summary>
         /// 缩放比
         /// </summary>
-        [Category("Custom"), DefaultValue(7)]
+        [Category("Custom"), DefaultValue(20)]
         [Description("获取或设置图像放大的倍数")]
         public int ZoomFactor
         {
@@ -389,14 +391,19 @@ namespace ImageMagnifier
 
             if (this.backImage == null) return;
             var underTip = string.Format("原图大小:{0}x{1},原图坐标位置：{2}", this.backImage.Width, this.backImage.Height, this.borderRect.Location.ToString());
-            paint.DrawString(underTip, new Font("宋体", 8), new SolidBrush(Color.Green), new Point(5, Height - 20));
+            using (Font font = new Font("宋体", 8))
+            using (SolidBrush brush = new SolidBrush(Color.Green))
+                paint.DrawString(underTip, font, brush, new Point(5, Height - 20));
 
             if (this.isShowBorder && this.isShowPointPicture)
             {
                 SolidBrush pointBrush = new SolidBrush(this.kBColor);
                 for (int i = 0; i < this.rectParts.Length; i++)
                 {
-                    paint.FillRectangle(pointBrush, rectParts[i]);
+                    // The handles are kept in picture pixels; the surface shows the view rectangle
+                    // from its origin, enlarged by the zoom, so each centre is moved there.
+                    Rectangle part = rectParts[i];
+                    paint.FillRectangle(pointBrush, (part.X + 5 - this.borderRect.X) * this.zoomValueSize - 5, (part.Y + 5 - this.borderRect.Y) * this.zoomValueSize - 5, part.Width, part.Height);
                 }
                 pointBrush.Dispose();
             }
@@ -415,7 +422,8 @@ namespace ImageMagnifier
             // left as it was.
             if (this.isMoveOut)
             {
-                paint.FillRectangle(new SolidBrush(this.BackColor), ClientRectangle);
+                using (SolidBrush back = new SolidBrush(this.BackColor))
+                    paint.FillRectangle(back, ClientRectangle);
                 paint.DrawString("鼠标位置超出图像，请将鼠标移入图像区域。", this.Font, textBrush, new PointF(30, Height / 2 - 25));
                 return;
             }
@@ -435,7 +443,8 @@ namespace ImageMagnifier
                 // The crosshair is drawn into the unzoomed copy, so coordinates are made relative
                 // to the rectangle origin. It is a 26x26 tinted square with two 30-pixel dashed
                 // lines through the pointer pixel, all enlarged by the zoom below.
-                bg.FillRectangle(new SolidBrush(Color.FromArgb(50, this.PointColor)), this.toolTipPoint.X - this.borderRect.X - 13, this.toolTipPoint.Y - this.borderRect.Y - 13, 26, 26);
+                using (SolidBrush tint = new SolidBrush(Color.FromArgb(50, this.PointColor)))
+                    bg.FillRectangle(tint, this.toolTipPoint.X - this.borderRect.X - 13, this.toolTipPoint.Y - this.borderRect.Y - 13, 26, 26);
                 bg.DrawLine(borderPen, this.toolTipPoint.X - this.borderRect.X, this.toolTipPoint.Y - this.borderRect.Y - 15, this.toolTipPoint.X - this.borderRect.X, this.toolTipPoint.Y - this.borderRect.Y + 15);
                 bg.DrawLine(borderPen, this.toolTipPoint.X - this.borderRect.X - 15, this.toolTipPoint.Y - this.borderRect.Y, this.toolTipPoint.X - this.borderRect.X + 15, this.toolTipPoint.Y - this.borderRect.Y);
             }
@@ -449,7 +458,8 @@ namespace ImageMagnifier
             paint.DrawImage(this.buffBitmap, 0, 0, this.buffBitmap.Width, this.buffBitmap.Height);
             if (this.isShowTip)
             {
-                paint.FillRectangle(new SolidBrush(Color.FromArgb(100, Color.White)), 3, 5, 130, 20);
+                using (SolidBrush tipBack = new SolidBrush(Color.FromArgb(100, Color.White)))
+                    paint.FillRectangle(tipBack, 3, 5, 130, 20);
                 paint.DrawString("当前位置：" + this.borderRect.Location.ToString(), this.Font, textBrush, new PointF(7, 8));
             }
 

@@ -354,42 +354,52 @@ namespace DSkin.DirectUI
 
 		// Token: 0x0600007B RID: 123
 		[DllImport("mb.dll", EntryPoint = "wkeJSIsNumber", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeJSIsNumber(IntPtr es, long v);
 
 		// Token: 0x0600007C RID: 124
 		[DllImport("mb.dll", EntryPoint = "wkeJSIsString", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeJSIsString(IntPtr es, long v);
 
 		// Token: 0x0600007D RID: 125
 		[DllImport("mb.dll", EntryPoint = "wkeJSIsBool", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeJSIsBool(IntPtr es, long v);
 
 		// Token: 0x0600007E RID: 126
 		[DllImport("mb.dll", EntryPoint = "wkeJSIsObject", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeJSIsObject(IntPtr es, long v);
 
 		// Token: 0x0600007F RID: 127
 		[DllImport("mb.dll", EntryPoint = "wkeJSIsFunction", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeJSIsFunction(IntPtr es, long v);
 
 		// Token: 0x06000080 RID: 128
 		[DllImport("mb.dll", EntryPoint = "wkeJSIsUndefined", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeJSIsUndefined(IntPtr es, long v);
 
 		// Token: 0x06000081 RID: 129
 		[DllImport("mb.dll", EntryPoint = "wkeJSIsNull", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeJSIsNull(IntPtr es, long v);
 
 		// Token: 0x06000082 RID: 130
 		[DllImport("mb.dll", EntryPoint = "wkeJSIsArray", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeJSIsArray(IntPtr es, long v);
 
 		// Token: 0x06000083 RID: 131
 		[DllImport("mb.dll", EntryPoint = "wkeJSIsTrue", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeJSIsTrue(IntPtr es, long v);
 
 		// Token: 0x06000084 RID: 132
 		[DllImport("mb.dll", EntryPoint = "wkeJSIsFalse", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeJSIsFalse(IntPtr es, long v);
 
 		// Token: 0x06000085 RID: 133
@@ -596,7 +606,7 @@ namespace DSkin.DirectUI
 
 		// Token: 0x060000B6 RID: 182
 		[DllImport("mb.dll", EntryPoint = "wkeGetCookieW", CallingConvention = CallingConvention.Cdecl)]
-		public static extern string wkeGetCookieW(IntPtr webView);
+		public static extern IntPtr wkeGetCookieW(IntPtr webView);
 
 		// Token: 0x060000B7 RID: 183
 		[DllImport("mb.dll", EntryPoint = "wkeSetCookieJarPath", CallingConvention = CallingConvention.Cdecl)]
@@ -918,6 +928,7 @@ namespace DSkin.DirectUI
 
 		// Token: 0x06000103 RID: 259
 		[DllImport("mb.dll", EntryPoint = "wkeIsMainFrame", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool wkeIsMainFrame(IntPtr webView, IntPtr frameId);
 
 		// Token: 0x06000104 RID: 260
