@@ -55,6 +55,7 @@ namespace ImageMagnifier
             this.isShowTip = true;
             this.isShowRect = false;
             this.zoomValueSize = 20;
+            this.sourceSize = new Size(15, 15);
             this.zoomValue = 1;
             this.isMouseMove = false;
             this.kBColor = Color.Yellow;
