@@ -13,19 +13,19 @@ internal class ModelOptions {
   /// <summary>
   /// The separator of list items.
   /// </summary>
-  public string f() {
+  public string GetListSeparator() {
     return ExtraSpaces ? " , " : ", ";
   }
 
   /// <summary>
   /// The operator of an assignment or an equality test.
   /// </summary>
-  public string g() {
+  public string GetAssignmentOperator() {
     return " = ";
   }
 
-  public string Param_Separator {
-    get { return f(); }
+  public string ParameterSeparator {
+    get { return GetListSeparator(); }
   }
 
   public void Enable() {

@@ -34,17 +34,17 @@ namespace SQLiteEntity.Tests
         public void TokenParserTakesVersionAndFlagAndRefusesOthers()
         {
             var resolver = SQLiteManifestResolver.Instance;
-            var plain = resolver.UnexpectedManifestTokenError("SQLite");
+            var plain = resolver.GetStorageForManifestToken("SQLite");
             Assert.Equal(999, plain.Version.Major);
             Assert.False(plain.IsNonBinaryGuid);
 
-            var versioned = resolver.UnexpectedManifestTokenError("SQLite, 3.8.1;NonBinaryGuid");
+            var versioned = resolver.GetStorageForManifestToken("SQLite, 3.8.1;NonBinaryGuid");
             Assert.Equal(new Version(3, 8, 1), versioned.Version);
             Assert.True(versioned.IsNonBinaryGuid);
             Assert.Equal("SQLite, 3.8.1;NonBinaryGuid", versioned.Name);
 
             foreach (var token in new[] { "", "Oracle, 12", "SQLite, x", "SQLite;a;b" })
-                Assert.Throws<InvalidOperationException>(() => resolver.UnexpectedManifestTokenError(token));
+                Assert.Throws<InvalidOperationException>(() => resolver.GetStorageForManifestToken(token));
         }
     }
 }

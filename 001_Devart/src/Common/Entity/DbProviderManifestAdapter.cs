@@ -18,6 +18,6 @@ namespace Devart.Common.Entity
     /// The DDL type of a column of the given model type; storeType, when given, is the type the
     /// model names for the column.
     /// </summary>
-    internal abstract string b(System.Data.Entity.Core.Metadata.Edm.TypeUsage edmType, bool isIdentity, string storeType);
+    internal abstract string GetColumnType(System.Data.Entity.Core.Metadata.Edm.TypeUsage edmType, bool isIdentity, string storeType);
   }
 }

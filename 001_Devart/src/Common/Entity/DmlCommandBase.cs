@@ -58,7 +58,7 @@ namespace Devart.Common.Entity
       Returning = returning;
     }
 
-    public ExpressionBinding f()
+    public ExpressionBinding GetTarget()
     {
       return target;
     }
@@ -81,7 +81,7 @@ namespace Devart.Common.Entity
       this.setClauses = setClauses;
     }
 
-    public List<CommandParameter> a()
+    public List<CommandParameter> GetSetClauses()
     {
       return setClauses;
     }
@@ -121,7 +121,7 @@ namespace Devart.Common.Entity
       this.predicate = predicate;
     }
 
-    public SqlExpression a()
+    public SqlExpression GetPredicate()
     {
       return predicate;
     }
@@ -158,7 +158,7 @@ namespace Devart.Common.Entity
   /// </summary>
   internal abstract class ParameterBindable
   {
-    internal abstract void b(SqlExpression predicate);
+    internal abstract void BindPredicate(SqlExpression predicate);
   }
 
   /// <summary>
@@ -169,12 +169,12 @@ namespace Devart.Common.Entity
   {
     private readonly Dictionary<string, ConstantExpression> values = new Dictionary<string, ConstantExpression>();
 
-    public Dictionary<string, ConstantExpression> g()
+    public Dictionary<string, ConstantExpression> GetValues()
     {
       return values;
     }
 
-    internal override void b(SqlExpression predicate)
+    internal override void BindPredicate(SqlExpression predicate)
     {
       OperatorExpression operation = predicate as OperatorExpression;
       if (operation == null)
@@ -182,7 +182,7 @@ namespace Devart.Common.Entity
       if (operation.Operator == SqlOperator.And)
       {
         foreach (SqlExpression operand in operation.Operands)
-          b(operand);
+          BindPredicate(operand);
       }
       else if (operation.Operator == SqlOperator.Equals && operation.Operands[0] is ColumnExpression && operation.Operands[1] is ConstantExpression)
       {

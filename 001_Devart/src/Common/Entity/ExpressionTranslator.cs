@@ -18,7 +18,7 @@ namespace Devart.Common.Entity
     /// At design time, with the history table prefix on, the migration history table takes the
     /// prefixed name.
     /// </summary>
-    internal virtual string a(ScanExpression scan)
+    internal virtual string GetTableName(ScanExpression scan)
     {
       string schema = scan.SchemaName;
       string table = scan.TableName;

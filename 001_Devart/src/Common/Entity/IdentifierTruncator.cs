@@ -6,7 +6,7 @@ namespace Devart.Common.Entity
   /// </summary>
   internal static class IdentifierTruncator
   {
-    internal static string a(string prefix, string name, int maxLength)
+    internal static string Truncate(string prefix, string name, int maxLength)
     {
       string hash = FnvHasher.ComputeHash(name).ToString("X8");
       if (maxLength <= prefix.Length + hash.Length + 1 || name.Length <= maxLength)

@@ -16,7 +16,7 @@ namespace Devart.Common.Entity
       IgnoreDboSchemaName = false;
       DisableQuoting = false;
       SkipVersionCheck = false;
-      DatabaseBehaviour = ProviderOptions.d;
+      DatabaseBehaviour = ProviderOptions.None;
       UseInvariantManifestToken = false;
     }
 

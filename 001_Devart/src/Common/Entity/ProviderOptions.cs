@@ -5,6 +5,6 @@ namespace Devart.Common.Entity
   [Flags]
   internal enum ProviderOptions
   {
-    d = 0
+    None = 0
   }
 }

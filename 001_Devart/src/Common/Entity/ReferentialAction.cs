@@ -1,12 +1,12 @@
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// What a foreign key does when its referenced row goes: a is unset, b is no action, c cascades.
+  /// What a foreign key does when its referenced row goes: unset, no action, or cascade.
   /// </summary>
   internal enum ReferentialAction
   {
-    a,
-    b,
-    c
+    None,
+    NoAction,
+    Cascade
   }
 }

@@ -142,7 +142,7 @@ namespace Devart.Common.Entity
               if (firstTable)
                 firstTable = false;
               else
-                stringBuilder.Append(DbConfiguration2.ModelOptions.Param_Separator);
+                stringBuilder.Append(DbConfiguration2.ModelOptions.ParameterSeparator);
 
               stringBuilder.AppendFormat("'{0}'", tableNamesTyped);
             }

@@ -7,7 +7,7 @@ namespace Devart.Common.Entity
     /// <summary>
     /// Reads the Precision facet of a type usage; false when it has none.
     /// </summary>
-    internal static bool b(System.Data.Entity.Core.Metadata.Edm.TypeUsage typeUsage, out byte precision)
+    internal static bool TryGetPrecision(System.Data.Entity.Core.Metadata.Edm.TypeUsage typeUsage, out byte precision)
     {
       Facet facet;
       if (typeUsage != null && typeUsage.Facets.TryGetValue("Precision", false, out facet) && facet.Value is byte)

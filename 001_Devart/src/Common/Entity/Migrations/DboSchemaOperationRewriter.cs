@@ -33,7 +33,7 @@ namespace Devart.Common.Entity.Migrations
 					byte value;
 					// When the type usage yields no precision value, the column is left with a
 					// null precision.
-					if (TypeUsagePrecisionReader.b(column.TypeUsage, out value))
+					if (TypeUsagePrecisionReader.TryGetPrecision(column.TypeUsage, out value))
 						column.Precision = value;
 				}
 			}

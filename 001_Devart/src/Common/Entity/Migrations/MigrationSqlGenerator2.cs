@@ -502,7 +502,7 @@ namespace Devart.Common.Entity.Migrations
     /// </summary>
     protected virtual string GetColumnType(System.Data.Entity.Migrations.Model.ColumnModel columnModel, bool fromPrimaryKey, bool isIdentity, string storeType)
     {
-      return this.ProviderTypes.b(((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).TypeUsage, isIdentity, storeType);
+      return this.ProviderTypes.GetColumnType(((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).TypeUsage, isIdentity, storeType);
     }
 
     /// <summary>
@@ -764,11 +764,11 @@ namespace Devart.Common.Entity.Migrations
     {
       if (foreignKeyCreateOperation.CascadeDelete)
       {
-        return ReferentialAction.c;
+        return ReferentialAction.Cascade;
       }
       else
       {
-        return ReferentialAction.b;
+        return ReferentialAction.NoAction;
       }
     }
 
@@ -835,12 +835,12 @@ namespace Devart.Common.Entity.Migrations
           DmlCommandBase modInputCommand = (DmlCommandBase)genericCommand;
           // The target of a history command must be a plain table scan. The translated scan
           // supplies the history table name used in the generated SQL.
-          ScanExpression dbScan = modInputCommand.f().Expression as ScanExpression;
+          ScanExpression dbScan = modInputCommand.GetTarget().Expression as ScanExpression;
           if (dbScan == null)
           {
-            throw new System.InvalidOperationException(string.Format("DbScanExpression waiting, but '{0}' found.", (object)modInputCommand.f().Expression.GetType().FullName));
+            throw new System.InvalidOperationException(string.Format("DbScanExpression waiting, but '{0}' found.", (object)modInputCommand.GetTarget().Expression.GetType().FullName));
           }
-          string schema = this.CreateExpressionTranslator().a(dbScan);
+          string schema = this.CreateExpressionTranslator().GetTableName(dbScan);
           if (genericCommand.GetTreeKind() == DbCommandTreeKind.Insert)
           {
             InsertCommand insertModInputCommand = (InsertCommand)modInputCommand;
@@ -851,15 +851,15 @@ namespace Devart.Common.Entity.Migrations
             DeleteCommand deleteModInputCommand = (DeleteCommand)genericCommand;
 
             System.Text.StringBuilder builder = new System.Text.StringBuilder(200);
-            CommandBuilderResult expression = this.BuildModificationCommand(builder, (DmlCommandBase)deleteModInputCommand, true);
-            ((ParameterBindable)expression).b(deleteModInputCommand.a());
+            CommandBuilderResult expression = this.BuildModificationCommand(builder, deleteModInputCommand, true);
+            expression.BindPredicate(deleteModInputCommand.GetPredicate());
 
             // A history delete must bind exactly two parameters. In enumeration order, the first
             // is the migration id and the second is the context key. Any other count is rejected
             // before the loop.
-            if (expression.g().Count != 2)
+            if (expression.GetValues().Count != 2)
             {
-              throw new System.InvalidOperationException(string.Format("Unexpected parameter count ({0}) in delete intercepted command of HistoryOperation.", (object)expression.g().Count));
+              throw new System.InvalidOperationException(string.Format("Unexpected parameter count ({0}) in delete intercepted command of HistoryOperation.", expression.GetValues().Count));
             }
 
             DefaultMigrationTemplates historyDeleteData = new DefaultMigrationTemplates();
@@ -868,7 +868,7 @@ namespace Devart.Common.Entity.Migrations
 
             // The roles are assigned by position, so this depends on the parameter dictionary
             // enumerating in binding order.
-            foreach (string key in expression.g().Keys)
+            foreach (string key in expression.GetValues().Keys)
             {
               switch (index)
               {
@@ -878,7 +878,7 @@ namespace Devart.Common.Entity.Migrations
                     // The key is the parameter name, and it is used later as the column name in
                     // the WHERE clause. A non-string value causes the cast to throw, and that is
                     // reported as a type error.
-                    historyDeleteData.Postamble = (string)expression.g()[key].Value;
+                    historyDeleteData.Postamble = (string)expression.GetValues()[key].Value;
                     historyDeleteData.BeginStatement = key;
                   }
                   catch (Exception ex)
@@ -889,7 +889,7 @@ namespace Devart.Common.Entity.Migrations
                 case 1:
                   try
                   {
-                    historyDeleteData.Separator = (string)expression.g()[key].Value;
+                    historyDeleteData.Separator = (string)expression.GetValues()[key].Value;
                     historyDeleteData.Terminator = key;
                   }
                   catch (Exception ex)
@@ -919,15 +919,15 @@ namespace Devart.Common.Entity.Migrations
     {
       // A history insert must carry exactly four values, in this order: migration id, context key,
       // model bytes, product version. Any other count is rejected.
-      if (insertModInputCommand.a().Count != 4)
+      if (insertModInputCommand.GetSetClauses().Count != 4)
       {
-        throw new System.InvalidOperationException(string.Format("Unexpected parameter count ({0}) in insert intercepted command of HistoryOperation.", (object)insertModInputCommand.a().Count));
+        throw new System.InvalidOperationException(string.Format("Unexpected parameter count ({0}) in insert intercepted command of HistoryOperation.", insertModInputCommand.GetSetClauses().Count));
       }
 
       ExtendedMigrationTemplates historyCreateOperation = new ExtendedMigrationTemplates();
       historyCreateOperation.Preamble = productionSchema;
       int index = 0;
-      foreach (CommandParameter parameter in insertModInputCommand.a())
+      foreach (CommandParameter parameter in insertModInputCommand.GetSetClauses())
       {
         // Each value must be a constant bound to a known property. The property name becomes the
         // column name in the generated INSERT.
@@ -1063,17 +1063,17 @@ namespace Devart.Common.Entity.Migrations
         // columns.
         if (this.LegacyTypeSupport)
         {
-          insertSqlBuilder.Append(DbConfiguration2.ModelOptions.f());
+          insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
           insertSqlBuilder.Append(this.QuoteIdentifier(createdOnColumnName));
         }
         if (this.ModernTypeSupport)
         {
-          insertSqlBuilder.Append(DbConfiguration2.ModelOptions.f());
+          insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
           insertSqlBuilder.Append(this.QuoteIdentifier(contextKeyColumnName));
         }
-        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.f());
+        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
         insertSqlBuilder.Append(this.QuoteIdentifier(modelColumnName));
-        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.f());
+        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
         insertSqlBuilder.Append(this.QuoteIdentifier(productVersionColumnName));
         insertSqlBuilder.Append(")");
       }
@@ -1081,17 +1081,17 @@ namespace Devart.Common.Entity.Migrations
       insertSqlBuilder.Append(migrationIdLiteral);
       if (this.LegacyTypeSupport)
       {
-        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.f());
+        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
         insertSqlBuilder.Append(createdOnLiteral);
       }
       if (this.ModernTypeSupport)
       {
-        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.f());
+        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
         insertSqlBuilder.Append(contextKeyLiteral);
       }
-      insertSqlBuilder.Append(DbConfiguration2.ModelOptions.f());
+      insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
       insertSqlBuilder.Append(modelLiteral);
-      insertSqlBuilder.Append(DbConfiguration2.ModelOptions.f());
+      insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
       insertSqlBuilder.Append(productVersionLiteral);
       insertSqlBuilder.Append(")");
     }
@@ -1122,7 +1122,7 @@ namespace Devart.Common.Entity.Migrations
       deleteSqlBuilder.Append(this.GetTableName(operation.Preamble));
       deleteSqlBuilder.Append(" WHERE ");
       deleteSqlBuilder.Append(this.QuoteIdentifier(historyIdColumnName));
-      deleteSqlBuilder.Append(DbConfiguration2.ModelOptions.g());
+      deleteSqlBuilder.Append(DbConfiguration2.ModelOptions.GetAssignmentOperator());
       deleteSqlBuilder.Append(this.TypeMapper.FormatString(operation.Postamble, this.DefaultStringLength));
       // The context key filter is added only for Entity Framework 6 and above. Older versions
       // delete by migration id alone.
@@ -1130,7 +1130,7 @@ namespace Devart.Common.Entity.Migrations
       {
         deleteSqlBuilder.Append(" AND ");
         deleteSqlBuilder.Append(this.QuoteIdentifier(keyColumnName));
-        deleteSqlBuilder.Append(DbConfiguration2.ModelOptions.g());
+        deleteSqlBuilder.Append(DbConfiguration2.ModelOptions.GetAssignmentOperator());
         deleteSqlBuilder.Append(this.TypeMapper.FormatString(this.GetDeleteContextKey(operation), this.ContextKeyLength));
       }
       ParameterAction deleteCommand = this.OperationFactory.GetParameterAction();
@@ -1282,7 +1282,7 @@ namespace Devart.Common.Entity.Migrations
     {
       // When truncation is disabled, the name is returned unchanged, whatever its length.
       if (DbConfiguration2.TraceOptions.GenerateComments)
-        return IdentifierTruncator.a(prefix, name, sizeOrNull);
+        return IdentifierTruncator.Truncate(prefix, name, sizeOrNull);
       else
         return name;
     }

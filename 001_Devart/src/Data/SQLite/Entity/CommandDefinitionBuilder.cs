@@ -27,7 +27,7 @@ namespace Devart.Data.SQLite.Entity
       names = new SQLiteDbExpressionBuilder(versionInfo);
     }
 
-    internal SQLiteCommand c()
+    internal SQLiteCommand BuildCommand()
     {
       SQLiteCommand command = new SQLiteCommand();
       List<SelectColumn> resultColumns = null;
@@ -48,8 +48,8 @@ namespace Devart.Data.SQLite.Entity
           break;
         case DbCommandTreeKind.Delete:
           DeleteCommand delete = (DeleteCommand)tree;
-          sql.Append("DELETE FROM ").Append(names.a((ScanExpression)delete.f().Expression));
-          WriteWhere(delete.a());
+          sql.Append("DELETE FROM ").Append(names.GetTableName((ScanExpression)delete.GetTarget().Expression));
+          WriteWhere(delete.GetPredicate());
           break;
         case DbCommandTreeKind.Function:
           FunctionExpression function = ((FunctionCommand)tree).Function;
@@ -143,7 +143,7 @@ namespace Devart.Data.SQLite.Entity
       }
       ScanExpression scan = item.Source as ScanExpression;
       if (scan != null)
-        sql.Append(names.a(scan));
+        sql.Append(names.GetTableName(scan));
       else
         WriteSubquery(item.Source);
       sql.Append(" AS ").Append(SQLiteNames.QuoteName(item.Alias));
@@ -189,8 +189,8 @@ namespace Devart.Data.SQLite.Entity
 
     private void WriteInsert(InsertCommand insert)
     {
-      sql.Append("INSERT INTO ").Append(names.a((ScanExpression)insert.f().Expression));
-      List<CommandParameter> values = insert.a();
+      sql.Append("INSERT INTO ").Append(names.GetTableName((ScanExpression)insert.GetTarget().Expression));
+      List<CommandParameter> values = insert.GetSetClauses();
       // With Omit, a null value leaves its column to the column's default.
       if (DbConfiguration2.ViewOptions.GetInsertNullBehaviour() == Devart.Common.Entity.InsertNullBehaviour.Omit)
         values = values.Where(value => !(value.Value is ConstantExpression && ((ConstantExpression)value.Value).Value == null)).ToList();
@@ -209,7 +209,7 @@ namespace Devart.Data.SQLite.Entity
 
     private void WriteUpdate(UpdateCommand update)
     {
-      sql.Append("UPDATE ").Append(names.a((ScanExpression)update.f().Expression));
+      sql.Append("UPDATE ").Append(names.GetTableName((ScanExpression)update.GetTarget().Expression));
       Clause("SET ");
       // An update that only reads back computed values still needs one assignment.
       if (update.SetClauses.Count == 0)

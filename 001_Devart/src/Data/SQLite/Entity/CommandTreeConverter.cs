@@ -13,9 +13,9 @@ namespace Devart.Data.SQLite.Entity
     {
     }
 
-    protected override hf CreateContext()
+    protected override TranslationContext CreateContext()
     {
-      return new hf();
+      return new TranslationContext();
     }
   }
 }

@@ -36,7 +36,7 @@ namespace Devart.Data.SQLite.Entity
 
       // Only the SQLite manifest type is accepted, because the converter and command builder below
       // cast to it.
-      if (!(providerManifest is t))
+      if (!(providerManifest is SQLiteEntityProviderManifest))
         throw new ArgumentException(string.Format("DbProviderManifest argument: Waiting for SQLiteEntityProviderManifest, but {0} found.", providerManifest.GetType().FullName));
 
       DbCommand prototype = CreateCommandFor((DbProviderManifestAdapter)providerManifest, commandTree);
@@ -45,12 +45,12 @@ namespace Devart.Data.SQLite.Entity
 
     private DbCommand CreateCommandFor(DbProviderManifestAdapter manifest, DbCommandTree tree)
     {
-      t sqlManifest = (t)manifest;
+      SQLiteEntityProviderManifest sqlManifest = (SQLiteEntityProviderManifest)manifest;
       CommandTreeConverter converter = new CommandTreeConverter(sqlManifest);
       // The converter builds a provider-neutral tree first; the builder then renders it into a
       // command using data taken from the manifest.
-      CommandDefinitionBuilder translator = new CommandDefinitionBuilder(converter.Translate(tree), sqlManifest.b());
-      return translator.c();
+      CommandDefinitionBuilder translator = new CommandDefinitionBuilder(converter.Translate(tree), sqlManifest.GetVersionInfo());
+      return translator.BuildCommand();
     }
 
     protected override string GetDbProviderManifestToken(DbConnection baseConnection)
@@ -73,40 +73,40 @@ namespace Devart.Data.SQLite.Entity
     {
       // The hint is resolved to a storage version before the manifest is built; an unknown token
       // is handled inside the resolver, not here.
-      return new t(SQLiteManifestResolver.Instance.UnexpectedManifestTokenError(versionHint));
+      return new SQLiteEntityProviderManifest(SQLiteManifestResolver.Instance.GetStorageForManifestToken(versionHint));
     }
 
     protected override void DbCreateDatabase(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
     {
       // Creation, deletion and existence checks all derive the manifest from the live connection,
       // while the script variants take it from a token and need no connection.
-      b generator = new b(storeItemCollection, connection, commandTimeout, GetManifestForConnection(connection));
-      generator.s();
+      SQLiteDatabaseCreator generator = new SQLiteDatabaseCreator(storeItemCollection, connection, commandTimeout, GetManifestForConnection(connection));
+      generator.CreateDatabase();
     }
 
     protected override string DbCreateDatabaseScript(string providerManifestToken, StoreItemCollection storeItemCollection)
     {
-      b generator = new b(storeItemCollection, GetManifest(providerManifestToken));
-      return generator.t();
+      SQLiteDatabaseCreator generator = new SQLiteDatabaseCreator(storeItemCollection, GetManifest(providerManifestToken));
+      return generator.CreateDatabaseScript();
     }
 
     protected override void DbDeleteDatabase(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
     {
-      b generator = new b(storeItemCollection, connection, commandTimeout, GetManifestForConnection(connection));
-      generator.z();
+      SQLiteDatabaseCreator generator = new SQLiteDatabaseCreator(storeItemCollection, connection, commandTimeout, GetManifestForConnection(connection));
+      generator.DeleteDatabase();
     }
 
     protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
     {
-      b generator = new b(storeItemCollection, connection, commandTimeout, GetManifestForConnection(connection));
-      return generator.q();
+      SQLiteDatabaseCreator generator = new SQLiteDatabaseCreator(storeItemCollection, connection, commandTimeout, GetManifestForConnection(connection));
+      return generator.DatabaseExists();
     }
 
 
     public string DeleteDatabaseScript(string providerManifestToken, StoreItemCollection storeItemCollection)
     {
-      b generator = new b(storeItemCollection, GetManifest(providerManifestToken));
-      return generator.aa();
+      SQLiteDatabaseCreator generator = new SQLiteDatabaseCreator(storeItemCollection, GetManifest(providerManifestToken));
+      return generator.DeleteDatabaseScript();
     }
   }
 }

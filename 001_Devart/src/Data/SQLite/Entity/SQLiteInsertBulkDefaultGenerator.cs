@@ -10,7 +10,7 @@ namespace Devart.Data.SQLite.Entity
   {
     public SQLiteInsertBulkDefaultGenerator(StringBuilder builder, DmlCommandBase command, bool includeParameters, SQLiteVersionInfo versionInfo)
     {
-      builder.Append(new CommandDefinitionBuilder(command, versionInfo).c().CommandText);
+      builder.Append(new CommandDefinitionBuilder(command, versionInfo).BuildCommand().CommandText);
     }
   }
 }

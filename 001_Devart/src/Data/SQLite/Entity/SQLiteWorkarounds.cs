@@ -41,13 +41,12 @@ namespace Devart.Data.SQLite.Entity
         return explicitStorage;
       }
       string connectionString = connection.ConnectionString;
-      string extraOptions = string.Empty;
       // GUID storage comes from the user's connection string, while the version is read from a
       // separate in-memory connection.
       bool nonBinaryGuid = !new SQLiteConnectionStringBuilder(connectionString).BinaryGUID;
       // An in-memory database keeps the version lookup from opening or touching the user's
       // database file.
-      using (SQLiteConnection memoryConnection = new SQLiteConnection("Data Source=:memory:;" + extraOptions))
+      using (SQLiteConnection memoryConnection = new SQLiteConnection("Data Source=:memory:;"))
       {
         return new SQLiteVersionInfo(this.GetServerVersion(memoryConnection), nonBinaryGuid);
       }
@@ -57,7 +56,7 @@ namespace Devart.Data.SQLite.Entity
     /// Accepts tokens of the form "SQLite[,version][;NonBinaryGuid]"; anything else throws the
     /// unexpected-token error.
     /// </summary>
-    public new SQLiteVersionInfo UnexpectedManifestTokenError(string manifestToken)
+    public SQLiteVersionInfo GetStorageForManifestToken(string manifestToken)
     {
       SQLiteVersionInfo explicitStorage = Devart.Data.SQLite.Entity.Configuration.SQLiteEntityProviderConfig.Instance.Workarounds.ExplicitStorage;
       if (explicitStorage != null)

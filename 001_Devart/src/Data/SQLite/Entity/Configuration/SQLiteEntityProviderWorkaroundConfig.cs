@@ -100,7 +100,7 @@ namespace Devart.Data.SQLite.Entity.Configuration
           // Clearing first means that if resolving the new token throws, no stale storage is left
           // in place.
           ExplicitStorage = null;
-          ExplicitStorage = SQLiteManifestResolver.Instance.UnexpectedManifestTokenError(value);
+          ExplicitStorage = SQLiteManifestResolver.Instance.GetStorageForManifestToken(value);
         }
       }
     }

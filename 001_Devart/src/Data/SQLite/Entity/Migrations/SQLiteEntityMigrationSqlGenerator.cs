@@ -24,22 +24,22 @@ namespace Devart.Data.SQLite.Entity.Migrations
       // The storage version comes only from the token; the version object passed on is always null
       // and is not used by the factory.
       SQLiteVersionInfo manifest = GetStorage(providerManifestToken);
-      d generator = CreateSqlGenerator(version);
-      IEnumerable<MigrationStatement> result = generator.a(migrationOperations, (ProviderVersionInfo)manifest);
+      SQLiteMigrationStatementGenerator generator = CreateSqlGenerator(version);
+      IEnumerable<MigrationStatement> result = generator.GenerateStatements(migrationOperations, manifest);
       // The value returned by the generator is kept and passed into the next generator built by
       // this instance, so it carries over between Generate calls.
-      MinDateTime = generator.a();
+      MinDateTime = generator.LastGenerated;
       return result;
     }
 
     private SQLiteVersionInfo GetStorage(string providerManifestToken)
     {
-      return SQLiteManifestResolver.Instance.UnexpectedManifestTokenError(providerManifestToken);
+      return SQLiteManifestResolver.Instance.GetStorageForManifestToken(providerManifestToken);
     }
 
-    private d CreateSqlGenerator(object version)
+    private SQLiteMigrationStatementGenerator CreateSqlGenerator(object version)
     {
-      return new d(MinDateTime);
+      return new SQLiteMigrationStatementGenerator(MinDateTime);
     }
   }
 }

@@ -252,7 +252,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
 
     protected override DbProviderManifestAdapter CreateProviderTypes()
     {
-      return new t(VersionInfo);
+      return new SQLiteEntityProviderManifest(VersionInfo);
     }
 
     protected override LiteralFormatter CreateTypeMapper()

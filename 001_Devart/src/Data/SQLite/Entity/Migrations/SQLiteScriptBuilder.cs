@@ -85,7 +85,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
     private static string ReferencesSql(ForeignKey2 foreignKey)
     {
       string sql = " REFERENCES " + foreignKey.ReferencedTableName + " (" + string.Join(", ", foreignKey.ReferencedColumns) + ")";
-      return foreignKey.OnDeleteAction == ReferentialAction.c ? sql + " ON DELETE CASCADE" : sql;
+      return foreignKey.OnDeleteAction == ReferentialAction.Cascade ? sql + " ON DELETE CASCADE" : sql;
     }
 
     public override void VisitDropTable(DropTableAction action)

@@ -10,7 +10,7 @@ namespace System.Data.Common.CommandTrees
   abstract class CommandTreeTranslatorBase
   {
 
-    protected abstract hf CreateContext();
+    protected abstract TranslationContext CreateContext();
 
     public CommandTreeTranslatorBase(DbProviderManifestAdapter manifest)
     {
@@ -55,65 +55,65 @@ namespace System.Data.Common.CommandTrees
 
     protected virtual CommandTreeBase TranslateQuery(DbQueryCommandTree tree)
     {
-      hf context;
+      TranslationContext context;
       QueryCommandTree result;
       TranslateQueryParts(tree, out result, out context);
       return result;
     }
 
-    protected void TranslateQueryParts(DbQueryCommandTree tree, out QueryCommandTree result, out hf context)
+    protected void TranslateQueryParts(DbQueryCommandTree tree, out QueryCommandTree result, out TranslationContext context)
     {
       // A fresh context per tree keeps state from one translation out of the next.
       context = CreateContext();
       // The kind is set before any expression is visited so that translation can depend on the
       // command type.
-      context.a(Devart.Common.Entity.DbCommandTreeKind.Query);
+      context.SetTreeKind(Devart.Common.Entity.DbCommandTreeKind.Query);
       // The parameter list is collected while the query expression is translated, so it is read
       // only after the root expression is built.
-      result = CreateCommand(context.a(tree.Query), context.d());
+      result = CreateCommand(context.TranslateQuery(tree.Query), context.GetParameters());
       // This finishing step runs after the command is created and before its remaining part is
       // attached.
-      context.i();
-      result.SetQueryExpression(context.e());
+      context.FinishQuery();
+      result.SetQueryExpression(context.GetQuery());
     }
 
     private CommandTreeBase ConvertInsertTree(DbInsertCommandTree tree)
     {
-      hf context = CreateContext();
-      context.a(Devart.Common.Entity.DbCommandTreeKind.Insert);
+      TranslationContext context = CreateContext();
+      context.SetTreeKind(Devart.Common.Entity.DbCommandTreeKind.Insert);
       return new InsertCommand(
-        context.a(tree.Target),
-        context.a(tree.SetClauses),
-        tree.Returning == null ? null : context.d(tree.Returning));
+        context.TranslateTarget(tree.Target),
+        context.TranslateSetClauses(tree.SetClauses),
+        tree.Returning == null ? null : context.TranslateReturning(tree.Returning));
     }
 
     private CommandTreeBase ConvertUpdateTree(DbUpdateCommandTree tree)
     {
-      hf context = CreateContext();
-      context.a(Devart.Common.Entity.DbCommandTreeKind.Update);
+      TranslationContext context = CreateContext();
+      context.SetTreeKind(Devart.Common.Entity.DbCommandTreeKind.Update);
       return new UpdateCommand(
-        context.a(tree.Target),
-        context.c(tree.Predicate),
-        context.a(tree.SetClauses),
-        tree.Returning == null ? null : context.d(tree.Returning));
+        context.TranslateTarget(tree.Target),
+        context.TranslatePredicate(tree.Predicate),
+        context.TranslateSetClauses(tree.SetClauses),
+        tree.Returning == null ? null : context.TranslateReturning(tree.Returning));
     }
 
     private CommandTreeBase ConvertDeleteTree(DbDeleteCommandTree tree)
     {
-      hf context = CreateContext();
-      context.a(Devart.Common.Entity.DbCommandTreeKind.Delete);
+      TranslationContext context = CreateContext();
+      context.SetTreeKind(Devart.Common.Entity.DbCommandTreeKind.Delete);
       return new DeleteCommand(
-        context.a(tree.Target),
-        context.c(tree.Predicate));
+        context.TranslateTarget(tree.Target),
+        context.TranslatePredicate(tree.Predicate));
     }
 
     private CommandTreeBase ConvertFunctionTree(DbFunctionCommandTree tree)
     {
-      hf context = CreateContext();
-      context.a(Devart.Common.Entity.DbCommandTreeKind.Function);
+      TranslationContext context = CreateContext();
+      context.SetTreeKind(Devart.Common.Entity.DbCommandTreeKind.Function);
       return new FunctionCommand(
-        context.c(tree.EdmFunction),
-        tree.ResultType == null ? null : context.a(tree.ResultType));
+        context.TranslateFunction(tree.EdmFunction),
+        tree.ResultType == null ? null : context.TranslateType(tree.ResultType));
     }
 
     protected virtual QueryCommandTree CreateCommand(QueryExpression rootExpression, List<FunctionParameter> parameters)

@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data.Entity.Migrations.Model;
-using System.Data.Entity.Migrations.Sql;
 using Devart.Common.Entity;
 using Devart.Common.Entity.Migrations;
 
@@ -10,21 +7,11 @@ namespace Devart.Data.SQLite.Entity.Migrations
   /// <summary>
   /// Turns migration operations into SQLite statements.
   /// </summary>
-  internal class d : MigrationStatementGenerator
+  internal class SQLiteMigrationStatementGenerator : MigrationStatementGenerator
   {
-    internal d(DateTime migrationId)
+    internal SQLiteMigrationStatementGenerator(DateTime migrationId)
       : base(migrationId)
     {
-    }
-
-    internal IEnumerable<MigrationStatement> a(IEnumerable<MigrationOperation> migrationOperations, ProviderVersionInfo providerVersion)
-    {
-      return GenerateStatements(migrationOperations, providerVersion);
-    }
-
-    internal DateTime a()
-    {
-      return LastGenerated;
     }
 
     protected override MigrationSqlGenerator2 CreateOperationGenerator(ProviderVersionInfo providerVersion)

@@ -15,7 +15,7 @@ namespace Devart.Common.Entity
   /// of its input where the SQL clause order allows it, else that SELECT becomes a subquery. A row
   /// value (an entity or a record) is kept as its members until it is written out as columns.
   /// </summary>
-  internal class hf
+  internal class TranslationContext
   {
     private readonly Dictionary<string, object> variables = new Dictionary<string, object>();
     private readonly List<FunctionParameter> parameters = new List<FunctionParameter>();
@@ -29,7 +29,7 @@ namespace Devart.Common.Entity
       get { return treeKind; }
     }
 
-    internal void a(DbCommandTreeKind kind)
+    internal void SetTreeKind(DbCommandTreeKind kind)
     {
       treeKind = kind;
     }
@@ -37,7 +37,7 @@ namespace Devart.Common.Entity
     /// <summary>
     /// Translates the root expression of a query.
     /// </summary>
-    internal QueryExpression a(DbExpression root)
+    internal QueryExpression TranslateQuery(DbExpression root)
     {
       top = VisitRelation(root);
       query = top.Query;
@@ -47,7 +47,7 @@ namespace Devart.Common.Entity
     /// <summary>
     /// The parameters that the translated expressions refer to.
     /// </summary>
-    internal List<FunctionParameter> d()
+    internal List<FunctionParameter> GetParameters()
     {
       return parameters;
     }
@@ -55,13 +55,13 @@ namespace Devart.Common.Entity
     /// <summary>
     /// Finishes the query: its columns are written out in the order of the result's members.
     /// </summary>
-    internal void i()
+    internal void FinishQuery()
     {
       if (query.Columns.Count == 0)
         Flatten(top.Output, query.Columns, new HashSet<string>(StringComparer.OrdinalIgnoreCase), "C1");
     }
 
-    internal QueryExpression e()
+    internal QueryExpression GetQuery()
     {
       return query;
     }
@@ -69,7 +69,7 @@ namespace Devart.Common.Entity
     /// <summary>
     /// The target table of a modification; its columns are referred to by name alone.
     /// </summary>
-    internal ExpressionBinding a(DbExpressionBinding target)
+    internal ExpressionBinding TranslateTarget(DbExpressionBinding target)
     {
       DbScanExpression scan = target.Expression as DbScanExpression;
       if (scan == null)
@@ -78,7 +78,7 @@ namespace Devart.Common.Entity
       return new ExpressionBinding(ToScan(scan.Target), target.VariableName);
     }
 
-    internal List<CommandParameter> a(IList<DbModificationClause> clauses)
+    internal List<CommandParameter> TranslateSetClauses(IList<DbModificationClause> clauses)
     {
       List<CommandParameter> result = new List<CommandParameter>();
       foreach (DbSetClause clause in clauses)
@@ -89,7 +89,7 @@ namespace Devart.Common.Entity
       return result;
     }
 
-    internal SqlExpression c(DbExpression predicate)
+    internal SqlExpression TranslatePredicate(DbExpression predicate)
     {
       return Scalar(predicate);
     }
@@ -97,14 +97,14 @@ namespace Devart.Common.Entity
     /// <summary>
     /// The columns that a modification gives back.
     /// </summary>
-    internal QueryExpression d(DbExpression returning)
+    internal QueryExpression TranslateReturning(DbExpression returning)
     {
       QueryExpression result = new QueryExpression();
       Flatten(Visit(returning), result.Columns, new HashSet<string>(StringComparer.OrdinalIgnoreCase), "C1");
       return result;
     }
 
-    internal FunctionExpression c(EdmFunction function)
+    internal FunctionExpression TranslateFunction(EdmFunction function)
     {
       FunctionExpression result = new FunctionExpression(function.NamespaceName, function.StoreFunctionNameAttribute ?? function.Name,
         new List<SqlExpression>(), PrimitiveTypeKind.None);
@@ -115,7 +115,7 @@ namespace Devart.Common.Entity
       return result;
     }
 
-    internal TypeUsage a(EdmTypeUsage type)
+    internal TypeUsage TranslateType(EdmTypeUsage type)
     {
       return new TypeUsage { PrimitiveTypeKind = KindOf(type) };
     }

@@ -17,33 +17,33 @@ namespace Devart.Data.SQLite.Entity
   /// Each entity set is a table; keys and foreign keys stand in its CREATE TABLE, since SQLite
   /// cannot add them later.
   /// </summary>
-  internal class b
+  internal class SQLiteDatabaseCreator
   {
     private readonly StoreItemCollection storeItems;
     private readonly DbConnection connection;
     private readonly int? commandTimeout;
-    private readonly t manifest;
+    private readonly SQLiteEntityProviderManifest manifest;
     private readonly SQLiteDbExpressionBuilder names;
 
-    public b(StoreItemCollection storeItems, DbConnection connection, int? commandTimeout, DbProviderManifestAdapter manifest)
+    public SQLiteDatabaseCreator(StoreItemCollection storeItems, DbConnection connection, int? commandTimeout, DbProviderManifestAdapter manifest)
       : this(storeItems, manifest)
     {
       this.connection = connection;
       this.commandTimeout = commandTimeout;
     }
 
-    public b(StoreItemCollection storeItems, DbProviderManifestAdapter manifest)
+    public SQLiteDatabaseCreator(StoreItemCollection storeItems, DbProviderManifestAdapter manifest)
     {
       this.storeItems = storeItems;
-      this.manifest = (t)manifest;
-      names = new SQLiteDbExpressionBuilder(this.manifest.b());
+      this.manifest = (SQLiteEntityProviderManifest)manifest;
+      names = new SQLiteDbExpressionBuilder(this.manifest.GetVersionInfo());
     }
 
     /// <summary>
     /// Creates the database: opening a file database creates its file, then the model's tables are
     /// created.
     /// </summary>
-    internal void s()
+    internal void CreateDatabase()
     {
       CreateScript().Execute(connection, commandTimeout);
       if (connection.State != ConnectionState.Open)
@@ -53,7 +53,7 @@ namespace Devart.Data.SQLite.Entity
       }
     }
 
-    internal string t()
+    internal string CreateDatabaseScript()
     {
       SQLiteScriptGenerator script = CreateScript();
       return script.GetHeader() + script.BuildScript;
@@ -64,7 +64,7 @@ namespace Devart.Data.SQLite.Entity
     /// history table, every object of the database, or the database file, which an in-memory
     /// database does not have.
     /// </summary>
-    internal void z()
+    internal void DeleteDatabase()
     {
       switch (SQLiteEntityProviderConfig.Instance.DatabaseScript.Schema.DeleteDatabaseBehaviour)
       {
@@ -90,7 +90,7 @@ namespace Devart.Data.SQLite.Entity
     /// A file database exists when its file does, and, for a model with tables, when one of them is
     /// there; an in-memory database when one of the model's tables is.
     /// </summary>
-    internal bool q()
+    internal bool DatabaseExists()
     {
       if (!IsMemory && !File.Exists(FileName))
         return false;
@@ -103,7 +103,7 @@ namespace Devart.Data.SQLite.Entity
       return Convert.ToInt64(Scalar("SELECT count(*) FROM sqlite_master WHERE type = 'table' AND " + filter.BuildSchemaFilter("name COLLATE NOCASE"))) > 0;
     }
 
-    internal string aa()
+    internal string DeleteDatabaseScript()
     {
       return DropScript(ModelTables()).BuildScript;
     }
@@ -114,7 +114,7 @@ namespace Devart.Data.SQLite.Entity
     /// </summary>
     private IEnumerable<string> ModelTables()
     {
-      return Tables().Select(Name).Reverse().Concat(new[] { names.a(new ScanExpression(MigrationHistoryConfig.DefaultSchema, MigrationHistoryConfig.HistoryTableName)) });
+      return Tables().Select(Name).Reverse().Concat(new[] { names.GetTableName(new ScanExpression(MigrationHistoryConfig.DefaultSchema, MigrationHistoryConfig.HistoryTableName)) });
     }
 
     private bool IsMemory
@@ -140,12 +140,12 @@ namespace Devart.Data.SQLite.Entity
 
     private string Name(EntitySet set)
     {
-      return names.a(new ScanExpression(set.Schema, set.Table ?? set.Name));
+      return names.GetTableName(new ScanExpression(set.Schema, set.Table ?? set.Name));
     }
 
     private SQLiteScriptGenerator CreateScript()
     {
-      SQLiteScriptGenerator script = new SQLiteScriptGenerator(manifest.b());
+      SQLiteScriptGenerator script = new SQLiteScriptGenerator(manifest.GetVersionInfo());
       List<AssociationSet> associations = storeItems.GetItems<EntityContainer>().SelectMany(container => container.BaseEntitySets.OfType<AssociationSet>()).ToList();
       foreach (EntitySet set in Tables())
       {
@@ -177,7 +177,7 @@ namespace Devart.Data.SQLite.Entity
         integerRowId |= identity;
         SQLiteColumn column = new SQLiteColumn();
         column.SetName(SQLiteNames.QuoteName(property.Name));
-        column.DefaultValue = manifest.b(manifest.GetEdmType(property.TypeUsage), identity, null);
+        column.DefaultValue = manifest.GetColumnType(manifest.GetEdmType(property.TypeUsage), identity, null);
         column.IsPrimaryKey = property.Nullable;
         column.IsUnique = identity;
         if (property.PrimitiveType.PrimitiveTypeKind == System.Data.Entity.Core.Metadata.Edm.PrimitiveTypeKind.String)
@@ -205,7 +205,7 @@ namespace Devart.Data.SQLite.Entity
           foreignKey.SetColumns(constraint.ToProperties.Select(property => SQLiteNames.QuoteName(property.Name)).ToList());
           foreignKey.ReferencedTableName = Name(association.AssociationSetEnds[constraint.FromRole.Name].EntitySet);
           foreignKey.ReferencedColumns = constraint.FromProperties.Select(property => SQLiteNames.QuoteName(property.Name)).ToList();
-          foreignKey.OnDeleteAction = ((AssociationEndMember)constraint.FromRole).DeleteBehavior == OperationAction.Cascade ? ReferentialAction.c : ReferentialAction.b;
+          foreignKey.OnDeleteAction = ((AssociationEndMember)constraint.FromRole).DeleteBehavior == OperationAction.Cascade ? ReferentialAction.Cascade : ReferentialAction.NoAction;
           if (table.ForeignKeys == null)
             table.ForeignKeys = new List<ForeignKey2>();
           table.ForeignKeys.Add(foreignKey);
@@ -240,7 +240,7 @@ namespace Devart.Data.SQLite.Entity
 
     private SQLiteScriptGenerator DropScript(IEnumerable<string> objects)
     {
-      SQLiteScriptGenerator script = new SQLiteScriptGenerator(manifest.b());
+      SQLiteScriptGenerator script = new SQLiteScriptGenerator(manifest.GetVersionInfo());
       foreach (string item in objects)
         script.AddStatement(new ScriptStatement { Text = item.StartsWith("VIEW ") ? "DROP " + item : "DROP TABLE IF EXISTS " + (item.StartsWith("TABLE ") ? item.Substring(6) : item) });
       return script;

@@ -18,23 +18,23 @@ namespace Devart.Data.SQLite.Entity
   /// functions, every [DbFunction] of SQLiteFunctions, SQLiteTextFunctions and
   /// SQLiteAggregateFunctions.
   /// </summary>
-  internal class t : DbProviderManifestAdapter
+  internal class SQLiteEntityProviderManifest : DbProviderManifestAdapter
   {
     private const string ManifestNamespace = "http://schemas.microsoft.com/ado/2006/04/edm/providermanifest";
     private readonly SQLiteVersionInfo versionInfo;
 
-    public t(SQLiteVersionInfo versionInfo)
+    public SQLiteEntityProviderManifest(SQLiteVersionInfo versionInfo)
       : base(CreateManifestReader())
     {
       this.versionInfo = versionInfo;
     }
 
-    internal SQLiteVersionInfo b()
+    internal SQLiteVersionInfo GetVersionInfo()
     {
       return versionInfo;
     }
 
-    internal override string b(TypeUsage edmType, bool isIdentity, string storeType)
+    internal override string GetColumnType(TypeUsage edmType, bool isIdentity, string storeType)
     {
       PrimitiveTypeKind kind = ((PrimitiveType)edmType.EdmType).PrimitiveTypeKind;
       // An integer identity key is declared "integer" so that it is the table's rowid.
@@ -170,7 +170,7 @@ namespace Devart.Data.SQLite.Entity
     private static XmlReader CreateManifestReader()
     {
       XDocument manifest;
-      using (Stream stream = typeof(t).Assembly.GetManifestResourceStream("Devart.Data.SQLite.Entity.SQLiteProviderManifest.xml"))
+      using (Stream stream = typeof(SQLiteEntityProviderManifest).Assembly.GetManifestResourceStream("Devart.Data.SQLite.Entity.SQLiteProviderManifest.xml"))
         manifest = XDocument.Load(stream);
       XNamespace ns = ManifestNamespace;
       XElement functions = manifest.Root.Element(ns + "Functions");
