@@ -10,7 +10,7 @@ using PrimitiveTypeKind = System.Data.Entity.Core.Metadata.Edm.PrimitiveTypeKind
 
 namespace Devart.Data.SQLite.Entity.Migrations
 {
-  internal partial class SQLiteMigrationOperationGenerator : MigrationSqlGenerator2
+  internal partial class SQLiteMigrationOperationGenerator : MigrationOperationGenerator
   {
     internal SQLiteMigrationOperationGenerator(ProviderVersionInfo versionInfo, object tableKeyParser,  object databaseRunnerProvider, object eventHelper, System.DateTime timeStamp)
       : base(versionInfo, tableKeyParser, databaseRunnerProvider, eventHelper, timeStamp)

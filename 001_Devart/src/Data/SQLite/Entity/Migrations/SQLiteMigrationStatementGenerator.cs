@@ -14,7 +14,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
     {
     }
 
-    protected override MigrationSqlGenerator2 CreateOperationGenerator(ProviderVersionInfo providerVersion)
+    protected override MigrationOperationGenerator CreateOperationGenerator(ProviderVersionInfo providerVersion)
     {
       return new SQLiteMigrationOperationGenerator(providerVersion, null, null, null, LastGenerated);
     }

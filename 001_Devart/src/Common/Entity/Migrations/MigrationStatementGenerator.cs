@@ -13,7 +13,7 @@ namespace Devart.Common.Entity.Migrations
   /// Each overload returns the same instance typed as its base operation class, so callers can
   /// handle add and drop variants through one type.
   /// </summary>
-  internal static class MigrationOperationExtensions
+  internal static partial class MigrationOperationExtensions
   {
     public static IndexOperation ToIndexOperation(this CreateIndexOperation operation)
     {
@@ -99,7 +99,7 @@ namespace Devart.Common.Entity.Migrations
 
   internal abstract class MigrationStatementGenerator
   {
-    protected abstract MigrationSqlGenerator2 CreateOperationGenerator(ProviderVersionInfo providerVersion);
+    protected abstract MigrationOperationGenerator CreateOperationGenerator(ProviderVersionInfo providerVersion);
     
     protected abstract ScriptBuilder CreateScriptBuilder(ProviderVersionInfo providerVersion);
 
@@ -120,7 +120,7 @@ namespace Devart.Common.Entity.Migrations
 
       // The operation generator and the script builder are both created for the same provider
       // version, so the blocks and the script they produce agree.
-      MigrationSqlGenerator2 sqlGenerationHelper = CreateOperationGenerator(providerVersion);
+      MigrationOperationGenerator sqlGenerationHelper = CreateOperationGenerator(providerVersion);
       List<DbActionBase> blocks = sqlGenerationHelper.Generate(migrationOperations);
 
       ScriptGenerator sender = CreateScriptBuilder(providerVersion).Init(blocks);

@@ -7,7 +7,7 @@ namespace Devart.Common.Entity.Migrations
   /// <summary>
   /// Generates SQL for a DbMigration.
   /// </summary>
-  internal abstract class MigrationSqlGenerator2
+  internal abstract class MigrationOperationGenerator
   {
     private object includeHistory;
     private object historyKey;
@@ -35,7 +35,7 @@ namespace Devart.Common.Entity.Migrations
 
     protected abstract CommandBuilderResult BuildModificationCommand(System.Text.StringBuilder builder, DmlCommandBase command, bool includeParameters);
 
-    internal MigrationSqlGenerator2(ProviderVersionInfo connection, object includeHistory, object historyKey, object providerManifestToken, DateTime createdOn)
+    internal MigrationOperationGenerator(ProviderVersionInfo connection, object includeHistory, object historyKey, object providerManifestToken, DateTime createdOn)
     {
       this.includeHistory = includeHistory;
       this.historyKey = historyKey;
@@ -48,7 +48,7 @@ namespace Devart.Common.Entity.Migrations
       this.DetectEntityFrameworkVersion();
     }
 
-    internal MigrationSqlGenerator2(ProviderVersionInfo connection, DateTime createdOn) : this(connection, null, null, null, createdOn)
+    internal MigrationOperationGenerator(ProviderVersionInfo connection, DateTime createdOn) : this(connection, null, null, null, createdOn)
     { }
 
     private void InitializeServices()
@@ -110,7 +110,7 @@ namespace Devart.Common.Entity.Migrations
     /// <param name="migrationOperation">A migration operation.</param>
     protected virtual void GenerateOperation(System.Data.Entity.Migrations.Model.MigrationOperation migrationOperation)
     {
-      OperationKind operationKind = MigrationOperationExtensions2.GetOperationKind(migrationOperation);
+      OperationKind operationKind = MigrationOperationExtensions.GetOperationKind(migrationOperation);
       DbActionBase addOperation;
       switch (operationKind)
       {
@@ -439,7 +439,7 @@ namespace Devart.Common.Entity.Migrations
       {
         return ((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).DefaultValueSql;
       }
-      PrimitiveTypeKind typeKind = MigrationSqlGenerator2.ToSqlPrimitiveKind(((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).Type);
+      PrimitiveTypeKind typeKind = MigrationOperationGenerator.ToSqlPrimitiveKind(((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).Type);
       int sizeOrNull = this.GetMaxLength(columnModel);
       if ((object)((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).DefaultValue != null)
       {
@@ -998,7 +998,7 @@ namespace Devart.Common.Entity.Migrations
 
     protected virtual void GenerateInsertHistory(string productionSchema, InsertCommand insertModInputCommand)
     {
-      ExtendedMigrationTemplates historyCreateOperation = MigrationSqlGenerator2.CreateInsertHistoryData(productionSchema, insertModInputCommand);
+      ExtendedMigrationTemplates historyCreateOperation = MigrationOperationGenerator.CreateInsertHistoryData(productionSchema, insertModInputCommand);
       DbActionBase addHistoryOperation = this.GenerateInsertStatement(historyCreateOperation);
       this.Statements.Add(addHistoryOperation);
     }

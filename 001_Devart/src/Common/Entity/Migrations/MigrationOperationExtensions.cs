@@ -4,7 +4,7 @@ using System.Data.Entity.Migrations.Model;
 
 namespace Devart.Common.Entity.Migrations
 {
-	internal static class MigrationOperationExtensions2
+	internal static partial class MigrationOperationExtensions
 	{
 		public static OperationKind GetOperationKind(this MigrationOperation operation)
 		{
