@@ -93,7 +93,7 @@ namespace Devart.Common.Entity.Migrations
 
       // A copy is returned because the next Generate call clears Statements. Without the copy, the
       // caller's list would be emptied under it.
-      return Enumerable.ToList<DbActionBase>((System.Collections.Generic.IEnumerable<DbActionBase>)this.Statements);
+      return Enumerable.ToList<DbActionBase>(this.Statements);
     }
 
     protected virtual void OnGenerationCompleted()
@@ -229,9 +229,9 @@ namespace Devart.Common.Entity.Migrations
       string name = operation.Name;
       // Besides returning the quoted, qualified name, ResolveName writes the schema and table
       // parts into the table definition.
-      createTable.SetName(this.ResolveName(name, (IDbNamedObject)createTable));
+      createTable.SetName(this.ResolveName(name, createTable));
 
-      if ((object)operation.PrimaryKey != null && Enumerable.Count<string>(((System.Data.Entity.Migrations.Model.PrimaryKeyOperation)operation.PrimaryKey).Columns) > 0)
+      if (operation.PrimaryKey != null && Enumerable.Count<string>(operation.PrimaryKey.Columns) > 0)
       {
         PrimaryKeyDefinition primaryKey = this.StatementFactory.CreateSchemaDefinition();
         // A default primary key name is left unset, so the generated statement omits the
@@ -241,7 +241,7 @@ namespace Devart.Common.Entity.Migrations
           primaryKey.SetName(this.GetPrimaryKeyName(MigrationOperationExtensions.ToPrimaryKeyOperation(operation.PrimaryKey)));
         }
         primaryKey.SetTableName(createTable.Name);
-        foreach (string column in ((System.Data.Entity.Migrations.Model.PrimaryKeyOperation)operation.PrimaryKey).Columns)
+        foreach (string column in operation.PrimaryKey.Columns)
         {
           primaryKey.Columns.Add(this.QuoteIdentifier(column));
         }
@@ -255,12 +255,12 @@ namespace Devart.Common.Entity.Migrations
         local.Column = columnModel;
         System.Data.Entity.Migrations.Model.ColumnModel column = this.GetColumnModel(local.Column);
         bool fromPrimaryKey = false;
-        if ((object)operation.PrimaryKey != null)
+        if (operation.PrimaryKey != null)
         {
-          fromPrimaryKey = Enumerable.Any<string>((System.Collections.Generic.IEnumerable<string>)((System.Data.Entity.Migrations.Model.PrimaryKeyOperation)operation.PrimaryKey).Columns, new System.Func<string, bool>(local.MatchesColumnName));
+          fromPrimaryKey = Enumerable.Any<string>(operation.PrimaryKey.Columns, new System.Func<string, bool>(local.MatchesColumnName));
         }
 
-        bool isIdentity = this.IsIdentityColumn(fromPrimaryKey, column.IsIdentity, ((System.Data.Entity.Migrations.Model.PropertyModel)column).Type);
+        bool isIdentity = this.IsIdentityColumn(fromPrimaryKey, column.IsIdentity, column.Type);
         // Identity columns are only collected when change tracking is off. With tracking on,
         // several identity columns pass the check below.
         if (isIdentity && !this.Options.ShouldTrackChanges)
@@ -269,7 +269,7 @@ namespace Devart.Common.Entity.Migrations
           {
             identityColumnNames = new System.Collections.Generic.List<string>();
           }
-          identityColumnNames.Add(((System.Data.Entity.Migrations.Model.PropertyModel)local.Column).Name);
+          identityColumnNames.Add(local.Column.Name);
         }
         DbColumn createColumn = this.BuildColumnDefinition(column, fromPrimaryKey, isIdentity, false, false);
         createTable.Columns.Add(createColumn);
@@ -279,7 +279,7 @@ namespace Devart.Common.Entity.Migrations
       // columns "Id" and "Seq" give: The list of identity columns: "Id", "Seq".
       if (identityColumnNames != null && identityColumnNames.Count > 1)
       {
-        throw new System.InvalidOperationException(string.Format("The table {0} can have only one identity column. The list of identity columns: \"{1}\".", (object)createTable.Name, (object)string.Join("\", \"", identityColumnNames.ToArray())));
+        throw new System.InvalidOperationException(string.Format("The table {0} can have only one identity column. The list of identity columns: \"{1}\".", createTable.Name, string.Join("\", \"", identityColumnNames.ToArray())));
       }
       TableAction2 tableCreateCommand = this.OperationFactory.GetColumnAction();
       tableCreateCommand.Table = createTable;
@@ -306,7 +306,7 @@ namespace Devart.Common.Entity.Migrations
     {
       DropTableAction dropTable = this.OperationFactory.GetIndexAction();
       string name = operation.Name;
-      dropTable.ActionName = this.ResolveName(name, (IDbNamedObject)dropTable);
+      dropTable.ActionName = this.ResolveName(name, dropTable);
       return dropTable;
     }
 
@@ -418,11 +418,11 @@ namespace Devart.Common.Entity.Migrations
     protected virtual DbColumn BuildColumnDefinition(System.Data.Entity.Migrations.Model.ColumnModel columnModel, bool fromPrimaryKey, bool isIdentity, bool forAddColumn, bool forAlterColumn)
     {
       DbColumn column = this.StatementFactory.CreateColumnDefinition();
-      column.SetName(this.QuoteIdentifier(((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).Name));
+      column.SetName(this.QuoteIdentifier(columnModel.Name));
       column.IsPrimaryKey = columnModel.IsNullable.HasValue ? columnModel.IsNullable.GetValueOrDefault() : true;
       column.IsUnique = columnModel.IsIdentity;
       column.IsNullable = columnModel.IsTimestamp;
-      column.DefaultValue = this.GetColumnType(columnModel, fromPrimaryKey, isIdentity, ((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).StoreType);
+      column.DefaultValue = this.GetColumnType(columnModel, fromPrimaryKey, isIdentity, columnModel.StoreType);
       column.DataType = this.GetDefaultValueSql(column, columnModel, fromPrimaryKey, forAddColumn);
       column.IsIdentity = false;
       return column;
@@ -435,15 +435,15 @@ namespace Devart.Common.Entity.Migrations
     {
       // The precedence is: raw default SQL first, then a formatted model default value, then a
       // generated literal. The generated literal applies only to added columns.
-      if (((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).DefaultValueSql != null)
+      if (columnModel.DefaultValueSql != null)
       {
-        return ((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).DefaultValueSql;
+        return columnModel.DefaultValueSql;
       }
-      PrimitiveTypeKind typeKind = MigrationOperationGenerator.ToSqlPrimitiveKind(((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).Type);
+      PrimitiveTypeKind typeKind = MigrationOperationGenerator.ToSqlPrimitiveKind(columnModel.Type);
       int sizeOrNull = this.GetMaxLength(columnModel);
-      if ((object)((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).DefaultValue != null)
+      if (columnModel.DefaultValue != null)
       {
-        return this.TypeMapper.FormatValue((object)((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).DefaultValue, typeKind, sizeOrNull);
+        return this.TypeMapper.FormatValue(columnModel.DefaultValue, typeKind, sizeOrNull);
       }
       // A filler default is produced only for add-column, and only when none of these four flags
       // is set on the built column. Otherwise the column gets no DEFAULT.
@@ -471,19 +471,19 @@ namespace Devart.Common.Entity.Migrations
         case PrimitiveTypeKind.Int16:
         case PrimitiveTypeKind.Int32:
         case PrimitiveTypeKind.Int64:
-          return this.TypeMapper.FormatValue((object)0, typeKind, sizeOrNull);
+          return this.TypeMapper.FormatValue(0, typeKind, sizeOrNull);
         case PrimitiveTypeKind.String:
-          return this.TypeMapper.FormatValue((object)string.Empty, typeKind, sizeOrNull);
+          return this.TypeMapper.FormatValue(string.Empty, typeKind, sizeOrNull);
         case PrimitiveTypeKind.Boolean:
-          return this.TypeMapper.FormatValue((object)false, typeKind, sizeOrNull);
+          return this.TypeMapper.FormatValue(false, typeKind, sizeOrNull);
         case PrimitiveTypeKind.DateTime:
-          return this.TypeMapper.FormatValue((object)DateTime.MinValue, typeKind, sizeOrNull);
+          return this.TypeMapper.FormatValue(DateTime.MinValue, typeKind, sizeOrNull);
         case PrimitiveTypeKind.DateTimeOffset:
-          return this.TypeMapper.FormatValue((object)DateTimeOffset.MinValue, typeKind, sizeOrNull);
+          return this.TypeMapper.FormatValue(DateTimeOffset.MinValue, typeKind, sizeOrNull);
         case PrimitiveTypeKind.Time:
-          return this.TypeMapper.FormatValue((object)TimeSpan.Zero, typeKind, sizeOrNull);
+          return this.TypeMapper.FormatValue(TimeSpan.Zero, typeKind, sizeOrNull);
         case PrimitiveTypeKind.Guid:
-          return this.TypeMapper.FormatValue((object)Guid.Empty, typeKind, sizeOrNull);
+          return this.TypeMapper.FormatValue(Guid.Empty, typeKind, sizeOrNull);
         default:
           return null;
       }
@@ -502,7 +502,7 @@ namespace Devart.Common.Entity.Migrations
     /// </summary>
     protected virtual string GetColumnType(System.Data.Entity.Migrations.Model.ColumnModel columnModel, bool fromPrimaryKey, bool isIdentity, string storeType)
     {
-      return this.ProviderTypes.GetColumnType(((System.Data.Entity.Migrations.Model.PropertyModel)columnModel).TypeUsage, isIdentity, storeType);
+      return this.ProviderTypes.GetColumnType(columnModel.TypeUsage, isIdentity, storeType);
     }
 
     /// <summary>
@@ -559,7 +559,7 @@ namespace Devart.Common.Entity.Migrations
       }
       // The index's uniqueness flag is carried in IsTemporary on the index definition.
       createIndex.IsTemporary = isUnique;
-      createIndex.SetColumns(Enumerable.ToList<string>(Enumerable.Select<string, string>((System.Collections.Generic.IEnumerable<string>)operation.Columns, new System.Func<string, string>(this.QuoteIndexColumn))));
+      createIndex.SetColumns(Enumerable.ToList<string>(Enumerable.Select<string, string>(operation.Columns, new System.Func<string, string>(this.QuoteIndexColumn))));
       TableAction createIndexCommand = this.OperationFactory.GetPrimaryKeyAction();
       createIndexCommand.Table = createIndex;
       return createIndexCommand;
@@ -688,9 +688,9 @@ namespace Devart.Common.Entity.Migrations
     protected virtual DbActionBase GenerateAddPrimaryKey(System.Data.Entity.Migrations.Model.AddPrimaryKeyOperation operation)
     {
       PrimaryKeyDefinition createPrimaryKey = this.StatementFactory.CreateSchemaDefinition();
-      createPrimaryKey.SetTableName(this.ResolveName(((System.Data.Entity.Migrations.Model.PrimaryKeyOperation)operation).Table, null));
+      createPrimaryKey.SetTableName(this.ResolveName(operation.Table, null));
       createPrimaryKey.SetName(this.GetPrimaryKeyName(MigrationOperationExtensions.ToPrimaryKeyOperation(operation)));
-      createPrimaryKey.SetColumns(Enumerable.ToList<string>(Enumerable.Select<string, string>((System.Collections.Generic.IEnumerable<string>)((System.Data.Entity.Migrations.Model.PrimaryKeyOperation)operation).Columns, new System.Func<string, string>(this.QuotePrimaryKeyColumn))));
+      createPrimaryKey.SetColumns(Enumerable.ToList<string>(Enumerable.Select<string, string>(operation.Columns, new System.Func<string, string>(this.QuotePrimaryKeyColumn))));
       AddPrimaryKeyAction addPrimaryKey = this.OperationFactory.GetTriggerAction();
       addPrimaryKey.PrimaryKey = createPrimaryKey;
       return addPrimaryKey;
@@ -707,7 +707,7 @@ namespace Devart.Common.Entity.Migrations
       // Tells the drop action whether the key name was generated by default.
       dropPrimaryKey.IsNullable = primaryKeyOperation.HasDefaultName;
       dropPrimaryKey.ActionName = this.GetPrimaryKeyName(primaryKeyOperation);
-      dropPrimaryKey.ColumnName = this.ResolveName(((System.Data.Entity.Migrations.Model.PrimaryKeyOperation)operation).Table, (IDbNamedObject)dropPrimaryKey);
+      dropPrimaryKey.ColumnName = this.ResolveName(operation.Table, dropPrimaryKey);
       return dropPrimaryKey;
     }
 
@@ -717,7 +717,7 @@ namespace Devart.Common.Entity.Migrations
       // A default key name built from a schema-qualified table has the "schema." text removed. For
       // example, "PK_dbo.Orders" becomes "PK_Orders". This happens only when the table name
       // contains a dot.
-      if (operation.HasDefaultName && DbConfiguration2.TraceOptions.GenerateIndexes && Enumerable.Contains<char>((System.Collections.Generic.IEnumerable<char>)operation.Table, '.') && name.Contains(operation.Table))
+      if (operation.HasDefaultName && DbConfiguration2.TraceOptions.GenerateIndexes && Enumerable.Contains<char>(operation.Table, '.') && name.Contains(operation.Table))
       {
         name = this.StripSchema(operation.Table, name);
       }
@@ -737,7 +737,7 @@ namespace Devart.Common.Entity.Migrations
       ForeignKey2 foreignKeyCreate = this.StatementFactory.CreateForeignKeyDefinition();
       foreignKeyCreate.SetTableName(this.MigrationOperationKinds(foreignKeyOperation.DependentTable));
       foreignKeyCreate.SetName(this.GetForeignKeyName(foreignKeyOperation));
-      foreignKeyCreate.SetColumns(Enumerable.ToList<string>(Enumerable.Select<string, string>((System.Collections.Generic.IEnumerable<string>)foreignKeyOperation.DependentColumns, new System.Func<string, string>(this.QuoteDependentColumn))));
+      foreignKeyCreate.SetColumns(Enumerable.ToList<string>(Enumerable.Select<string, string>(foreignKeyOperation.DependentColumns, new System.Func<string, string>(this.QuoteDependentColumn))));
       // Like the index table name, the referenced table keeps its schema only when
       // ShouldCreateIndexes is set. Otherwise only the quoted bare name is emitted.
       if (this.Options.ShouldCreateIndexes)
@@ -753,7 +753,7 @@ namespace Devart.Common.Entity.Migrations
       }
       // Principal columns are taken from the add operation itself, while dependent columns come
       // from the converted foreign key operation.
-      foreignKeyCreate.ReferencedColumns = Enumerable.ToList<string>(Enumerable.Select<string, string>((System.Collections.Generic.IEnumerable<string>)operation.PrincipalColumns, new System.Func<string, string>(this.QuotePrincipalColumn)));
+      foreignKeyCreate.ReferencedColumns = Enumerable.ToList<string>(Enumerable.Select<string, string>(operation.PrincipalColumns, new System.Func<string, string>(this.QuotePrincipalColumn)));
       foreignKeyCreate.OnDeleteAction = this.GetCascadeAction(operation);
       AddForeignKeyAction2 addForeignKey = this.OperationFactory.GetConstraintAction();
       addForeignKey.ForeignKey = foreignKeyCreate;
@@ -794,11 +794,11 @@ namespace Devart.Common.Entity.Migrations
         // Both the dependent and the principal table's "schema." text are stripped from a default
         // foreign key name. For example, "FK_dbo.Orders_dbo.Customers_Id" becomes
         // "FK_Orders_Customers_Id".
-        if (Enumerable.Contains<char>((System.Collections.Generic.IEnumerable<char>)operation.DependentTable, '.') && name.Contains(operation.DependentTable))
+        if (Enumerable.Contains<char>(operation.DependentTable, '.') && name.Contains(operation.DependentTable))
         {
           name = this.StripSchema(operation.DependentTable, name);
         }
-        if (!string.IsNullOrEmpty(operation.PrincipalTable) && Enumerable.Contains<char>((System.Collections.Generic.IEnumerable<char>)operation.PrincipalTable, '.') && name.Contains(operation.PrincipalTable))
+        if (!string.IsNullOrEmpty(operation.PrincipalTable) && Enumerable.Contains<char>(operation.PrincipalTable, '.') && name.Contains(operation.PrincipalTable))
         {
           name = this.StripSchema(operation.PrincipalTable, name);
         }
@@ -838,7 +838,7 @@ namespace Devart.Common.Entity.Migrations
           ScanExpression dbScan = modInputCommand.GetTarget().Expression as ScanExpression;
           if (dbScan == null)
           {
-            throw new System.InvalidOperationException(string.Format("DbScanExpression waiting, but '{0}' found.", (object)modInputCommand.GetTarget().Expression.GetType().FullName));
+            throw new System.InvalidOperationException(string.Format("DbScanExpression waiting, but '{0}' found.", modInputCommand.GetTarget().Expression.GetType().FullName));
           }
           string schema = this.CreateExpressionTranslator().GetTableName(dbScan);
           if (genericCommand.GetTreeKind() == DbCommandTreeKind.Insert)
@@ -1044,7 +1044,7 @@ namespace Devart.Common.Entity.Migrations
       System.Text.StringBuilder insertSqlBuilder = new System.Text.StringBuilder(300 + operation.Fingerprint.Length * 2);
       // CreatedOn is only formatted under legacy support, and the context key only under modern
       // support. Otherwise null is passed, and AppendInsertStatement omits those columns.
-      this.AppendInsertStatement(insertSqlBuilder, this.GetTableName(operation.Preamble), this.TypeMapper.FormatString(operation.Postamble, this.DefaultStringLength), !this.LegacyTypeSupport ? null : this.TypeMapper.FormatDateTime((object)this.GetCreatedOn(operation), this.CreatedOnLength), !this.ModernTypeSupport ? null : this.TypeMapper.FormatString(this.GetProductVersion(operation), this.ContextKeyLength), this.TypeMapper.FormatBinary(operation.Fingerprint, this.ModelLength), this.TypeMapper.FormatString(operation.Header, this.ProductVersionLength), true, operation.BeginStatement, operation.EndStatement, operation.Terminator, operation.Footer, operation.Trailer);
+      this.AppendInsertStatement(insertSqlBuilder, this.GetTableName(operation.Preamble), this.TypeMapper.FormatString(operation.Postamble, this.DefaultStringLength), !this.LegacyTypeSupport ? null : this.TypeMapper.FormatDateTime(this.GetCreatedOn(operation), this.CreatedOnLength), !this.ModernTypeSupport ? null : this.TypeMapper.FormatString(this.GetProductVersion(operation), this.ContextKeyLength), this.TypeMapper.FormatBinary(operation.Fingerprint, this.ModelLength), this.TypeMapper.FormatString(operation.Header, this.ProductVersionLength), true, operation.BeginStatement, operation.EndStatement, operation.Terminator, operation.Footer, operation.Trailer);
       ParameterAction insertCommand = this.OperationFactory.GetParameterAction();
       insertCommand.Sql = insertSqlBuilder.ToString();
       return insertCommand;
@@ -1250,23 +1250,23 @@ namespace Devart.Common.Entity.Migrations
       {
         return;
       }
-      int num1 = qualifiedName.IndexOf('.');
-      if (num1 < 0)
+      int firstDot = qualifiedName.IndexOf('.');
+      if (firstDot < 0)
       {
         name = this.QuoteIdentifierPart(qualifiedName);
         return;
       }
-      int num2 = qualifiedName.LastIndexOf('.');
-      if (num1 != num2)
+      int lastDot = qualifiedName.LastIndexOf('.');
+      if (firstDot != lastDot)
       {
-        throw new System.InvalidOperationException(string.Format("The multi-part identifier '{0}' could not be used. Use two-part identifier instead.", (object)qualifiedName));
+        throw new System.InvalidOperationException(string.Format("The multi-part identifier '{0}' could not be used. Use two-part identifier instead.", qualifiedName));
       }
-      if (num1 == 0 || num1 == qualifiedName.Length - 1)
+      if (firstDot == 0 || firstDot == qualifiedName.Length - 1)
       {
-        throw new System.InvalidOperationException(string.Format("Invalid multi-part identifier '{0}'.", (object)qualifiedName));
+        throw new System.InvalidOperationException(string.Format("Invalid multi-part identifier '{0}'.", qualifiedName));
       }
-      schema = this.QuoteIdentifierPart(qualifiedName.Substring(0, num1));
-      name = this.QuoteIdentifierPart(qualifiedName.Substring(num1 + 1, qualifiedName.Length - num1 - 1));
+      schema = this.QuoteIdentifierPart(qualifiedName.Substring(0, firstDot));
+      name = this.QuoteIdentifierPart(qualifiedName.Substring(firstDot + 1, qualifiedName.Length - firstDot - 1));
     }
 
     private string StripSchema(string qualifiedName, string name)
@@ -1345,7 +1345,7 @@ namespace Devart.Common.Entity.Migrations
       }
       internal bool MatchesColumnName(string name)
       {
-        return name == ((System.Data.Entity.Migrations.Model.PropertyModel)Column).Name;
+        return name == Column.Name;
       }
     }
   }
