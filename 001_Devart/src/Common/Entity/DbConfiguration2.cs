@@ -7,12 +7,12 @@ namespace Devart.Common.Entity
   /// </summary>
   internal class DbConfiguration2
   {
-    private static ModelOptions _modelOptions;
-    private static ProviderFlags _providerOptions;
-    private static SqlGenerationOptions _viewOptions;
-    private static DbConfigurationSet _configOptions;
-    private static TableOptions _namingOptions;
-    private static GenerationOptions _traceOptions;
+    private static ModelOptions _sqlFormatting;
+    private static ProviderFlags _queryOptions;
+    private static SqlGenerationOptions _dmlOptions;
+    private static DbConfigurationSet _databaseScript;
+    private static TableOptions _workarounds;
+    private static GenerationOptions _codeFirstOptions;
     private static CacheOptions _cacheOptions;
 
     private DbConfiguration2()
@@ -25,87 +25,87 @@ namespace Devart.Common.Entity
     /// </summary>
     static DbConfiguration2()
     {
-      ModelOptions = new ModelOptions();
-      ProviderOptions = new ProviderFlags();
-      ViewOptions = new SqlGenerationOptions();
-      ConfigOptions = new DbConfigurationSet();
-      NamingOptions = new TableOptions();
-      TraceOptions = new GenerationOptions();
+      SqlFormatting = new ModelOptions();
+      QueryOptions = new ProviderFlags();
+      DmlOptions = new SqlGenerationOptions();
+      DatabaseScript = new DbConfigurationSet();
+      Workarounds = new TableOptions();
+      CodeFirstOptions = new GenerationOptions();
       CacheOptions = new CacheOptions();
-      // AllowDefault is copied once, at type initialization. Later changes to
+      // IgnoreDboSchemaName is copied once, at type initialization. Later changes to
       // MigrationHistoryConfig.IsInitialized are not seen here.
-      NamingOptions.AllowDefault = MigrationHistoryConfig.IsInitialized;
+      Workarounds.IgnoreDboSchemaName = MigrationHistoryConfig.IsInitialized;
     }
 
-    public static ModelOptions ModelOptions
+    public static ModelOptions SqlFormatting
     {
       get
       {
-        return _modelOptions;
+        return _sqlFormatting;
       }
       private set
       {
-        _modelOptions = value;
+        _sqlFormatting = value;
       }
     }
 
-    public static ProviderFlags ProviderOptions
+    public static ProviderFlags QueryOptions
     {
       get
       {
-        return _providerOptions;
+        return _queryOptions;
       }
       private set
       {
-        _providerOptions = value;
+        _queryOptions = value;
       }
     }
 
-    public static SqlGenerationOptions ViewOptions
+    public static SqlGenerationOptions DmlOptions
     {
       get
       {
-        return _viewOptions;
+        return _dmlOptions;
       }
       private set
       {
-        _viewOptions = value;
+        _dmlOptions = value;
       }
     }
 
-    public static DbConfigurationSet ConfigOptions
+    public static DbConfigurationSet DatabaseScript
     {
       get
       {
-        return _configOptions;
+        return _databaseScript;
       }
       private set
       {
-        _configOptions = value;
+        _databaseScript = value;
       }
     }
 
-    public static TableOptions NamingOptions
+    public static TableOptions Workarounds
     {
       get
       {
-        return _namingOptions;
+        return _workarounds;
       }
       private set
       {
-        _namingOptions = value;
+        _workarounds = value;
       }
     }
 
-    public static GenerationOptions TraceOptions
+    public static GenerationOptions CodeFirstOptions
     {
       get
       {
-        return _traceOptions;
+        return _codeFirstOptions;
       }
       private set
       {
-        _traceOptions = value;
+        _codeFirstOptions = value;
       }
     }
 

@@ -4,7 +4,7 @@ namespace Devart.Common.Entity
   {
     private DatabaseDeleteConfig _deleteDatabase;
     private ObjectName _schemaOptions;
-    private ExecutionOptions _scriptOptions;
+    private ExecutionOptions _foreignKey;
 
     /// <summary>
     /// All three groups are created eagerly and have private setters, so their references are never
@@ -14,7 +14,7 @@ namespace Devart.Common.Entity
     {
       DeleteDatabase = new DatabaseDeleteConfig();
       SchemaOptions = new ObjectName();
-      ScriptOptions = new ExecutionOptions();
+      ForeignKey = new ExecutionOptions();
     }
 
     public DatabaseDeleteConfig DeleteDatabase
@@ -41,15 +41,15 @@ namespace Devart.Common.Entity
       }
     }
 
-    public ExecutionOptions ScriptOptions
+    public ExecutionOptions ForeignKey
     {
       get
       {
-        return _scriptOptions;
+        return _foreignKey;
       }
       private set
       {
-        _scriptOptions = value;
+        _foreignKey = value;
       }
     }
   }

@@ -26,7 +26,7 @@ namespace Devart.Common.Entity
     protected DbObject()
     {
       Columns = new List<DbColumn>();
-      Comment = DbConfiguration2.ConfigOptions.SchemaOptions.Name;
+      Comment = DbConfiguration2.DatabaseScript.SchemaOptions.Name;
     }
 
     /// <summary>

@@ -19,30 +19,28 @@ namespace Devart.Common.Entity
     protected override void Reset(ConfigurationElement parentElement)
     {
       base.Reset(parentElement);
-      // Seeds from TraceOptions, so attributes missing from the file keep the runtime values.
+      // Seeds from the Code First options, so attributes missing from the file keep the runtime values.
       // Seeding here, after the reset that precedes reading the file, keeps the values.
-      CopyValues(DbConfiguration2.TraceOptions, this);
+      CopyValues(DbConfiguration2.CodeFirstOptions, this);
     }
 
     protected override void PostDeserialize()
     {
-      // Writes AddTableNameInDefaultIndexName into GenerateForeignKeys, DisableIndexQuoting into
-      // GenerateDrops and RemoveSchemaFromDefaultConstraintName into GenerateIndexes.
-      CopyValues(this, DbConfiguration2.TraceOptions);
+      CopyValues(this, DbConfiguration2.CodeFirstOptions);
     }
 
     private static void CopyValues(EntityProviderCodeFirstConfigurationSection entityConfig, GenerationOptions clientConfig)
     {
-      clientConfig.GenerateForeignKeys = entityConfig.AddTableNameInDefaultIndexName;
-      clientConfig.GenerateDrops = entityConfig.DisableIndexQuoting;
-      clientConfig.GenerateIndexes = entityConfig.RemoveSchemaFromDefaultConstraintName;
+      clientConfig.AddTableNameInDefaultIndexName = entityConfig.AddTableNameInDefaultIndexName;
+      clientConfig.DisableIndexQuoting = entityConfig.DisableIndexQuoting;
+      clientConfig.RemoveSchemaFromDefaultConstraintName = entityConfig.RemoveSchemaFromDefaultConstraintName;
     }
     
     private static void CopyValues(GenerationOptions clientConfig, EntityProviderCodeFirstConfigurationSection entityConfig)
     {
-      entityConfig.AddTableNameInDefaultIndexName = clientConfig.GenerateForeignKeys;
-      entityConfig.DisableIndexQuoting = clientConfig.GenerateDrops;
-      entityConfig.RemoveSchemaFromDefaultConstraintName = clientConfig.GenerateIndexes;
+      entityConfig.AddTableNameInDefaultIndexName = clientConfig.AddTableNameInDefaultIndexName;
+      entityConfig.DisableIndexQuoting = clientConfig.DisableIndexQuoting;
+      entityConfig.RemoveSchemaFromDefaultConstraintName = clientConfig.RemoveSchemaFromDefaultConstraintName;
     }
     
     /// <summary>

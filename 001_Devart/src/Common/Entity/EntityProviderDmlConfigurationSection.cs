@@ -16,28 +16,28 @@ namespace Devart.Common.Entity
     protected override void Reset(ConfigurationElement parentElement)
     {
       base.Reset(parentElement);
-      // Seeds from ViewOptions, so attributes missing from the file keep the runtime values.
+      // Seeds from the DML options, so attributes missing from the file keep the runtime values.
       // Seeding here, after the reset that precedes reading the file, keeps the values.
-      CopyValues(DbConfiguration2.ViewOptions, this);
+      CopyValues(DbConfiguration2.DmlOptions, this);
     }
 
     protected override void PostDeserialize()
     {
-      CopyValues(this, DbConfiguration2.ViewOptions);
+      CopyValues(this, DbConfiguration2.DmlOptions);
     }
 
     private static void CopyValues(EntityProviderDmlConfigurationSection entityConfig, SqlGenerationOptions clientConfig)
     {
-      clientConfig.SetStrict(entityConfig.ParametersAsLiterals);
+      clientConfig.SetParametersAsLiterals(entityConfig.ParametersAsLiterals);
       clientConfig.SetInsertNullBehaviour(entityConfig.InsertNullBehaviour);
-      clientConfig.SetEnabled(entityConfig.ReuseParameters);
+      clientConfig.SetReuseParameters(entityConfig.ReuseParameters);
     }
 
     private static void CopyValues(SqlGenerationOptions clientConfig, EntityProviderDmlConfigurationSection entityConfig)
     {
-      entityConfig.ParametersAsLiterals = clientConfig.IsStrict();
+      entityConfig.ParametersAsLiterals = clientConfig.GetParametersAsLiterals();
       entityConfig.InsertNullBehaviour = clientConfig.GetInsertNullBehaviour();
-      entityConfig.ReuseParameters = clientConfig.IsEnabled();
+      entityConfig.ReuseParameters = clientConfig.GetReuseParameters();
     }
 
     [ConfigurationProperty("ParametersAsLiterals")]
@@ -82,12 +82,12 @@ namespace Devart.Common.Entity
     {
       base.Reset(parentElement);
       // Seeding here, after the reset that precedes reading the file, keeps the values.
-      CopyValues(DbConfiguration2.ViewOptions.GetOptions(), this);
+      CopyValues(DbConfiguration2.DmlOptions.GetBatchUpdates(), this);
     }
 
     protected override void PostDeserialize()
     {
-      CopyValues(this, DbConfiguration2.ViewOptions.GetOptions());
+      CopyValues(this, DbConfiguration2.DmlOptions.GetBatchUpdates());
     }
 
     private static void CopyValues(EntityProviderCommonBatchUpdateConfigurationSection entityConfig, SqlOptions clientConfig)

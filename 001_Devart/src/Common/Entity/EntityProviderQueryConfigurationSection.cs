@@ -19,28 +19,26 @@ namespace Devart.Common.Entity
     protected override void Reset(ConfigurationElement parentElement)
     {
       base.Reset(parentElement);
-      // Seeds from ProviderOptions. Only these two flags round-trip through the config file.
+      // Seeds from the query options. Only these two flags round-trip through the config file.
       // Seeding here, after the reset that precedes reading the file, keeps the values.
-      CopyValues(DbConfiguration2.ProviderOptions, this);
+      CopyValues(DbConfiguration2.QueryOptions, this);
     }
 
     protected override void PostDeserialize()
     {
-      // Writes NoEscapeLike into IgnoreSchemaName and UseCSharpNullComparisonBehavior into
-      // UseInvariantManifestToken.
-      CopyValues(this, DbConfiguration2.ProviderOptions);
+      CopyValues(this, DbConfiguration2.QueryOptions);
     }
 
     private static void CopyValues(EntityProviderQueryConfigurationSection entityConfig, ProviderFlags clientConfig)
     {
-      clientConfig.IgnoreSchemaName = entityConfig.NoEscapeLike;
-      clientConfig.UseInvariantManifestToken = entityConfig.UseCSharpNullComparisonBehavior;
+      clientConfig.NoEscapeLike = entityConfig.NoEscapeLike;
+      clientConfig.UseCSharpNullComparisonBehavior = entityConfig.UseCSharpNullComparisonBehavior;
     }
     
     private static void CopyValues(ProviderFlags clientConfig, EntityProviderQueryConfigurationSection entityConfig)
     {
-      entityConfig.NoEscapeLike = clientConfig.IgnoreSchemaName;
-      entityConfig.UseCSharpNullComparisonBehavior = clientConfig.UseInvariantManifestToken;
+      entityConfig.NoEscapeLike = clientConfig.NoEscapeLike;
+      entityConfig.UseCSharpNullComparisonBehavior = clientConfig.UseCSharpNullComparisonBehavior;
     }
 
     /// <summary>

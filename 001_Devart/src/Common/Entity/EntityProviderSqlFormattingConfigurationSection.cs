@@ -23,13 +23,13 @@ namespace Devart.Common.Entity
       // Seeds from the current ModelOptions, so attributes missing from the file keep the runtime
       // values.
       // Seeding here, after the reset that precedes reading the file, keeps the values.
-      CopyValues(DbConfiguration2.ModelOptions, this);
+      CopyValues(DbConfiguration2.SqlFormatting, this);
     }
 
     protected override void PostDeserialize()
     {
       // Pushes the four file values into the shared ModelOptions once reading finishes.
-      CopyValues(this, DbConfiguration2.ModelOptions);
+      CopyValues(this, DbConfiguration2.SqlFormatting);
     }
 
     /// <summary>

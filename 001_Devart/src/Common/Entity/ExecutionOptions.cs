@@ -5,25 +5,25 @@ namespace Devart.Common.Entity
   /// </summary>
   internal class ExecutionOptions
   {
-    private bool _batchStatements;
-    private bool _wrapInTransaction;
+    private bool _enabled;
+    private bool _indexCreation;
 
     public ExecutionOptions()
     {
-      BatchStatements = true;
-      WrapInTransaction = true;
+      Enabled = true;
+      IndexCreation = true;
     }
 
-    public bool BatchStatements
+    public bool Enabled
     {
-      get { return this._batchStatements; }
-      set { this._batchStatements = value; }
+      get { return this._enabled; }
+      set { this._enabled = value; }
     }
 
-    public bool WrapInTransaction
+    public bool IndexCreation
     {
-      get { return this._wrapInTransaction; }
-      set { this._wrapInTransaction = value; }
+      get { return this._indexCreation; }
+      set { this._indexCreation = value; }
     }
   }
 }

@@ -22,9 +22,9 @@ namespace Devart.Common.Entity
     {
       string schema = scan.SchemaName;
       string table = scan.TableName;
-      if (DbConfiguration2.NamingOptions.AllowNull || (DbConfiguration2.NamingOptions.AllowDefault && schema == MigrationHistoryConfig.DefaultSchema))
+      if (DbConfiguration2.Workarounds.IgnoreSchemaName || (DbConfiguration2.Workarounds.IgnoreDboSchemaName && schema == MigrationHistoryConfig.DefaultSchema))
         schema = null;
-      if (DbConfiguration2.NamingOptions.AllowIdentity && MigrationHistoryConfig.IsDesignTime && table == MigrationHistoryConfig.HistoryTableName)
+      if (DbConfiguration2.Workarounds.DisableQuoting && MigrationHistoryConfig.IsDesignTime && table == MigrationHistoryConfig.HistoryTableName)
         table = MigrationHistoryConfig.HistoryTablePrefix;
       string name = QuoteIdentifier(table);
       return string.IsNullOrEmpty(schema) ? name : QuoteIdentifier(schema) + "." + name;

@@ -1,15 +1,15 @@
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// By default indexes and foreign keys are generated, while drops, sequences and comments are
-  /// not.
+  /// The Code First naming options: by default the schema is removed from default constraint names
+  /// and the table name is added to default index names; the others start off.
   /// </summary>
   internal class GenerationOptions
   {
-    private bool _generateDrops;
-    private bool _generateIndexes;
-    private bool _generateForeignKeys;
-    private bool _generateComments;
+    private bool _disableIndexQuoting;
+    private bool _removeSchemaFromDefaultConstraintName;
+    private bool _addTableNameInDefaultIndexName;
+    private bool _truncateLongNames;
     private bool _generateSequences;
 
     /// <summary>
@@ -17,35 +17,35 @@ namespace Devart.Common.Entity
     /// </summary>
     public GenerationOptions()
     {
-      this.GenerateDrops = false;
-      this.GenerateIndexes = true;
-      this.GenerateForeignKeys = true;
+      this.DisableIndexQuoting = false;
+      this.RemoveSchemaFromDefaultConstraintName = true;
+      this.AddTableNameInDefaultIndexName = true;
       this.GenerateSequences = false;
-      this.GenerateComments = false;
+      this.TruncateLongNames = false;
     }
 
-    public bool GenerateDrops
+    public bool DisableIndexQuoting
     {
-      get { return this._generateDrops; }
-      set { this._generateDrops = value; }
+      get { return this._disableIndexQuoting; }
+      set { this._disableIndexQuoting = value; }
     }
 
-    public bool GenerateIndexes
+    public bool RemoveSchemaFromDefaultConstraintName
     {
-      get { return this._generateIndexes; }
-      set { this._generateIndexes = value; }
+      get { return this._removeSchemaFromDefaultConstraintName; }
+      set { this._removeSchemaFromDefaultConstraintName = value; }
     }
 
-    public bool GenerateForeignKeys
+    public bool AddTableNameInDefaultIndexName
     {
-      get { return this._generateForeignKeys; }
-      set { this._generateForeignKeys = value; }
+      get { return this._addTableNameInDefaultIndexName; }
+      set { this._addTableNameInDefaultIndexName = value; }
     }
 
-    public bool GenerateComments
+    public bool TruncateLongNames
     {
-      get { return this._generateComments; }
-      set { this._generateComments = value; }
+      get { return this._truncateLongNames; }
+      set { this._truncateLongNames = value; }
     }
 
     public bool GenerateSequences

@@ -2,46 +2,46 @@ namespace Devart.Common.Entity
 {
   internal class ProviderFlags
   {
-    private bool ignoreSchemaName;
-    private bool ignoreDboSchemaName;
-    private bool disableQuoting;
-    private bool useInvariantManifestToken;
+    private bool noEscapeLike;
+    private bool caseInsensitiveLike;
+    private bool caseInsensitiveComparison;
+    private bool useCSharpNullComparisonBehavior;
     private bool skipVersionCheck;
     private bool? preferredFlag;
-    private ProviderOptions databaseBehaviour;
+    private ProviderOptions optimizations;
 
     public ProviderFlags()
     {
-      IgnoreSchemaName = false;
-      IgnoreDboSchemaName = false;
-      DisableQuoting = false;
+      NoEscapeLike = false;
+      CaseInsensitiveLike = false;
+      CaseInsensitiveComparison = false;
       SkipVersionCheck = false;
-      DatabaseBehaviour = ProviderOptions.None;
-      UseInvariantManifestToken = false;
+      Optimizations = ProviderOptions.None;
+      UseCSharpNullComparisonBehavior = false;
     }
 
-    public bool IgnoreSchemaName
+    public bool NoEscapeLike
     {
-      get { return ignoreSchemaName; }
-      set { ignoreSchemaName = value; }
+      get { return noEscapeLike; }
+      set { noEscapeLike = value; }
     }
 
-    public bool IgnoreDboSchemaName
+    public bool CaseInsensitiveLike
     {
-      get { return ignoreDboSchemaName; }
-      set { ignoreDboSchemaName = value; }
+      get { return caseInsensitiveLike; }
+      set { caseInsensitiveLike = value; }
     }
 
-    public bool DisableQuoting
+    public bool CaseInsensitiveComparison
     {
-      get { return disableQuoting; }
-      set { disableQuoting = value; }
+      get { return caseInsensitiveComparison; }
+      set { caseInsensitiveComparison = value; }
     }
 
-    public bool UseInvariantManifestToken
+    public bool UseCSharpNullComparisonBehavior
     {
-      get { return useInvariantManifestToken; }
-      set { useInvariantManifestToken = value; }
+      get { return useCSharpNullComparisonBehavior; }
+      set { useCSharpNullComparisonBehavior = value; }
     }
 
     public bool SkipVersionCheck
@@ -56,15 +56,15 @@ namespace Devart.Common.Entity
       set { preferredFlag = value; }
     }
 
-    public ProviderOptions DatabaseBehaviour
+    public ProviderOptions Optimizations
     {
-      get { return databaseBehaviour; }
-      set { databaseBehaviour = value; }
+      get { return optimizations; }
+      set { optimizations = value; }
     }
 
     public bool HasFlag(ProviderOptions flag)
     {
-      return (DatabaseBehaviour & flag) == flag;
+      return (Optimizations & flag) == flag;
     }
   }
 }

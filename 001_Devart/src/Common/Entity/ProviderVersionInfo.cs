@@ -35,7 +35,7 @@ namespace Devart.Common.Entity
     {
       PrepareVersion(version);
 
-      if (DbConfiguration2.NamingOptions.AllowUnique)
+      if (DbConfiguration2.Workarounds.UseInvariantProviderManifestToken)
         return GetProviderName();
 
       return BuildVersionName(version);

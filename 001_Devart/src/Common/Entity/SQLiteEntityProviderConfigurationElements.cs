@@ -22,26 +22,25 @@ namespace Devart.Common.Entity
       // Seeds from the shared ForeignKey options, so attributes absent from the file keep the
       // current runtime values.
       // Seeding here, after the reset that precedes reading the file, keeps the values.
-      CopyValues(DbConfiguration2.ConfigOptions.ScriptOptions, this);
+      CopyValues(DbConfiguration2.DatabaseScript.ForeignKey, this);
     }
 
     protected override void PostDeserialize()
     {
-      // Pushes the deserialized values into the shared options. Enabled goes to BatchStatements
-      // and IndexCreation goes to WrapInTransaction.
-      CopyValues(this, DbConfiguration2.ConfigOptions.ScriptOptions);
+      // Pushes the deserialized values into the shared options.
+      CopyValues(this, DbConfiguration2.DatabaseScript.ForeignKey);
     }
 
     private static void CopyValues(EntityProviderForeignKeyConfigurationElement entityConfig, ExecutionOptions clientConfig)
     {
-      clientConfig.BatchStatements = entityConfig.Enabled;
-      clientConfig.WrapInTransaction = entityConfig.IndexCreation;
+      clientConfig.Enabled = entityConfig.Enabled;
+      clientConfig.IndexCreation = entityConfig.IndexCreation;
     }
     
     private static void CopyValues(ExecutionOptions clientConfig, EntityProviderForeignKeyConfigurationElement entityConfig)
     {
-      entityConfig.Enabled = clientConfig.BatchStatements;
-      entityConfig.IndexCreation = clientConfig.WrapInTransaction;
+      entityConfig.Enabled = clientConfig.Enabled;
+      entityConfig.IndexCreation = clientConfig.IndexCreation;
     }
 
     /// <summary>
@@ -84,13 +83,13 @@ namespace Devart.Common.Entity
       // Seeds from the shared Schema options, so a file without DeleteDatabaseBehaviour keeps the
       // runtime value.
       // Seeding here, after the reset that precedes reading the file, keeps the values.
-      CopyValues(DbConfiguration2.ConfigOptions.DeleteDatabase, this);
+      CopyValues(DbConfiguration2.DatabaseScript.DeleteDatabase, this);
     }
 
     protected override void PostDeserialize()
     {
       // Writes the file value into the shared Schema.Behaviour.
-      CopyValues(this, DbConfiguration2.ConfigOptions.DeleteDatabase);
+      CopyValues(this, DbConfiguration2.DatabaseScript.DeleteDatabase);
     }
 
     private static void CopyValues(EntityProviderCommonSchemaConfigurationElement entityConfig, DatabaseDeleteConfig clientConfig)

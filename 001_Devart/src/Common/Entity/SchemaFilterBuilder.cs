@@ -48,9 +48,9 @@ namespace Devart.Common.Entity
     {
       IsInitialized = false;
 
-      // At design time with AllowIdentity set, the history table name is stored as the history
+      // At design time with DisableQuoting set, the history table name is stored as the history
       // table prefix instead.
-      if (DbConfiguration2.NamingOptions.AllowIdentity && MigrationHistoryConfig.IsDesignTime && columnName == MigrationHistoryConfig.HistoryTableName)
+      if (DbConfiguration2.Workarounds.DisableQuoting && MigrationHistoryConfig.IsDesignTime && columnName == MigrationHistoryConfig.HistoryTableName)
         columnName = MigrationHistoryConfig.HistoryTablePrefix;
 
       if (!_schemaColumnListDictionary.Keys.Contains(schema))
@@ -142,7 +142,7 @@ namespace Devart.Common.Entity
               if (firstTable)
                 firstTable = false;
               else
-                stringBuilder.Append(DbConfiguration2.ModelOptions.ParameterSeparator);
+                stringBuilder.Append(DbConfiguration2.SqlFormatting.ParameterSeparator);
 
               stringBuilder.AppendFormat("'{0}'", tableNamesTyped);
             }
@@ -170,7 +170,7 @@ namespace Devart.Common.Entity
     }
 
     /// <summary>
-    /// The checks run in a fixed order. Upper case wins if it is preferred. Without AllowIdentity
+    /// The checks run in a fixed order. Upper case wins if it is preferred. Without DisableQuoting
     /// the name is kept as given. Otherwise it is lowered when lower case is preferred, and raised
     /// to upper case if not.
     /// </summary>
@@ -179,7 +179,7 @@ namespace Devart.Common.Entity
       if (PreferUpperCase)
         return value.ToUpperInvariant();
 
-      if (!DbConfiguration2.NamingOptions.AllowIdentity)
+      if (!DbConfiguration2.Workarounds.DisableQuoting)
         return value;
 
       if (PreferLowerCase)

@@ -47,7 +47,7 @@ namespace Devart.Common.Entity
         {
           // Under this configured behaviour an unopenable database gets the default version
           // instead of an error.
-          if (DbConfiguration2.ConfigOptions.DeleteDatabase.Behaviour == DeleteDatabaseBehaviour.Database)
+          if (DbConfiguration2.DatabaseScript.DeleteDatabase.Behaviour == DeleteDatabaseBehaviour.Database)
             return GetDefaultVersion();
           throw;
         }

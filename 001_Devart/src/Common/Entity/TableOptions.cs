@@ -1,49 +1,48 @@
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Every permission starts false, so a table allows nulls, defaults, identity or unique
-  /// constraints only when a caller enables them.
+  /// The workarounds for names in generated SQL; every one starts off.
   /// </summary>
   internal class TableOptions
   {
-    private bool _allowNull;
-    private bool _allowDefault;
-    private bool _allowIdentity;
-    private bool _allowUnique;
+    private bool _ignoreSchemaName;
+    private bool _ignoreDboSchemaName;
+    private bool _disableQuoting;
+    private bool _useInvariantProviderManifestToken;
 
     /// <summary>
     /// Explicit false assignments match the field defaults and document the opt-in rule.
     /// </summary>
     public TableOptions()
     {
-      AllowNull = false;
-      AllowDefault = false;
-      AllowIdentity = false;
-      AllowUnique = false;
+      IgnoreSchemaName = false;
+      IgnoreDboSchemaName = false;
+      DisableQuoting = false;
+      UseInvariantProviderManifestToken = false;
     }
 
-    public bool AllowNull
+    public bool IgnoreSchemaName
     {
-      get { return this._allowNull; }
-      set { this._allowNull = value; }
+      get { return this._ignoreSchemaName; }
+      set { this._ignoreSchemaName = value; }
     }
 
-    public bool AllowDefault
+    public bool IgnoreDboSchemaName
     {
-      get { return this._allowDefault; }
-      set { this._allowDefault = value; }
+      get { return this._ignoreDboSchemaName; }
+      set { this._ignoreDboSchemaName = value; }
     }
 
-    public bool AllowIdentity
+    public bool DisableQuoting
     {
-      get { return this._allowIdentity; }
-      set { this._allowIdentity = value; }
+      get { return this._disableQuoting; }
+      set { this._disableQuoting = value; }
     }
 
-    public bool AllowUnique
+    public bool UseInvariantProviderManifestToken
     {
-      get { return this._allowUnique; }
-      set { this._allowUnique = value; }
+      get { return this._useInvariantProviderManifestToken; }
+      set { this._useInvariantProviderManifestToken = value; }
     }
   }
 }

@@ -43,7 +43,7 @@ namespace Devart.Common.Entity.Migrations
 		{
 			// When this option is off, the sequence is passed through untouched and no operation
 			// is inspected or dropped.
-			if (DbConfiguration2.NamingOptions.AllowDefault)
+			if (DbConfiguration2.Workarounds.IgnoreDboSchemaName)
 				return RewriteOperationSequence(operations);
 
 			return operations;
@@ -105,11 +105,11 @@ namespace Devart.Common.Entity.Migrations
 				case OperationKind.AddForeignKeyOperation:
 					// Both adding and dropping foreign keys are omitted together under the same
 					// option, so Up and Down stay symmetric.
-					if (!DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements)
+					if (!DbConfiguration2.DatabaseScript.ForeignKey.Enabled)
 						return null;
 					return Rewrite((AddForeignKeyOperation) operation);
 				case OperationKind.DropForeignKeyOperation:
-					if (!DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements)
+					if (!DbConfiguration2.DatabaseScript.ForeignKey.Enabled)
 						return null;
 					return Rewrite((DropForeignKeyOperation) operation);
 				case OperationKind.SqlOperation:
@@ -275,12 +275,12 @@ namespace Devart.Common.Entity.Migrations
 		private static bool HasDboSchema(string name)
 		{
 			// Only a leading "dbo." counts, e.g. "dbo.Orders" but not "sales.dbo.Orders".
-			return DbConfiguration2.NamingOptions.AllowDefault && name != null && name.StartsWith("dbo.");
+			return DbConfiguration2.Workarounds.IgnoreDboSchemaName && name != null && name.StartsWith("dbo.");
 		}
 
 		private static string RemoveDboSchema(string name)
 		{
-			if (DbConfiguration2.NamingOptions.AllowDefault && name != null && name.StartsWith("dbo."))
+			if (DbConfiguration2.Workarounds.IgnoreDboSchemaName && name != null && name.StartsWith("dbo."))
 				return name.Substring("dbo.".Length);
 			return name;
 		}

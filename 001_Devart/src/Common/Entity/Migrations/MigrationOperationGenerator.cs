@@ -175,14 +175,14 @@ namespace Devart.Common.Entity.Migrations
         case OperationKind.AddForeignKeyOperation:
           // Foreign key operations produce no statement at all when this configuration check
           // fails. Add and drop are gated the same way, so they stay symmetric.
-          if (!DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements)
+          if (!DbConfiguration2.DatabaseScript.ForeignKey.Enabled)
           {
             return;
           }
           addOperation = this.GenerateAddForeignKey((System.Data.Entity.Migrations.Model.AddForeignKeyOperation)migrationOperation);
           break;
         case OperationKind.DropForeignKeyOperation:
-          if (!DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements)
+          if (!DbConfiguration2.DatabaseScript.ForeignKey.Enabled)
           {
             return;
           }
@@ -312,15 +312,15 @@ namespace Devart.Common.Entity.Migrations
 
     protected virtual DbActionBase GenerateMoveTable(System.Data.Entity.Migrations.Model.MoveTableOperation operation)
     {
-      if (DbConfiguration2.NamingOptions.AllowNull)
+      if (DbConfiguration2.Workarounds.IgnoreSchemaName)
       {
         return null;
       }
-      if (DbConfiguration2.NamingOptions.AllowDefault && operation.NewSchema == MigrationHistoryConfig.DefaultSchema)
+      if (DbConfiguration2.Workarounds.IgnoreDboSchemaName && operation.NewSchema == MigrationHistoryConfig.DefaultSchema)
       {
         return null;
       }
-      if (DbConfiguration2.NamingOptions.AllowDefault && operation.Name == MigrationHistoryConfig.DefaultSchemaPrefix + MigrationHistoryConfig.HistoryTableName)
+      if (DbConfiguration2.Workarounds.IgnoreDboSchemaName && operation.Name == MigrationHistoryConfig.DefaultSchemaPrefix + MigrationHistoryConfig.HistoryTableName)
       {
         return null;
       }
@@ -619,7 +619,7 @@ namespace Devart.Common.Entity.Migrations
       string schema;
       string str1;
       string qualifiedName = this.QualifyName(name, out schema, out str1);
-      if (hasDefaultName && DbConfiguration2.TraceOptions.GenerateForeignKeys)
+      if (hasDefaultName && DbConfiguration2.CodeFirstOptions.AddTableNameInDefaultIndexName)
       {
         string str2;
         string str3;
@@ -643,7 +643,7 @@ namespace Devart.Common.Entity.Migrations
         else
           throw new System.InvalidOperationException("Unexpected default index name");
       }
-      if (DbConfiguration2.TraceOptions.GenerateDrops)
+      if (DbConfiguration2.CodeFirstOptions.DisableIndexQuoting)
       {
         string str2;
         string str3;
@@ -717,7 +717,7 @@ namespace Devart.Common.Entity.Migrations
       // A default key name built from a schema-qualified table has the "schema." text removed. For
       // example, "PK_dbo.Orders" becomes "PK_Orders". This happens only when the table name
       // contains a dot.
-      if (operation.HasDefaultName && DbConfiguration2.TraceOptions.GenerateIndexes && Enumerable.Contains<char>(operation.Table, '.') && name.Contains(operation.Table))
+      if (operation.HasDefaultName && DbConfiguration2.CodeFirstOptions.RemoveSchemaFromDefaultConstraintName && Enumerable.Contains<char>(operation.Table, '.') && name.Contains(operation.Table))
       {
         name = this.StripSchema(operation.Table, name);
       }
@@ -789,7 +789,7 @@ namespace Devart.Common.Entity.Migrations
     private string GetForeignKeyName(System.Data.Entity.Migrations.Model.ForeignKeyOperation operation)
     {
       string name = operation.Name;
-      if (operation.HasDefaultName && DbConfiguration2.TraceOptions.GenerateIndexes)
+      if (operation.HasDefaultName && DbConfiguration2.CodeFirstOptions.RemoveSchemaFromDefaultConstraintName)
       {
         // Both the dependent and the principal table's "schema." text are stripped from a default
         // foreign key name. For example, "FK_dbo.Orders_dbo.Customers_Id" becomes
@@ -1063,17 +1063,17 @@ namespace Devart.Common.Entity.Migrations
         // columns.
         if (this.LegacyTypeSupport)
         {
-          insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
+          insertSqlBuilder.Append(DbConfiguration2.SqlFormatting.GetListSeparator());
           insertSqlBuilder.Append(this.QuoteIdentifier(createdOnColumnName));
         }
         if (this.ModernTypeSupport)
         {
-          insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
+          insertSqlBuilder.Append(DbConfiguration2.SqlFormatting.GetListSeparator());
           insertSqlBuilder.Append(this.QuoteIdentifier(contextKeyColumnName));
         }
-        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
+        insertSqlBuilder.Append(DbConfiguration2.SqlFormatting.GetListSeparator());
         insertSqlBuilder.Append(this.QuoteIdentifier(modelColumnName));
-        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
+        insertSqlBuilder.Append(DbConfiguration2.SqlFormatting.GetListSeparator());
         insertSqlBuilder.Append(this.QuoteIdentifier(productVersionColumnName));
         insertSqlBuilder.Append(")");
       }
@@ -1081,17 +1081,17 @@ namespace Devart.Common.Entity.Migrations
       insertSqlBuilder.Append(migrationIdLiteral);
       if (this.LegacyTypeSupport)
       {
-        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
+        insertSqlBuilder.Append(DbConfiguration2.SqlFormatting.GetListSeparator());
         insertSqlBuilder.Append(createdOnLiteral);
       }
       if (this.ModernTypeSupport)
       {
-        insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
+        insertSqlBuilder.Append(DbConfiguration2.SqlFormatting.GetListSeparator());
         insertSqlBuilder.Append(contextKeyLiteral);
       }
-      insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
+      insertSqlBuilder.Append(DbConfiguration2.SqlFormatting.GetListSeparator());
       insertSqlBuilder.Append(modelLiteral);
-      insertSqlBuilder.Append(DbConfiguration2.ModelOptions.GetListSeparator());
+      insertSqlBuilder.Append(DbConfiguration2.SqlFormatting.GetListSeparator());
       insertSqlBuilder.Append(productVersionLiteral);
       insertSqlBuilder.Append(")");
     }
@@ -1122,7 +1122,7 @@ namespace Devart.Common.Entity.Migrations
       deleteSqlBuilder.Append(this.GetTableName(operation.Preamble));
       deleteSqlBuilder.Append(" WHERE ");
       deleteSqlBuilder.Append(this.QuoteIdentifier(historyIdColumnName));
-      deleteSqlBuilder.Append(DbConfiguration2.ModelOptions.GetAssignmentOperator());
+      deleteSqlBuilder.Append(DbConfiguration2.SqlFormatting.GetAssignmentOperator());
       deleteSqlBuilder.Append(this.TypeMapper.FormatString(operation.Postamble, this.DefaultStringLength));
       // The context key filter is added only for Entity Framework 6 and above. Older versions
       // delete by migration id alone.
@@ -1130,7 +1130,7 @@ namespace Devart.Common.Entity.Migrations
       {
         deleteSqlBuilder.Append(" AND ");
         deleteSqlBuilder.Append(this.QuoteIdentifier(keyColumnName));
-        deleteSqlBuilder.Append(DbConfiguration2.ModelOptions.GetAssignmentOperator());
+        deleteSqlBuilder.Append(DbConfiguration2.SqlFormatting.GetAssignmentOperator());
         deleteSqlBuilder.Append(this.TypeMapper.FormatString(this.GetDeleteContextKey(operation), this.ContextKeyLength));
       }
       ParameterAction deleteCommand = this.OperationFactory.GetParameterAction();
@@ -1173,7 +1173,7 @@ namespace Devart.Common.Entity.Migrations
       this.SplitSchemaAndName(name, out schema, out tableName);
       // At design time, with this naming option set, the history table's name is replaced by
       // HistoryTablePrefix before quoting.
-      if (isSource && DbConfiguration2.NamingOptions.AllowIdentity && MigrationHistoryConfig.IsDesignTime && tableName == MigrationHistoryConfig.HistoryTableName)
+      if (isSource && DbConfiguration2.Workarounds.DisableQuoting && MigrationHistoryConfig.IsDesignTime && tableName == MigrationHistoryConfig.HistoryTableName)
       {
         tableName = MigrationHistoryConfig.HistoryTablePrefix;
       }
@@ -1231,7 +1231,7 @@ namespace Devart.Common.Entity.Migrations
       this.SplitMultiPartName(name, out schema, out name1);
       // The schema is dropped entirely under this naming option, or when it equals the default
       // schema and the second option is set. Either way, callers then emit an unqualified name.
-      if (DbConfiguration2.NamingOptions.AllowNull || DbConfiguration2.NamingOptions.AllowDefault && schema == MigrationHistoryConfig.DefaultSchema)
+      if (DbConfiguration2.Workarounds.IgnoreSchemaName || DbConfiguration2.Workarounds.IgnoreDboSchemaName && schema == MigrationHistoryConfig.DefaultSchema)
       {
         schema = null;
       }
@@ -1281,7 +1281,7 @@ namespace Devart.Common.Entity.Migrations
     protected string TruncateIdentifier(string prefix, string name, int sizeOrNull)
     {
       // When truncation is disabled, the name is returned unchanged, whatever its length.
-      if (DbConfiguration2.TraceOptions.GenerateComments)
+      if (DbConfiguration2.CodeFirstOptions.TruncateLongNames)
         return IdentifierTruncator.Truncate(prefix, name, sizeOrNull);
       else
         return name;

@@ -82,7 +82,7 @@ namespace Devart.Data.SQLite.Entity
         sql.Append("DISTINCT ");
       WriteList(query.Columns, column =>
       {
-        if (DbConfiguration2.ModelOptions.ColumnListStacking && column != query.Columns[0])
+        if (DbConfiguration2.SqlFormatting.ColumnListStacking && column != query.Columns[0])
           NewLine();
         WriteExpression(column.Expression);
         sql.Append(" AS ").Append(SQLiteNames.QuoteName(column.Alias));
@@ -153,7 +153,7 @@ namespace Devart.Data.SQLite.Entity
     {
       Open();
       indent++;
-      if (DbConfiguration2.ModelOptions.MultilineStatements)
+      if (DbConfiguration2.SqlFormatting.MultilineStatements)
         NewLine();
       SetOperationExpression setOperation = source as SetOperationExpression;
       if (setOperation != null)
@@ -192,7 +192,7 @@ namespace Devart.Data.SQLite.Entity
       sql.Append("INSERT INTO ").Append(names.GetTableName((ScanExpression)insert.GetTarget().Expression));
       List<CommandParameter> values = insert.GetSetClauses();
       // With Omit, a null value leaves its column to the column's default.
-      if (DbConfiguration2.ViewOptions.GetInsertNullBehaviour() == Devart.Common.Entity.InsertNullBehaviour.Omit)
+      if (DbConfiguration2.DmlOptions.GetInsertNullBehaviour() == Devart.Common.Entity.InsertNullBehaviour.Omit)
         values = values.Where(value => !(value.Value is ConstantExpression && ((ConstantExpression)value.Value).Value == null)).ToList();
       if (values.Count == 0)
       {
@@ -285,7 +285,7 @@ namespace Devart.Data.SQLite.Entity
     {
       if (constant.Value == null)
         sql.Append("NULL");
-      else if (DbConfiguration2.ViewOptions.IsStrict())
+      else if (DbConfiguration2.DmlOptions.GetParametersAsLiterals())
         sql.Append(literalFormatter.FormatConstant(constant));
       else
         sql.Append(parameterBuilder.CreateConstantParameter(constant).ParameterName);
@@ -306,10 +306,10 @@ namespace Devart.Data.SQLite.Entity
           Write("(NOT ", operands[0], ")");
           return;
         case SqlOperator.Equals:
-          Comparison(DbConfiguration2.ProviderOptions.UseInvariantManifestToken ? " IS " : " = ", operands);
+          Comparison(DbConfiguration2.QueryOptions.UseCSharpNullComparisonBehavior ? " IS " : " = ", operands);
           return;
         case SqlOperator.NotEquals:
-          Comparison(DbConfiguration2.ProviderOptions.UseInvariantManifestToken ? " IS NOT " : " <> ", operands);
+          Comparison(DbConfiguration2.QueryOptions.UseCSharpNullComparisonBehavior ? " IS NOT " : " <> ", operands);
           return;
         case SqlOperator.LessThan:
           Comparison(" < ", operands);
@@ -390,7 +390,7 @@ namespace Devart.Data.SQLite.Entity
       WriteExpression(operands[0]);
       sql.Append(op);
       WriteExpression(operands[1]);
-      if (DbConfiguration2.ProviderOptions.DisableQuoting && operands[0].PrimitiveTypeKind == Devart.Common.Entity.PrimitiveTypeKind.String
+      if (DbConfiguration2.QueryOptions.CaseInsensitiveComparison && operands[0].PrimitiveTypeKind == Devart.Common.Entity.PrimitiveTypeKind.String
           && operands[1].PrimitiveTypeKind == Devart.Common.Entity.PrimitiveTypeKind.String)
         sql.Append(" COLLATE NOCASE");
       sql.Append(")");
@@ -402,7 +402,7 @@ namespace Devart.Data.SQLite.Entity
     /// </summary>
     private void WriteLike(List<SqlExpression> operands)
     {
-      bool caseInsensitive = DbConfiguration2.ProviderOptions.IgnoreDboSchemaName;
+      bool caseInsensitive = DbConfiguration2.QueryOptions.CaseInsensitiveLike;
       sql.Append("(");
       Write(caseInsensitive ? "lower(" : "", operands[0], caseInsensitive ? ")" : "");
       Write(caseInsensitive ? " LIKE lower(" : " LIKE ", operands[1], caseInsensitive ? ")" : "");
@@ -717,7 +717,7 @@ namespace Devart.Data.SQLite.Entity
     private void Call(string open, List<SqlExpression> arguments)
     {
       sql.Append(open);
-      if (DbConfiguration2.ModelOptions.ExtraSpaces)
+      if (DbConfiguration2.SqlFormatting.ExtraSpaces)
         sql.Append(' ');
       WriteList(arguments, WriteExpression);
       Close();
@@ -764,7 +764,7 @@ namespace Devart.Data.SQLite.Entity
     /// </summary>
     private void Clause(string keyword)
     {
-      if (DbConfiguration2.ModelOptions.MultilineStatements)
+      if (DbConfiguration2.SqlFormatting.MultilineStatements)
         NewLine();
       else
         sql.Append(' ');
@@ -774,18 +774,18 @@ namespace Devart.Data.SQLite.Entity
     private void NewLine()
     {
       sql.AppendLine();
-      if (DbConfiguration2.ModelOptions.Indenting)
+      if (DbConfiguration2.SqlFormatting.Indenting)
         sql.Append(' ', indent * 2);
     }
 
     private void Open()
     {
-      sql.Append(DbConfiguration2.ModelOptions.ExtraSpaces ? "( " : "(");
+      sql.Append(DbConfiguration2.SqlFormatting.ExtraSpaces ? "( " : "(");
     }
 
     private void Close()
     {
-      sql.Append(DbConfiguration2.ModelOptions.ExtraSpaces ? " )" : ")");
+      sql.Append(DbConfiguration2.SqlFormatting.ExtraSpaces ? " )" : ")");
     }
 
     #endregion

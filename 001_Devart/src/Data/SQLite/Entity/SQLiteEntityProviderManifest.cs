@@ -140,7 +140,7 @@ namespace Devart.Data.SQLite.Entity
     public override bool SupportsEscapingLikeArgument(out char escapeCharacter)
     {
       escapeCharacter = '\\';
-      return !DbConfiguration2.ProviderOptions.IgnoreSchemaName;
+      return !DbConfiguration2.QueryOptions.NoEscapeLike;
     }
 
     public override string EscapeLikeArgument(string argument)

@@ -10,12 +10,12 @@ namespace Devart.Data.SQLite.Entity
   internal static class SQLiteNames
   {
     /// <summary>
-    /// With AllowIdentity set, the name is returned exactly as given. Otherwise quoting is left to
+    /// With DisableQuoting set, the name is returned exactly as given. Otherwise quoting is left to
     /// SQLiteUtils, which quotes only when needed.
     /// </summary>
     public static string QuoteName(string objectName)
     {
-      if (DbConfiguration2.NamingOptions.AllowIdentity)
+      if (DbConfiguration2.Workarounds.DisableQuoting)
         return objectName;
       else
         return SQLiteUtils.QuoteIfNeed(objectName);

@@ -551,29 +551,29 @@ namespace Devart.Common.Entity
 
   internal class SqlGenerationOptions : OptionsBase
   {
-    private SqlOptions options;
+    private SqlOptions batchUpdates;
     private InsertNullBehaviour insertNullBehaviour;
-    private bool enabled;
-    private bool strict;
+    private bool reuseParameters;
+    private bool parametersAsLiterals;
 
     public SqlGenerationOptions()
     {
-      this.SetOptions(new SqlOptions());
-      this.SetEnabled(false);
-      this.SetStrict(true);
+      this.SetBatchUpdates(new SqlOptions());
+      this.SetReuseParameters(false);
+      this.SetParametersAsLiterals(true);
       this.SetInsertNullBehaviour(InsertNullBehaviour.InsertNull);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public SqlOptions GetOptions()
+    public SqlOptions GetBatchUpdates()
     {
-      return this.options;
+      return this.batchUpdates;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    private void SetOptions(SqlOptions value)
+    private void SetBatchUpdates(SqlOptions value)
     {
-      this.options = value;
+      this.batchUpdates = value;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -589,27 +589,27 @@ namespace Devart.Common.Entity
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public bool IsEnabled()
+    public bool GetReuseParameters()
     {
-      return this.enabled;
+      return this.reuseParameters;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetEnabled(bool value)
+    public void SetReuseParameters(bool value)
     {
-      this.enabled = value;
+      this.reuseParameters = value;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public bool IsStrict()
+    public bool GetParametersAsLiterals()
     {
-      return this.strict;
+      return this.parametersAsLiterals;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetStrict(bool value)
+    public void SetParametersAsLiterals(bool value)
     {
-      this.strict = value;
+      this.parametersAsLiterals = value;
     }
   }
 
@@ -636,7 +636,7 @@ namespace Devart.Common.Entity
   }
 
   /// <summary>
-  /// Hands out parameter names and, when view options are enabled, reuses an equivalent parameter,
+  /// Hands out parameter names and, when ReuseParameters is on, reuses an equivalent parameter,
   /// grouped by DbType, in place of a new one.
   /// </summary>
   internal abstract class ParameterBuilderBase
@@ -659,9 +659,9 @@ namespace Devart.Common.Entity
     public ParameterBuilderBase()
     {
       this.SetParameters(new List<DbParameterBase>());
-      // The by-type index exists only when view options are enabled; FindCachedParameter must not
+      // The by-type index exists only when ReuseParameters is on; FindCachedParameter must not
       // be called otherwise, because the dictionary would be null.
-      if (DbConfiguration2.ViewOptions.IsEnabled())
+      if (DbConfiguration2.DmlOptions.GetReuseParameters())
       {
         this.SetParametersByType(new Dictionary<DbType, List<DbParameterBase>>());
       }
@@ -703,7 +703,7 @@ namespace Devart.Common.Entity
     /// </summary>
     private void StoreParameter(DbParameterBase parameter)
     {
-      if (DbConfiguration2.ViewOptions.IsEnabled())
+      if (DbConfiguration2.DmlOptions.GetReuseParameters())
       {
         List<DbParameterBase> sameType;
         if (!this.GetParametersByType().TryGetValue(parameter.DbType, out sameType))
@@ -891,7 +891,7 @@ namespace Devart.Common.Entity
     {
       parameter.Value = value;
       this.InitializeParameter(parameter, typeUsage);
-      if (DbConfiguration2.ViewOptions.IsEnabled())
+      if (DbConfiguration2.DmlOptions.GetReuseParameters())
       {
         DbParameterBase cached = this.FindCachedParameter(parameter);
         // A matching cached parameter replaces the new one, which is then neither stored nor
@@ -966,7 +966,7 @@ namespace Devart.Common.Entity
         {
           originalNames.Add(parameter.ParameterName);
           parameter.ParameterName = this.NextParameterName();
-          if (DbConfiguration2.ViewOptions.IsEnabled())
+          if (DbConfiguration2.DmlOptions.GetReuseParameters())
           {
             DbParameterBase cached = this.FindCachedParameter(parameter);
             if (cached != null && cached != parameter)

@@ -14,8 +14,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool Enabled
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ViewOptions.GetOptions().Enabled; }
-      set { Devart.Common.Entity.DbConfiguration2.ViewOptions.GetOptions().Enabled = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.DmlOptions.GetBatchUpdates().Enabled; }
+      set { Devart.Common.Entity.DbConfiguration2.DmlOptions.GetBatchUpdates().Enabled = value; }
     }
 
     /// <summary>
@@ -23,8 +23,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public int BatchSize
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ViewOptions.GetOptions().BatchSize; }
-      set { Devart.Common.Entity.DbConfiguration2.ViewOptions.GetOptions().BatchSize = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.DmlOptions.GetBatchUpdates().BatchSize; }
+      set { Devart.Common.Entity.DbConfiguration2.DmlOptions.GetBatchUpdates().BatchSize = value; }
     }
 
     /// <summary>
@@ -32,8 +32,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool AsynchronousBatch
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ViewOptions.GetOptions().AsynchronousBatch; }
-      set { Devart.Common.Entity.DbConfiguration2.ViewOptions.GetOptions().AsynchronousBatch = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.DmlOptions.GetBatchUpdates().AsynchronousBatch; }
+      set { Devart.Common.Entity.DbConfiguration2.DmlOptions.GetBatchUpdates().AsynchronousBatch = value; }
     }
   }
 }

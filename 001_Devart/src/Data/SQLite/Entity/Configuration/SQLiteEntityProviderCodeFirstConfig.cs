@@ -13,8 +13,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool RemoveSchemaFromDefaultConstraintName
     {
-      get { return Devart.Common.Entity.DbConfiguration2.TraceOptions.GenerateIndexes; }
-      set { Devart.Common.Entity.DbConfiguration2.TraceOptions.GenerateIndexes = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.CodeFirstOptions.RemoveSchemaFromDefaultConstraintName; }
+      set { Devart.Common.Entity.DbConfiguration2.CodeFirstOptions.RemoveSchemaFromDefaultConstraintName = value; }
     }
 
     /// <summary>
@@ -22,8 +22,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool AddTableNameInDefaultIndexName
     {
-      get { return Devart.Common.Entity.DbConfiguration2.TraceOptions.GenerateForeignKeys; }
-      set { Devart.Common.Entity.DbConfiguration2.TraceOptions.GenerateForeignKeys = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.CodeFirstOptions.AddTableNameInDefaultIndexName; }
+      set { Devart.Common.Entity.DbConfiguration2.CodeFirstOptions.AddTableNameInDefaultIndexName = value; }
     }
   }
 }

@@ -21,8 +21,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool ParametersAsLiterals
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ViewOptions.IsStrict(); }
-      set { Devart.Common.Entity.DbConfiguration2.ViewOptions.SetStrict(value); }
+      get { return Devart.Common.Entity.DbConfiguration2.DmlOptions.GetParametersAsLiterals(); }
+      set { Devart.Common.Entity.DbConfiguration2.DmlOptions.SetParametersAsLiterals(value); }
     }
 
     /// <summary>
@@ -30,9 +30,9 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public InsertNullBehaviour InsertNullBehaviour
     {
-      get { return (InsertNullBehaviour)Devart.Common.Entity.DbConfiguration2.ViewOptions.GetInsertNullBehaviour(); }
+      get { return (InsertNullBehaviour)Devart.Common.Entity.DbConfiguration2.DmlOptions.GetInsertNullBehaviour(); }
       // Cast by numeric value to the common enum, so the members must stay aligned.
-      set { Devart.Common.Entity.DbConfiguration2.ViewOptions.SetInsertNullBehaviour((global::Devart.Common.Entity.InsertNullBehaviour)value); }
+      set { Devart.Common.Entity.DbConfiguration2.DmlOptions.SetInsertNullBehaviour((global::Devart.Common.Entity.InsertNullBehaviour)value); }
     }
 
     /// <summary>
@@ -40,8 +40,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool ReuseParameters
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ViewOptions.IsEnabled(); }
-      set { Devart.Common.Entity.DbConfiguration2.ViewOptions.SetEnabled(value); }
+      get { return Devart.Common.Entity.DbConfiguration2.DmlOptions.GetReuseParameters(); }
+      set { Devart.Common.Entity.DbConfiguration2.DmlOptions.SetReuseParameters(value); }
     }
   }
 }

@@ -17,8 +17,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     [EditorBrowsable(EditorBrowsableState.Never)]
     public bool NoEscapeLike
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ProviderOptions.IgnoreSchemaName; }
-      set { Devart.Common.Entity.DbConfiguration2.ProviderOptions.IgnoreSchemaName = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.QueryOptions.NoEscapeLike; }
+      set { Devart.Common.Entity.DbConfiguration2.QueryOptions.NoEscapeLike = value; }
     }
 
     /// <summary>
@@ -26,8 +26,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool CaseInsensitiveLike
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ProviderOptions.IgnoreDboSchemaName; }
-      set { Devart.Common.Entity.DbConfiguration2.ProviderOptions.IgnoreDboSchemaName = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.QueryOptions.CaseInsensitiveLike; }
+      set { Devart.Common.Entity.DbConfiguration2.QueryOptions.CaseInsensitiveLike = value; }
     }
 
     /// <summary>
@@ -35,8 +35,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool CaseInsensitiveComparison
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ProviderOptions.DisableQuoting; }
-      set { Devart.Common.Entity.DbConfiguration2.ProviderOptions.DisableQuoting = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.QueryOptions.CaseInsensitiveComparison; }
+      set { Devart.Common.Entity.DbConfiguration2.QueryOptions.CaseInsensitiveComparison = value; }
     }
 
     /// <summary>
@@ -44,8 +44,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool UseCSharpNullComparisonBehavior
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ProviderOptions.UseInvariantManifestToken; }
-      set { Devart.Common.Entity.DbConfiguration2.ProviderOptions.UseInvariantManifestToken = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.QueryOptions.UseCSharpNullComparisonBehavior; }
+      set { Devart.Common.Entity.DbConfiguration2.QueryOptions.UseCSharpNullComparisonBehavior = value; }
     }
     
     /// <summary>
@@ -54,8 +54,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     [EditorBrowsable(EditorBrowsableState.Never)]
     public QueryOptimizations Optimizations
     {
-      get { return (QueryOptimizations)Devart.Common.Entity.DbConfiguration2.ProviderOptions.DatabaseBehaviour; }
-      set { Devart.Common.Entity.DbConfiguration2.ProviderOptions.DatabaseBehaviour = (global::Devart.Common.Entity.ProviderOptions)value; }
+      get { return (QueryOptimizations)Devart.Common.Entity.DbConfiguration2.QueryOptions.Optimizations; }
+      set { Devart.Common.Entity.DbConfiguration2.QueryOptions.Optimizations = (global::Devart.Common.Entity.ProviderOptions)value; }
     }
   }
 }

@@ -14,8 +14,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public DeleteDatabaseBehaviour DeleteDatabaseBehaviour
     {
-      get { return (DeleteDatabaseBehaviour)global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.DeleteDatabase.Behaviour; }
-      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.DeleteDatabase.Behaviour = (global::Devart.Common.Entity.DeleteDatabaseBehaviour)value; }
+      get { return (DeleteDatabaseBehaviour)global::Devart.Common.Entity.DbConfiguration2.DatabaseScript.DeleteDatabase.Behaviour; }
+      set { global::Devart.Common.Entity.DbConfiguration2.DatabaseScript.DeleteDatabase.Behaviour = (global::Devart.Common.Entity.DeleteDatabaseBehaviour)value; }
     }
   }
 
@@ -33,8 +33,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool Enabled
     {
-      get { return global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements; }
-      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ScriptOptions.BatchStatements = value; }
+      get { return global::Devart.Common.Entity.DbConfiguration2.DatabaseScript.ForeignKey.Enabled; }
+      set { global::Devart.Common.Entity.DbConfiguration2.DatabaseScript.ForeignKey.Enabled = value; }
     }
 
     /// <summary>
@@ -42,8 +42,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool IndexCreation
     {
-      get { return global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ScriptOptions.WrapInTransaction; }
-      set { global::Devart.Common.Entity.DbConfiguration2.ConfigOptions.ScriptOptions.WrapInTransaction = value; }
+      get { return global::Devart.Common.Entity.DbConfiguration2.DatabaseScript.ForeignKey.IndexCreation; }
+      set { global::Devart.Common.Entity.DbConfiguration2.DatabaseScript.ForeignKey.IndexCreation = value; }
     }
   }
 }

@@ -19,8 +19,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       // Each property reads and writes the process-wide ModelOptions, so a change affects every
       // context in the process.
-      get { return Devart.Common.Entity.DbConfiguration2.ModelOptions.ExtraSpaces; }
-      set { Devart.Common.Entity.DbConfiguration2.ModelOptions.ExtraSpaces = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.SqlFormatting.ExtraSpaces; }
+      set { Devart.Common.Entity.DbConfiguration2.SqlFormatting.ExtraSpaces = value; }
     }
 
     /// <summary>
@@ -28,8 +28,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool MultilineStatements
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ModelOptions.MultilineStatements; }
-      set { Devart.Common.Entity.DbConfiguration2.ModelOptions.MultilineStatements = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.SqlFormatting.MultilineStatements; }
+      set { Devart.Common.Entity.DbConfiguration2.SqlFormatting.MultilineStatements = value; }
     }
 
     /// <summary>
@@ -37,8 +37,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool Indenting
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ModelOptions.Indenting; }
-      set { Devart.Common.Entity.DbConfiguration2.ModelOptions.Indenting = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.SqlFormatting.Indenting; }
+      set { Devart.Common.Entity.DbConfiguration2.SqlFormatting.Indenting = value; }
     }
 
     /// <summary>
@@ -57,8 +57,8 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public bool ColumnListStacking
     {
-      get { return Devart.Common.Entity.DbConfiguration2.ModelOptions.ColumnListStacking; }
-      set { Devart.Common.Entity.DbConfiguration2.ModelOptions.ColumnListStacking = value; }
+      get { return Devart.Common.Entity.DbConfiguration2.SqlFormatting.ColumnListStacking; }
+      set { Devart.Common.Entity.DbConfiguration2.SqlFormatting.ColumnListStacking = value; }
     }
 
     /// <summary>
@@ -68,7 +68,7 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       // Enable and Disable act on the shared ModelOptions and cover all formatting settings
       // together.
-      Devart.Common.Entity.DbConfiguration2.ModelOptions.Enable();
+      Devart.Common.Entity.DbConfiguration2.SqlFormatting.Enable();
     }
 
     /// <summary>
@@ -76,7 +76,7 @@ namespace Devart.Data.SQLite.Entity.Configuration
     /// </summary>
     public void Disable()
     {
-      Devart.Common.Entity.DbConfiguration2.ModelOptions.Disable();
+      Devart.Common.Entity.DbConfiguration2.SqlFormatting.Disable();
     }
   }
 }

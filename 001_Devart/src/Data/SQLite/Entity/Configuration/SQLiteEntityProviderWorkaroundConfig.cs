@@ -23,11 +23,11 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       get
       {
-        return DbConfiguration2.NamingOptions.AllowNull;
+        return DbConfiguration2.Workarounds.IgnoreSchemaName;
       }
       set
       {
-        DbConfiguration2.NamingOptions.AllowNull = value;
+        DbConfiguration2.Workarounds.IgnoreSchemaName = value;
       }
     }
 
@@ -40,11 +40,11 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       get
       {
-        return DbConfiguration2.NamingOptions.AllowDefault;
+        return DbConfiguration2.Workarounds.IgnoreDboSchemaName;
       }
       set
       {
-        DbConfiguration2.NamingOptions.AllowDefault = value;
+        DbConfiguration2.Workarounds.IgnoreDboSchemaName = value;
       }
     }
 
@@ -58,11 +58,11 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       get
       {
-        return DbConfiguration2.NamingOptions.AllowIdentity;
+        return DbConfiguration2.Workarounds.DisableQuoting;
       }
       set
       {
-        DbConfiguration2.NamingOptions.AllowIdentity = value;
+        DbConfiguration2.Workarounds.DisableQuoting = value;
       }
     }
 
@@ -72,11 +72,11 @@ namespace Devart.Data.SQLite.Entity.Configuration
     {
       get
       {
-        return DbConfiguration2.NamingOptions.AllowUnique;
+        return DbConfiguration2.Workarounds.UseInvariantProviderManifestToken;
       }
       set
       {
-        DbConfiguration2.NamingOptions.AllowUnique = value;
+        DbConfiguration2.Workarounds.UseInvariantProviderManifestToken = value;
       }
     }
 

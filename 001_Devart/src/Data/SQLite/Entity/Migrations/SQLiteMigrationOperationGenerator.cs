@@ -181,7 +181,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
       // SingleOrDefault throws if more than one matching alter action exists. With the prefix
       // option on, the table name must equal the prefix itself, not just contain it.
       var alterColumn = Statements.OfType<AlterColumnAction>().Where(o =>
-        (DbConfiguration2.NamingOptions.AllowIdentity && o.ColumnName == MigrationHistoryConfig.HistoryTablePrefix || !DbConfiguration2.NamingOptions.AllowIdentity && o.ColumnName == MigrationHistoryConfig.HistoryTableName) && o.ActionName == MigrationHistoryConfig.CreatedOnColumn
+        (DbConfiguration2.Workarounds.DisableQuoting && o.ColumnName == MigrationHistoryConfig.HistoryTablePrefix || !DbConfiguration2.Workarounds.DisableQuoting && o.ColumnName == MigrationHistoryConfig.HistoryTableName) && o.ActionName == MigrationHistoryConfig.CreatedOnColumn
         ).SingleOrDefault();
       if (alterColumn == null)
         return false;
@@ -199,7 +199,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
       // Unlike the other checks, the history table name only needs to contain the prefix or name
       // here.
       var renameColumn = Statements.OfType<RenameColumnAction>().Where(o =>
-        o.Column.Name == MigrationHistoryConfig.MigrationIdColumn && (DbConfiguration2.NamingOptions.AllowIdentity && o.TableName.Contains(MigrationHistoryConfig.HistoryTablePrefix) || !DbConfiguration2.NamingOptions.AllowIdentity && o.TableName.Contains(MigrationHistoryConfig.HistoryTableName))
+        o.Column.Name == MigrationHistoryConfig.MigrationIdColumn && (DbConfiguration2.Workarounds.DisableQuoting && o.TableName.Contains(MigrationHistoryConfig.HistoryTablePrefix) || !DbConfiguration2.Workarounds.DisableQuoting && o.TableName.Contains(MigrationHistoryConfig.HistoryTableName))
         ).SingleOrDefault();
       if (renameColumn == null)
         return false;
@@ -228,7 +228,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
     private bool PostprocessRenameColumnCondition(ref int index, ref string tableName)
     {
       var renameColumnCondition = Statements.OfType<RenameColumnAction>().Where(o =>
-        (DbConfiguration2.NamingOptions.AllowIdentity && o.TableName == MigrationHistoryConfig.HistoryTablePrefix || !DbConfiguration2.NamingOptions.AllowIdentity && o.TableName == MigrationHistoryConfig.HistoryTableName) && o.Column.Name == MigrationHistoryConfig.MigrationIdColumn
+        (DbConfiguration2.Workarounds.DisableQuoting && o.TableName == MigrationHistoryConfig.HistoryTablePrefix || !DbConfiguration2.Workarounds.DisableQuoting && o.TableName == MigrationHistoryConfig.HistoryTableName) && o.Column.Name == MigrationHistoryConfig.MigrationIdColumn
         ).SingleOrDefault();
       if (renameColumnCondition == null)
         return false;
