@@ -1,9 +1,8 @@
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Each method returns a new action instance. The returned type, not the method name, decides
-  /// which action the caller gets. Derived factories override these methods to supply
-  /// provider-specific subclasses.
+  /// Each method returns a new action instance of the type it names. Derived factories override
+  /// these methods to supply provider-specific subclasses.
   /// </summary>
   internal abstract class DbActionFactoryBase
   {
@@ -13,112 +12,112 @@ namespace Devart.Common.Entity
     {
     }
 
-    public virtual CreateIndexAction GetConnectionAction()
+    public virtual CreateIndexAction GetCreateIndexAction()
     {
       return CreateIndexAction.Create();
     }
 
-    public virtual RenameColumnAction GetSchemaAction()
+    public virtual RenameColumnAction GetRenameColumnAction()
     {
       return RenameColumnAction.Create();
     }
 
-    public virtual AlterColumnAction GetDatabaseAction()
+    public virtual AlterColumnAction GetAlterColumnAction()
     {
       return AlterColumnAction.Create();
     }
 
-    public virtual SetSchemaAction GetTableAction()
+    public virtual SetSchemaAction GetSetSchemaAction()
     {
       return SetSchemaAction.Create();
     }
 
-    public virtual TableAction2 GetColumnAction()
+    public virtual TableAction2 GetTableAction2()
     {
       return TableAction2.CreateInstance();
     }
 
-    public virtual DropTableAction GetIndexAction()
+    public virtual DropTableAction GetDropTableAction()
     {
       return DropTableAction.Create();
     }
 
-    public virtual DropTableAction2 GetViewAction()
+    public virtual DropTableAction2 GetDropTableAction2()
     {
       return DropTableAction2.Create();
     }
 
-    public virtual RenameTableAction GetProcedureAction()
+    public virtual RenameTableAction GetRenameTableAction()
     {
       return RenameTableAction.Create();
     }
 
-    public virtual AddPrimaryKeyAction GetTriggerAction()
+    public virtual AddPrimaryKeyAction GetAddPrimaryKeyAction()
     {
       return AddPrimaryKeyAction.Create();
     }
 
-    public virtual DropIndexAction2 GetSequenceAction()
+    public virtual DropIndexAction2 GetDropIndexAction2()
     {
       return DropIndexAction2.Create();
     }
 
-    public virtual AddForeignKeyAction2 GetConstraintAction()
+    public virtual AddForeignKeyAction2 GetAddForeignKeyAction2()
     {
       return AddForeignKeyAction2.CreateInstance();
     }
 
-    public virtual DropColumnAction GetForeignKeyAction()
+    public virtual DropColumnAction GetDropColumnAction()
     {
       return DropColumnAction.Create();
     }
 
-    public virtual TableAction GetPrimaryKeyAction()
+    public virtual TableAction GetTableAction()
     {
       return TableAction.Create();
     }
 
-    public virtual AddCheckAction GetUniqueKeyAction()
+    public virtual AddCheckAction GetAddCheckAction()
     {
       return AddCheckAction.Create();
     }
 
-    public virtual RenameIndexAction GetRoleAction()
+    public virtual RenameIndexAction GetRenameIndexAction()
     {
       return RenameIndexAction.Create();
     }
 
-    public virtual CreateColumnAction GetDomainAction()
+    public virtual CreateColumnAction GetCreateColumnAction()
     {
       return CreateColumnAction.Create();
     }
 
-    public virtual AddForeignKeyAction GetExtensionAction()
+    public virtual AddForeignKeyAction GetAddForeignKeyAction()
     {
       return AddForeignKeyAction.Create();
     }
 
-    public virtual AddUniqueAction GetDataAction()
+    public virtual AddUniqueAction GetAddUniqueAction()
     {
       return AddUniqueAction.Create();
     }
 
-    public virtual DropForeignKeyAction GetQueryAction()
+    public virtual DropForeignKeyAction GetDropForeignKeyAction()
     {
       return DropForeignKeyAction.Create();
     }
 
-    public virtual AlterNullableAction GetReferenceAction()
+    public virtual AlterNullableAction GetAlterNullableAction()
     {
       return AlterNullableAction.Create();
     }
 
-    public virtual SequenceAction GetStatementAction()
+    public virtual SequenceAction GetSequenceAction()
     {
       return SequenceAction.Create();
     }
 
-    public virtual DropIndexAction GetMigrationAction()
+    public virtual DropIndexAction GetDropIndexAction()
     {
       return DropIndexAction.Create();
     }
@@ -132,7 +131,7 @@ namespace Devart.Common.Entity
       return new ParameterAction();
     }
 
-    public virtual RawSqlAction GetCommandAction()
+    public virtual RawSqlAction GetRawSqlAction()
     {
       return new RawSqlAction();
     }

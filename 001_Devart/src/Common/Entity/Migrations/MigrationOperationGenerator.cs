@@ -281,7 +281,7 @@ namespace Devart.Common.Entity.Migrations
       {
         throw new System.InvalidOperationException(string.Format("The table {0} can have only one identity column. The list of identity columns: \"{1}\".", createTable.Name, string.Join("\", \"", identityColumnNames.ToArray())));
       }
-      TableAction2 tableCreateCommand = this.OperationFactory.GetColumnAction();
+      TableAction2 tableCreateCommand = this.OperationFactory.GetTableAction2();
       tableCreateCommand.Table = createTable;
       return tableCreateCommand;
     }
@@ -304,7 +304,7 @@ namespace Devart.Common.Entity.Migrations
     /// <param name="operation">Parameters for the operation.</param>
     protected virtual DbActionBase GenerateDropTable(System.Data.Entity.Migrations.Model.DropTableOperation operation)
     {
-      DropTableAction dropTable = this.OperationFactory.GetIndexAction();
+      DropTableAction dropTable = this.OperationFactory.GetDropTableAction();
       string name = operation.Name;
       dropTable.ActionName = this.ResolveName(name, dropTable);
       return dropTable;
@@ -334,7 +334,7 @@ namespace Devart.Common.Entity.Migrations
     /// <param name="operation">Parameters for the operation.</param>
     protected virtual DbActionBase GenerateRenameTable(System.Data.Entity.Migrations.Model.RenameTableOperation operation)
     {
-      DropTableAction2 renameTable = this.OperationFactory.GetViewAction();
+      DropTableAction2 renameTable = this.OperationFactory.GetDropTableAction2();
       string name = operation.Name;
       string str = operation.NewName;
       // Both the old and the new name are schema-qualified and quoted. The history-table
@@ -363,7 +363,7 @@ namespace Devart.Common.Entity.Migrations
     /// <param name="operation">Parameters for the operation.</param>
     protected virtual DbActionBase GenerateAddColumn(System.Data.Entity.Migrations.Model.AddColumnOperation operation)
     {
-      CreateIndexAction addColumn = this.OperationFactory.GetConnectionAction();
+      CreateIndexAction addColumn = this.OperationFactory.GetCreateIndexAction();
       string table = operation.Table;
       // Passing null as the store means only the qualified name is produced. No name parts are
       // recorded.
@@ -378,7 +378,7 @@ namespace Devart.Common.Entity.Migrations
     /// <param name="operation">Parameters for the operation.</param>
     protected virtual DbActionBase GenerateAlterColumn(System.Data.Entity.Migrations.Model.AlterColumnOperation operation)
     {
-      RenameColumnAction alterColumn = this.OperationFactory.GetSchemaAction();
+      RenameColumnAction alterColumn = this.OperationFactory.GetRenameColumnAction();
       string table = operation.Table;
       alterColumn.TableName = this.ResolveName(table, null);
       alterColumn.Column = (this.BuildColumnDefinition(this.GetAlteredColumn(operation), false, false, false, true));
@@ -391,7 +391,7 @@ namespace Devart.Common.Entity.Migrations
     /// <param name="operation">Parameters for the operation.</param>
     protected virtual DbActionBase GenerateDropColumn(System.Data.Entity.Migrations.Model.DropColumnOperation operation)
     {
-      AlterColumnAction dropColumn = this.OperationFactory.GetDatabaseAction();
+      AlterColumnAction dropColumn = this.OperationFactory.GetAlterColumnAction();
       string table = operation.Table;
       dropColumn.ColumnName = this.ResolveName(table, null);
       dropColumn.ActionName = this.QuoteIdentifier(operation.Name);
@@ -404,7 +404,7 @@ namespace Devart.Common.Entity.Migrations
     /// <param name="operation">Parameters for the operation.</param>
     protected virtual DbActionBase GenerateRenameColumn(System.Data.Entity.Migrations.Model.RenameColumnOperation operation)
     {
-      SetSchemaAction renameColumn = this.OperationFactory.GetTableAction();
+      SetSchemaAction renameColumn = this.OperationFactory.GetSetSchemaAction();
       string table = operation.Table;
       renameColumn.SchemaName = this.MigrationOperationKinds(table);
       renameColumn.ColumnName = this.QuoteIdentifier(operation.Name);
@@ -560,7 +560,7 @@ namespace Devart.Common.Entity.Migrations
       // The index's uniqueness flag is carried in IsTemporary on the index definition.
       createIndex.IsTemporary = isUnique;
       createIndex.SetColumns(Enumerable.ToList<string>(Enumerable.Select<string, string>(operation.Columns, new System.Func<string, string>(this.QuoteIndexColumn))));
-      TableAction createIndexCommand = this.OperationFactory.GetPrimaryKeyAction();
+      TableAction createIndexCommand = this.OperationFactory.GetTableAction();
       createIndexCommand.Table = createIndex;
       return createIndexCommand;
     }
@@ -580,7 +580,7 @@ namespace Devart.Common.Entity.Migrations
 
     private AddCheckAction CreateDropIndexStatement(System.Data.Entity.Migrations.Model.IndexOperation operation)
     {
-      AddCheckAction dropIndex = this.OperationFactory.GetUniqueKeyAction();
+      AddCheckAction dropIndex = this.OperationFactory.GetAddCheckAction();
       dropIndex.ColumnName = this.MigrationOperationKinds(operation.Table);
       dropIndex.ActionName = this.GetIndexName(operation, true);
       return dropIndex;
@@ -593,7 +593,7 @@ namespace Devart.Common.Entity.Migrations
 
     protected virtual DbActionBase GenerateRenameIndex(System.Data.Entity.Migrations.Model.RenameIndexOperation operation)
     {
-      RenameIndexAction renameIndex = this.OperationFactory.GetRoleAction();
+      RenameIndexAction renameIndex = this.OperationFactory.GetRenameIndexAction();
       string table = operation.Table;
       // Renames treat both names as explicit, so the default-name rewriting in ResolveIndexName
       // never inserts the table name here.
@@ -691,7 +691,7 @@ namespace Devart.Common.Entity.Migrations
       createPrimaryKey.SetTableName(this.ResolveName(operation.Table, null));
       createPrimaryKey.SetName(this.GetPrimaryKeyName(MigrationOperationExtensions.ToPrimaryKeyOperation(operation)));
       createPrimaryKey.SetColumns(Enumerable.ToList<string>(Enumerable.Select<string, string>(operation.Columns, new System.Func<string, string>(this.QuotePrimaryKeyColumn))));
-      AddPrimaryKeyAction addPrimaryKey = this.OperationFactory.GetTriggerAction();
+      AddPrimaryKeyAction addPrimaryKey = this.OperationFactory.GetAddPrimaryKeyAction();
       addPrimaryKey.PrimaryKey = createPrimaryKey;
       return addPrimaryKey;
     }
@@ -703,7 +703,7 @@ namespace Devart.Common.Entity.Migrations
     protected virtual DbActionBase GenerateDropPrimaryKey(System.Data.Entity.Migrations.Model.DropPrimaryKeyOperation operation)
     {
       System.Data.Entity.Migrations.Model.PrimaryKeyOperation primaryKeyOperation = MigrationOperationExtensions.ToPrimaryKeyOperation(operation);
-      DropIndexAction2 dropPrimaryKey = this.OperationFactory.GetSequenceAction();
+      DropIndexAction2 dropPrimaryKey = this.OperationFactory.GetDropIndexAction2();
       // Tells the drop action whether the key name was generated by default.
       dropPrimaryKey.IsNullable = primaryKeyOperation.HasDefaultName;
       dropPrimaryKey.ActionName = this.GetPrimaryKeyName(primaryKeyOperation);
@@ -755,7 +755,7 @@ namespace Devart.Common.Entity.Migrations
       // from the converted foreign key operation.
       foreignKeyCreate.ReferencedColumns = Enumerable.ToList<string>(Enumerable.Select<string, string>(operation.PrincipalColumns, new System.Func<string, string>(this.QuotePrincipalColumn)));
       foreignKeyCreate.OnDeleteAction = this.GetCascadeAction(operation);
-      AddForeignKeyAction2 addForeignKey = this.OperationFactory.GetConstraintAction();
+      AddForeignKeyAction2 addForeignKey = this.OperationFactory.GetAddForeignKeyAction2();
       addForeignKey.ForeignKey = foreignKeyCreate;
       return addForeignKey;
     }
@@ -779,7 +779,7 @@ namespace Devart.Common.Entity.Migrations
     protected virtual DbActionBase GenerateDropForeignKey(System.Data.Entity.Migrations.Model.DropForeignKeyOperation operation)
     {
       System.Data.Entity.Migrations.Model.ForeignKeyOperation foreignKeyOperation = MigrationOperationExtensions.ToForeignKeyOperation(operation);
-      DropColumnAction foreignKeyDrop = this.OperationFactory.GetForeignKeyAction();
+      DropColumnAction foreignKeyDrop = this.OperationFactory.GetDropColumnAction();
       foreignKeyDrop.IsNullable = foreignKeyOperation.HasDefaultName;
       foreignKeyDrop.ColumnName = this.MigrationOperationKinds(foreignKeyOperation.DependentTable);
       foreignKeyDrop.ActionName = this.GetForeignKeyName(foreignKeyOperation);
