@@ -322,13 +322,11 @@ namespace Devart.Data.SQLite.Entity
       return this.FormatBinary(guid.ToByteArray(), typeModifier);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     private SQLiteVersionInfo GetVersionInfo()
     {
       return this.versionInfo;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     private void SetVersionInfo(SQLiteVersionInfo value)
     {
       this.versionInfo = value;
@@ -564,49 +562,41 @@ namespace Devart.Common.Entity
       this.SetInsertNullBehaviour(InsertNullBehaviour.InsertNull);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public SqlOptions GetBatchUpdates()
     {
       return this.batchUpdates;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     private void SetBatchUpdates(SqlOptions value)
     {
       this.batchUpdates = value;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public InsertNullBehaviour GetInsertNullBehaviour()
     {
       return this.insertNullBehaviour;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public void SetInsertNullBehaviour(InsertNullBehaviour value)
     {
       this.insertNullBehaviour = value;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public bool GetReuseParameters()
     {
       return this.reuseParameters;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public void SetReuseParameters(bool value)
     {
       this.reuseParameters = value;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public bool GetParametersAsLiterals()
     {
       return this.parametersAsLiterals;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public void SetParametersAsLiterals(bool value)
     {
       this.parametersAsLiterals = value;
@@ -622,13 +612,11 @@ namespace Devart.Common.Entity
       this.SetActive(false);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public bool IsActive()
     {
       return this.active;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public void SetActive(bool value)
     {
       this.active = value;
@@ -667,31 +655,26 @@ namespace Devart.Common.Entity
       }
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public List<DbParameterBase> GetParameters()
     {
       return this.parameters;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     private void SetParameters(List<DbParameterBase> value)
     {
       this.parameters = value;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public virtual string ParameterPrefix()
     {
       return ":";
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     private Dictionary<DbType, List<DbParameterBase>> GetParametersByType()
     {
       return this.parametersByType;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     private void SetParametersByType(Dictionary<DbType, List<DbParameterBase>> value)
     {
       this.parametersByType = value;
@@ -1061,10 +1044,8 @@ namespace Devart.Common.Entity
 
   internal abstract class CommandTreeBase
   {
-    [System.Runtime.CompilerServices.SpecialName]
     public abstract DbCommandTreeKind GetTreeKind();
 
-    [System.Runtime.CompilerServices.SpecialName]
     public virtual bool IsModifying()
     {
       return false;
@@ -1087,43 +1068,36 @@ namespace Devart.Common.Entity
       this.SetProjections(projections);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public QueryExpression GetQueryExpression()
     {
       return this.queryExpression;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public void SetQueryExpression(QueryExpression value)
     {
       this.queryExpression = value;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public List<FunctionParameter> GetProjections()
     {
       return this.projections;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     private void SetProjections(List<FunctionParameter> value)
     {
       this.projections = value;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public override DbCommandTreeKind GetTreeKind()
     {
       return DbCommandTreeKind.Query;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public int GetRowCount()
     {
       return this.rowCount;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public void SetRowCount(int value)
     {
       this.rowCount = value;
@@ -1137,7 +1111,6 @@ namespace Devart.Common.Entity
   {
     private static ExecutionMode currentHost;
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static ExecutionMode CurrentHost()
     {
       // NotDetected triggers detection; once set to any other value the result is reused.
