@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.Design;
-using System.Runtime.CompilerServices;
 namespace CollectionEditors
 {
   internal class MultiSelectCollectionEditor : CollectionEditor
@@ -10,13 +9,11 @@ namespace CollectionEditors
     {
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override bool CanSelectMultipleInstances()
     {
       return true;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override Type[] CreateNewItemTypes()
     {
       return null;

@@ -10,14 +10,12 @@ namespace App.Editing
         {
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override bool CanSelectMultipleInstances()
         {
             // Lets the collection dialog select several items at once.
             return true;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override Type[] CreateNewItemTypes()
         {
             // Offers the base class's item types for new entries: the collection's item type.

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace DSkin.DirectUI
@@ -16,12 +15,10 @@ namespace DSkin.DirectUI
 
 		public bool Handled
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return true;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 			}
@@ -29,12 +26,10 @@ namespace DSkin.DirectUI
 
 		public DuiBaseControl OriginalSource
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return null;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 			}

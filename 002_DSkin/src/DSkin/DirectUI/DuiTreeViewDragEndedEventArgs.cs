@@ -12,7 +12,6 @@ namespace DSkin.DirectUI
 		private DuiTreeViewNode select;
 		[global::System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 		private DuiTreeViewNode target;
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DuiTreeViewDragEndedEventArgs(DuiTreeViewNode select, DuiTreeViewNode target)
 		{
 			Select = select;
@@ -20,12 +19,10 @@ namespace DSkin.DirectUI
 		}
 		public DuiTreeViewNode Target
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return target;
 			}
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				target = value;
@@ -33,12 +30,10 @@ namespace DSkin.DirectUI
 		}
 		public DuiTreeViewNode Select
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return select;
 			}
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				select = value;

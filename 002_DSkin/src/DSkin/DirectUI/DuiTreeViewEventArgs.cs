@@ -12,18 +12,15 @@ namespace DSkin.DirectUI
 		private DuiTreeViewNode item;
 		public DuiTreeViewNode Item
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return item;
 			}
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				item = value;
 			}
 		}
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DuiTreeViewEventArgs(DuiTreeViewNode item)
 		{
 			this.item=item;

@@ -16,12 +16,10 @@ namespace DSkin.DirectUI
 		}
 		public MouseEventArgs MouseEventArgs
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return mouseEventArgs;
 			}
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				mouseEventArgs = value;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using System.Runtime.CompilerServices;
 using DSkin.DirectUI;
 
 namespace Design.ActionLists
@@ -15,7 +14,6 @@ namespace Design.ActionLists
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private PropertyDescriptor GetPropertyByName(string propertyName)
 		{
 			return null;
@@ -25,18 +23,15 @@ namespace Design.ActionLists
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public DuiControlCollection Items
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return null;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override DesignerActionItemCollection GetSortedActionItems()
 		{
 			return null;

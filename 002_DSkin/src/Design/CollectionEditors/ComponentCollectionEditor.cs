@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.Design;
-using System.Runtime.CompilerServices;
 
 namespace Design.CollectionEditors
 {
@@ -14,7 +13,6 @@ namespace Design.CollectionEditors
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override object CreateInstance(Type itemType)
 		{
 			return null;

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.Design;
-using System.Runtime.CompilerServices;
 
 namespace Design.Editors
 {
@@ -15,13 +14,11 @@ namespace Design.Editors
 		/// Returning true allows several list items to be selected at once in the collection editor
 		/// dialog.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override bool CanSelectMultipleInstances()
 		{
 			return true;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override Type[] CreateNewItemTypes()
 		{
 			return null;

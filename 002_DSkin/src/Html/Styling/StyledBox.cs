@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using DSkin.Html.Core.Entities;
 using DSkin.Html.Core.Dom;
 using DSkin.Html.Core.Utils;
@@ -16,18 +15,15 @@ namespace Html.Styling
         /// <summary>
         /// Stores arguments as given, without null checks.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public StyledBox(CssBox a, CssBlock b) {
             box = a;
             block = b;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public CssBox GetBox() {
             return box;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public CssBlock GetBlock() {
             return block;
         }

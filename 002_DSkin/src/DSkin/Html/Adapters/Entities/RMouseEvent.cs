@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DSkin.Html.Core.Dom;
-using System.Runtime.CompilerServices;
 
 namespace DSkin.Html.Adapters.Entities
 {
@@ -23,7 +22,6 @@ namespace DSkin.Html.Adapters.Entities
         /// </summary>
         public bool LeftButton
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 // Only the pressed button is checked, so this is false when another button raised
@@ -39,9 +37,7 @@ namespace DSkin.Html.Adapters.Entities
         {
             // Handled starts false and nothing in this class sets it, so whoever handles the event
             // must mark it.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -51,9 +47,7 @@ namespace DSkin.Html.Adapters.Entities
         public CssBox OriginalSource
         {
             // Null unless the code raising the event assigns the CssBox it started from.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 using DSkin.DirectUI;
 
 namespace DSkin.Controls
@@ -15,9 +14,7 @@ namespace DSkin.Controls
         {
             // Defaults to 0 until set, so a caller that never assigns it cannot be told apart from
             // a click on the first item.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -28,9 +25,7 @@ namespace DSkin.Controls
         public DuiBaseControl Control
         {
             // Null unless assigned by whoever raises the event.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }

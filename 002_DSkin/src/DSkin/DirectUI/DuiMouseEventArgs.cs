@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 
 namespace DSkin.DirectUI
 {
@@ -18,9 +17,7 @@ namespace DSkin.DirectUI
         /// </summary>
         public bool Handled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -30,9 +27,7 @@ namespace DSkin.DirectUI
         /// </summary>
         public DuiBaseControl OriginalSource
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 	}
