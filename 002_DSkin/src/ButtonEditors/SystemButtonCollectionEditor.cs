@@ -13,7 +13,7 @@ namespace ButtonEditors
             // Alpha 50 of 255 gives a translucent gray; CreateInstance is overridden because the
             // base editor would construct SystemButton with its defaults.
             systemButton.NormalBackColor = Color.FromArgb(50, 100, 100, 100);
-            return (object) systemButton;
+            return systemButton;
         }
     }
 }

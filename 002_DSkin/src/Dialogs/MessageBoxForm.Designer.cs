@@ -17,8 +17,7 @@ namespace Dialogs
 
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
-			bool flag = e.KeyChar == '\u0003';
-			if (flag)
+			if (e.KeyChar == '\u0003')
 			{
 				e.Handled = true;
 				Clipboard.SetDataObject(this.Title + Environment.NewLine + Environment.NewLine + this.MessageText, true);
@@ -28,11 +27,9 @@ namespace Dialogs
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = !disposing;
-			if (!flag)
+			if (disposing)
 			{
-				bool flag2 = this.components != null;
-				if (flag2)
+				if (this.components != null)
 				{
 					this.components.Dispose();
 				}

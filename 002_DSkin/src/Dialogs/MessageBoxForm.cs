@@ -48,14 +48,12 @@ namespace Dialogs
 			{
 				// Reassigning the same array is skipped so the buttons are not added and
 				// positioned twice.
-				bool flag = this.m_Buttons == value;
-				if (flag)
+				if (this.m_Buttons == value)
 				{
 					return;
 				}
 				this.m_Buttons = value;
-				bool flag2 = this.m_Buttons != null;
-				if (flag2)
+				if (this.m_Buttons != null)
 				{
 					// Buttons are centred on evenly spaced points: with a 240-wide form and two
 					// buttons, spacing is 80, so centres sit at 80 and 160. Set Icon before
@@ -103,8 +101,7 @@ namespace Dialogs
 						SystemSounds.Asterisk.Play();
 						break;
 				}
-				bool flag = icon != null;
-				if (flag)
+				if (icon != null)
 				{
 					this.pictureBox_Icon.Image = icon.ToBitmap();
 					this.MessageLabel.Left = 58;
@@ -119,8 +116,7 @@ namespace Dialogs
 
 		private void MessageBoxForm_Load(object sender, EventArgs e)
 		{
-			bool flag = base.Owner != null;
-			if (flag)
+			if (base.Owner != null)
 			{
 				// Copying the owner's TopMost keeps the dialog from opening behind an
 				// always-on-top owner.

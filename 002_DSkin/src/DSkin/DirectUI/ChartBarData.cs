@@ -79,7 +79,7 @@ namespace DSkin.DirectUI
             Rectangle bounds = this.Chart.Bounds;
             // Index and Count are counted among bar series only, so Index is this series' position
             // among the bars, not in Chart.Datas.
-            var array = (from a in this.Chart.Datas
+            var series = (from a in this.Chart.Datas
                          where a is ChartBarData
                          select a).Select((a, b) => new
                          {
@@ -88,31 +88,31 @@ namespace DSkin.DirectUI
                              Count = Chart.Datas.Count((x) => x is ChartBarData)
                          }).ToArray().FirstOrDefault(c => c.Data == this);
             // Null when this series is not in Chart.Datas; then nothing is painted or registered.
-            if (array != null)
+            if (series != null)
             {
-                // Only the visible window of values, from startIndex for length items, is laid
+                // Only the visible window of index, from startIndex for length items, is laid
                 // out.
                 // Each value stands in its point's slot: the slot's width is shared by the bar
                 // series side by side, and a bar rises from the bottom to its value.
-                int slotWidth = Math.Max(array.Count + 1, (bounds.Width - 2) / (length + 1));
-                int barWidth = slotWidth / (array.Count + 1);
-                var array2 = array.Data.Data.Skip(startIndex).Take(length).Select((x, i) => new
+                int slotWidth = Math.Max(series.Count + 1, (bounds.Width - 2) / (length + 1));
+                int barWidth = slotWidth / (series.Count + 1);
+                var bars = series.Data.Data.Skip(startIndex).Take(length).Select((x, i) => new
                               {
                                   Value = x,
-                                  Rect = new Rectangle(bounds.X + (bounds.Width - 2) * (i + 1) / (length + 1) + 1 - barWidth * array.Count / 2, bounds.Y, barWidth, bounds.Height)
-                              }).Select((p, values) => new
+                                  Rect = new Rectangle(bounds.X + (bounds.Width - 2) * (i + 1) / (length + 1) + 1 - barWidth * series.Count / 2, bounds.Y, barWidth, bounds.Height)
+                              }).Select((p, index) => new
                               {
                                   Data = p.Value,
-                                  Rect = Rectangle.FromLTRB(p.Rect.X + p.Rect.Width * array.Index, bounds.Bottom - (int)((p.Value - minValue) * bounds.Height / (maxValue - minValue)), p.Rect.X + p.Rect.Width * (array.Index + 1) - 1, bounds.Bottom)
+                                  Rect = Rectangle.FromLTRB(p.Rect.X + p.Rect.Width * series.Index, bounds.Bottom - (int)((p.Value - minValue) * bounds.Height / (maxValue - minValue)), p.Rect.X + p.Rect.Width * (series.Index + 1) - 1, bounds.Bottom)
                               }).ToArray();
-                var array3 = (from u in array2
+                var infos = (from u in bars
                               select new ChartInfos
                               {
                                   Data = u.Data,
                                   Rect = (Rectangle?)u.Rect
                               }).ToArray();
                 // Hit areas are appended on every paint, one per visible value, in value order.
-                this.Chart.ChartInfos.AddRange(array3);
+                this.Chart.ChartInfos.AddRange(infos);
                 if (this.FillBrush != null)
                 {
                     // The path delegate captures the rectangles of this paint, so the fill matches
@@ -120,7 +120,7 @@ namespace DSkin.DirectUI
                     this.FillBrush.GetSkinPath = delegate
                     {
                         GraphicsPath graphicsPath = new GraphicsPath();
-                        graphicsPath.AddRectangles((from k in array2
+                        graphicsPath.AddRectangles((from k in bars
                                                     select k.Rect).ToArray());
                         return graphicsPath;
                     };

@@ -30,11 +30,11 @@ namespace DSkin.DirectUI
         public override string GetTipString(int index)
         {
             // Throws when index is outside the stored values.
-            double num = this.valueList[index];
+            double value = this.valueList[index];
             int tipDecimals = Chart.TipDecimals;
             // TipDecimals selects the fixed-point format; for example 2 gives "F2", so 3.14159
             // shows as "3.14".
-            return num.ToString(tipDecimals == 0 ? "F0" : ("F" + tipDecimals));
+            return value.ToString(tipDecimals == 0 ? "F0" : ("F" + tipDecimals));
         }
 
         public bool ShowPoint
@@ -50,7 +50,7 @@ namespace DSkin.DirectUI
         {
             Rectangle bounds = this.Chart.Bounds;
             // Unlike the bar series, Index here is the position in the whole Chart.Datas list.
-            var array = (from c in Chart.Datas
+            var series = (from c in Chart.Datas
                          where c is ChartLineData
                          select new
                          {
@@ -58,9 +58,9 @@ namespace DSkin.DirectUI
                              Index = Chart.Datas.IndexOf(c),
                              Count = Chart.Datas.Count((x) => x is ChartLineData)
                          }).ToArray().FirstOrDefault(d => d.Data == this);
-            if (array != null)
+            if (series != null)
             {
-                List<double> values = array.Data.Data.Skip(startIndex).Take(length).ToList();
+                List<double> values = series.Data.Data.Skip(startIndex).Take(length).ToList();
                 // Rebuilt on every paint so that the fill path only holds points of the current
                 // window.
                 this.DotPointList = new List<Point>();
@@ -74,22 +74,22 @@ namespace DSkin.DirectUI
                     // Pixels per value unit. Height 200 with range 0..50 gives 4; a value of 25
                     // then lands 100 px below the top. A flat range gives 0, putting every point
                     // on the bottom edge.
-                    double num = (maxValue != minValue) ? ((double)bounds.Height / (maxValue - minValue)) : 0.0;
+                    double scale = (maxValue != minValue) ? ((double)bounds.Height / (maxValue - minValue)) : 0.0;
                     for (int i = 0; i < values.Count; i++)
                     {
-                        double num2 = values[i];
+                        double value = values[i];
                         // Points are spaced over length + 1 slots, one for each visible point.
                         // Width 102, three points, first value: 100 * 1 / 4 + 1 = 26 px from the left.
-                        int num3 = bounds.X + (bounds.Width - 2) * (1 + i) / (length + 1) + 1;
+                        int pointX = bounds.X + (bounds.Width - 2) * (1 + i) / (length + 1) + 1;
                         // When maxValue is double.MaxValue, the alternative formula applies, with
                         // a 2 px margin at top and bottom.
-                        int num4 = bounds.Y + (maxValue != double.MaxValue ? ((int)(((double)bounds.Height - (num2 - minValue) * num))) : (2 + (int)(((double)bounds.Height - 4.0) * (num2 - minValue))));
+                        int pointY = bounds.Y + (maxValue != double.MaxValue ? ((int)(((double)bounds.Height - (value - minValue) * scale))) : (2 + (int)(((double)bounds.Height - 4.0) * (value - minValue))));
                         // Hit area is 2 * ItemWidth wide, centred on the point and spanning the
                         // full plot height.
                         Chart.ChartInfos.Add(new ChartInfos
                         {
-                            Data = num2,
-                            Rect = new Rectangle?(new Rectangle(num3 - Chart.ItemWidth, bounds.Y, Chart.ItemWidth * 2, bounds.Height))
+                            Data = value,
+                            Rect = new Rectangle?(new Rectangle(pointX - Chart.ItemWidth, bounds.Y, Chart.ItemWidth * 2, bounds.Height))
                         });
                         // For stepped lines, an extra point at the previous height comes first,
                         // giving a horizontal run and then a vertical rise.
@@ -97,22 +97,22 @@ namespace DSkin.DirectUI
                         {
                             this.DotPointList.Add(new Point
                             {
-                                X = num3,
+                                X = pointX,
                                 Y = this.DotPointList[this.DotPointList.Count - 1].Y
                             });
                         }
                         this.DotPointList.Add(new Point
                         {
-                            X = num3,
-                            Y = num4
+                            X = pointX,
+                            Y = pointY
                         });
                     }
-                    bool flag = true;
+                    bool drawOutline = true;
                     // A curve with a fill brush is filled below the line instead of being drawn as
                     // a full outline.
                     if (this.lineType == LineTypes.Curve && this.FillBrush != null)
                     {
-                        flag = false;
+                        drawOutline = false;
                         FillBrush.GetSkinPath = () =>
                         {
                             GraphicsPath graphicsPath = new GraphicsPath();
@@ -128,7 +128,7 @@ namespace DSkin.DirectUI
 
                     }
                     // A line needs two points: a single point draws none.
-                    if (flag)
+                    if (drawOutline)
                     {
                         if (DotPointList.Count > 1)
                             g.DrawLines(pen, DotPointList.ToArray());
