@@ -35,12 +35,12 @@ namespace Devart.Common.Entity.Migrations
 
     protected abstract CommandBuilderResult BuildModificationCommand(System.Text.StringBuilder builder, DmlCommandBase command, bool includeParameters);
 
-    internal MigrationOperationGenerator(ProviderVersionInfo connection, object includeHistory, object historyKey, object providerManifestToken, DateTime createdOn)
+    internal MigrationOperationGenerator(ProviderVersionInfo versionInfo, object includeHistory, object historyKey, object providerManifestToken, DateTime createdOn)
     {
       this.includeHistory = includeHistory;
       this.historyKey = historyKey;
       this.providerManifestToken = providerManifestToken;
-      this.Manifest = connection;
+      this.Manifest = versionInfo;
       this.TargetDate = createdOn;
       this.Statements = new System.Collections.Generic.List<DbActionBase>();
       // The Entity Framework version is read once, here, before any generation. LegacyTypeSupport
@@ -48,7 +48,7 @@ namespace Devart.Common.Entity.Migrations
       this.DetectEntityFrameworkVersion();
     }
 
-    internal MigrationOperationGenerator(ProviderVersionInfo connection, DateTime createdOn) : this(connection, null, null, null, createdOn)
+    internal MigrationOperationGenerator(ProviderVersionInfo versionInfo, DateTime createdOn) : this(versionInfo, null, null, null, createdOn)
     { }
 
     private void InitializeServices()

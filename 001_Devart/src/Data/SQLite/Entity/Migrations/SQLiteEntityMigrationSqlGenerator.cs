@@ -20,11 +20,9 @@ namespace Devart.Data.SQLite.Entity.Migrations
 
     public override IEnumerable<MigrationStatement> Generate(IEnumerable<MigrationOperation> migrationOperations, string providerManifestToken)
     {
-      object version = null;
-      // The storage version comes only from the token; the version object passed on is always null
-      // and is not used by the factory.
+      // The storage version comes only from the token.
       SQLiteVersionInfo manifest = GetStorage(providerManifestToken);
-      SQLiteMigrationStatementGenerator generator = CreateSqlGenerator(version);
+      SQLiteMigrationStatementGenerator generator = CreateSqlGenerator(null);
       IEnumerable<MigrationStatement> result = generator.GenerateStatements(migrationOperations, manifest);
       // The value returned by the generator is kept and passed into the next generator built by
       // this instance, so it carries over between Generate calls.

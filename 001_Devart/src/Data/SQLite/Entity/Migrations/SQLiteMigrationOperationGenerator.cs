@@ -12,8 +12,8 @@ namespace Devart.Data.SQLite.Entity.Migrations
 {
   internal partial class SQLiteMigrationOperationGenerator : MigrationOperationGenerator
   {
-    internal SQLiteMigrationOperationGenerator(ProviderVersionInfo versionInfo, object tableKeyParser,  object databaseRunnerProvider, object eventHelper, System.DateTime timeStamp)
-      : base(versionInfo, tableKeyParser, databaseRunnerProvider, eventHelper, timeStamp)
+    internal SQLiteMigrationOperationGenerator(ProviderVersionInfo versionInfo, object includeHistory, object historyKey, object providerManifestToken, System.DateTime createdOn)
+      : base(versionInfo, includeHistory, historyKey, providerManifestToken, createdOn)
     { }
 
     protected override DbActionBase GenerateCreateTable(CreateTableOperation operation)
