@@ -190,8 +190,8 @@ namespace Devart.Common.Entity
     private bool fIsUnique;
     private bool fIsIdentity;
     private bool fIsNullable;
-    private string fDefaultValue;
     private string fDataType;
+    private string fDefaultValue;
     private string fCollation;
     private string fComment;
     private string fExpression;
@@ -259,18 +259,6 @@ namespace Devart.Common.Entity
       }
     }
 
-    public string DefaultValue
-    {
-      get
-      {
-        return fDefaultValue;
-      }
-      set
-      {
-        fDefaultValue = value;
-      }
-    }
-
     public string DataType
     {
       get
@@ -280,6 +268,18 @@ namespace Devart.Common.Entity
       set
       {
         fDataType = value;
+      }
+    }
+
+    public string DefaultValue
+    {
+      get
+      {
+        return fDefaultValue;
+      }
+      set
+      {
+        fDefaultValue = value;
       }
     }
 

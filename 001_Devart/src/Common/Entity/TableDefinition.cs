@@ -3,11 +3,11 @@ using System;
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Table definition with its owned columns; IsTemporary defaults to false.
+  /// Table definition with its owned columns; IsUnique defaults to false.
   /// </summary>
   internal class TableDefinition : ColumnOwnedObject
   {
-    private bool _isTemporary;
+    private bool _isUnique;
 
     protected TableDefinition()
     {
@@ -22,10 +22,10 @@ namespace Devart.Common.Entity
       return new TableDefinition();
     }
 
-    public bool IsTemporary
+    public bool IsUnique
     {
-      get { return this._isTemporary; }
-      set { this._isTemporary = value; }
+      get { return this._isUnique; }
+      set { this._isUnique = value; }
     }
   }
 }

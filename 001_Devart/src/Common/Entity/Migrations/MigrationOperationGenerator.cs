@@ -422,8 +422,8 @@ namespace Devart.Common.Entity.Migrations
       column.IsPrimaryKey = columnModel.IsNullable.HasValue ? columnModel.IsNullable.GetValueOrDefault() : true;
       column.IsUnique = columnModel.IsIdentity;
       column.IsNullable = columnModel.IsTimestamp;
-      column.DefaultValue = this.GetColumnType(columnModel, fromPrimaryKey, isIdentity, columnModel.StoreType);
-      column.DataType = this.GetDefaultValueSql(column, columnModel, fromPrimaryKey, forAddColumn);
+      column.DataType = this.GetColumnType(columnModel, fromPrimaryKey, isIdentity, columnModel.StoreType);
+      column.DefaultValue = this.GetDefaultValueSql(column, columnModel, fromPrimaryKey, forAddColumn);
       column.IsIdentity = false;
       return column;
     }
@@ -557,8 +557,7 @@ namespace Devart.Common.Entity.Migrations
         this.SplitSchemaAndName(operation.Table, out schema, out str);
         createIndex.SetTableName(this.QuoteIdentifier(str));
       }
-      // The index's uniqueness flag is carried in IsTemporary on the index definition.
-      createIndex.IsTemporary = isUnique;
+      createIndex.IsUnique = isUnique;
       createIndex.SetColumns(Enumerable.ToList<string>(Enumerable.Select<string, string>(operation.Columns, new System.Func<string, string>(this.QuoteIndexColumn))));
       TableAction createIndexCommand = this.OperationFactory.GetTableAction();
       createIndexCommand.Table = createIndex;

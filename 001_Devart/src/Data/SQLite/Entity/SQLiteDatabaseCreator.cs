@@ -177,7 +177,7 @@ namespace Devart.Data.SQLite.Entity
         integerRowId |= identity;
         SQLiteColumn column = new SQLiteColumn();
         column.SetName(SQLiteNames.QuoteName(property.Name));
-        column.DefaultValue = manifest.GetColumnType(manifest.GetEdmType(property.TypeUsage), identity, null);
+        column.DataType = manifest.GetColumnType(manifest.GetEdmType(property.TypeUsage), identity, null);
         column.IsPrimaryKey = property.Nullable;
         column.IsUnique = identity;
         if (property.PrimitiveType.PrimitiveTypeKind == System.Data.Entity.Core.Metadata.Edm.PrimitiveTypeKind.String)

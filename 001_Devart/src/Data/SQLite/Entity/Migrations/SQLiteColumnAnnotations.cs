@@ -55,7 +55,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
         column.CustomCollationName = (string)value.NewValue;
 
       if (columnModel.Annotations.TryGetValue("DefaultValue", out value))
-        column.DataType = (string)value.NewValue;
+        column.DefaultValue = (string)value.NewValue;
     }
 
     #endregion

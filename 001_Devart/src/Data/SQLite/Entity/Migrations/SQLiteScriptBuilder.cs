@@ -49,7 +49,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
       {
         string definition = ColumnSql((SQLiteColumn)column);
         // A table without a key of its own has an integer identity key, which is its rowid.
-        if (table.Schema == null && column.IsUnique && column.DefaultValue == "integer")
+        if (table.Schema == null && column.IsUnique && column.DataType == "integer")
           definition += " PRIMARY KEY AUTOINCREMENT";
         parts.Add(definition);
       }
@@ -63,11 +63,11 @@ namespace Devart.Data.SQLite.Entity.Migrations
     private static string ColumnSql(SQLiteColumn column)
     {
       StringBuilder sql = new StringBuilder(column.Name);
-      sql.Append(' ').Append(column.DefaultValue);
+      sql.Append(' ').Append(column.DataType);
       if (!column.IsPrimaryKey)
         sql.Append(" NOT NULL");
-      if (column.DataType != null)
-        sql.Append(" DEFAULT ").Append(column.DataType);
+      if (column.DefaultValue != null)
+        sql.Append(" DEFAULT ").Append(column.DefaultValue);
       if (!string.IsNullOrEmpty(column.CustomCollationName))
         sql.Append(" COLLATE ").Append(column.CustomCollationName);
       else if (column.StringCollation != SQLiteCollation.Default)
@@ -139,7 +139,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
     public override void Visit(TableAction action)
     {
       TableDefinition index = action.Table;
-      AddStatement("CREATE " + (index.IsTemporary ? "UNIQUE " : string.Empty) + "INDEX " + index.Name + " ON " + index.TableName + " (" + string.Join(", ", index.Columns) + ")");
+      AddStatement("CREATE " + (index.IsUnique ? "UNIQUE " : string.Empty) + "INDEX " + index.Name + " ON " + index.TableName + " (" + string.Join(", ", index.Columns) + ")");
     }
 
     /// <summary>
