@@ -2,7 +2,7 @@ namespace Devart.Common.Entity
 {
   internal class DatabaseDeleteConfig
   {
-    private DeleteDatabaseBehaviour _deleteBorlandDatabaseBehaviour;
+    private DeleteDatabaseBehaviour _behaviour;
 
     /// <summary>
     /// By default, deleting a database removes only the objects that belong to the model.
@@ -16,11 +16,11 @@ namespace Devart.Common.Entity
     {
       get
       {
-        return _deleteBorlandDatabaseBehaviour;
+        return _behaviour;
       }
       set
       {
-        _deleteBorlandDatabaseBehaviour = value;
+        _behaviour = value;
       }
     }
   }

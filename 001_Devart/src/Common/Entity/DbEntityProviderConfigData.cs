@@ -10,12 +10,12 @@ namespace Devart.Common.Entity
   internal class DbObject : NamedObject, IDbNamedObject
   {
     private List<DbColumn> fColumns;
-    private PrimaryKeyDefinition fSchema;
+    private PrimaryKeyDefinition fPrimaryKey;
     private List<ForeignKey2> fForeignKeys;
     private List<TableDefinition> fIndexes;
-    private string fName;
+    private string fUnquotedSchemaName;
     private string fSchemaName;
-    private string fCatalogName;
+    private string fUnquotedObjectName;
     private string fComment;
 
     /// <summary>
@@ -55,15 +55,15 @@ namespace Devart.Common.Entity
       }
     }
 
-    public PrimaryKeyDefinition Schema
+    public PrimaryKeyDefinition PrimaryKey
     {
       get
       {
-        return fSchema;
+        return fPrimaryKey;
       }
       set
       {
-        fSchema = value;
+        fPrimaryKey = value;
       }
     }
 
@@ -91,15 +91,15 @@ namespace Devart.Common.Entity
       }
     }
 
-    public string Name2
+    public string UnquotedSchemaName
     {
       get
       {
-        return fName;
+        return fUnquotedSchemaName;
       }
       set
       {
-        fName = value;
+        fUnquotedSchemaName = value;
       }
     }
 
@@ -111,11 +111,11 @@ namespace Devart.Common.Entity
     {
       get
       {
-        return Name2;
+        return UnquotedSchemaName;
       }
       set
       {
-        Name2 = value;
+        UnquotedSchemaName = value;
       }
     }
 
@@ -143,15 +143,15 @@ namespace Devart.Common.Entity
       }
     }
 
-    public string CatalogName
+    public string UnquotedObjectName
     {
       get
       {
-        return fCatalogName;
+        return fUnquotedObjectName;
       }
       set
       {
-        fCatalogName = value;
+        fUnquotedObjectName = value;
       }
     }
 
@@ -159,11 +159,11 @@ namespace Devart.Common.Entity
     {
       get
       {
-        return CatalogName;
+        return UnquotedObjectName;
       }
       set
       {
-        CatalogName = value;
+        UnquotedObjectName = value;
       }
     }
 

@@ -245,7 +245,7 @@ namespace Devart.Common.Entity.Migrations
         {
           primaryKey.Columns.Add(this.QuoteIdentifier(column));
         }
-        createTable.Schema = primaryKey;
+        createTable.PrimaryKey = primaryKey;
       }
 
       System.Collections.Generic.List<string> identityColumnNames = null;

@@ -191,7 +191,7 @@ namespace Devart.Data.SQLite.Entity
       {
         PrimaryKeyDefinition primaryKey = PrimaryKeyDefinition.Create();
         primaryKey.SetColumns(type.KeyMembers.Select(member => SQLiteNames.QuoteName(member.Name)).ToList());
-        table.Schema = primaryKey;
+        table.PrimaryKey = primaryKey;
       }
       if (SQLiteEntityProviderConfig.Instance.DatabaseScript.ForeignKey.Enabled)
       {

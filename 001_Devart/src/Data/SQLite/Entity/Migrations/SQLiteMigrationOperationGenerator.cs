@@ -30,11 +30,11 @@ namespace Devart.Data.SQLite.Entity.Migrations
           isIntegerRowId = true;
       }
       // Records whether the key is a single Int32 or Int64 identity column before the base call
-      // builds the table. Only then is the schema cleared on the built table.
+      // builds the table. Only then is the primary key cleared on the built table.
       TableAction2 createTableAction = (TableAction2)base.GenerateCreateTable(operation);
       SQLiteTableInfo table = (SQLiteTableInfo)createTableAction.Table;
       if (isIntegerRowId)
-        table.Schema = null;
+        table.PrimaryKey = null;
 			// Table type and FTS tokenizer come from the operation's configuration and are set
 			// before the table type is tested.
 			SQLiteCreateTableConfiguration sqliteCreateTableConfiguration = SQLiteCreateTableConfigurationBuilder.BuildConfiguration(operation);
@@ -42,7 +42,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
       table.FtsTokenizer = sqliteCreateTableConfiguration.FtsTokenizer;
 
       // Iterates backwards so removing a column does not shift the indexes still to be visited.
-      // Columns named "rowid", or named like the table's CatalogName, are dropped without regard
+      // Columns named "rowid", or named like the table's UnquotedObjectName, are dropped without regard
       // to case.
       if (table.TableType != SQLiteTableType.Ordinary)
       {
@@ -50,7 +50,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
         {
           DbColumn column = table.Columns[i];
 					string columnNameLower = QuoteIdentifierPart(column.Name).ToLowerInvariant();
-          if (columnNameLower == "rowid" || columnNameLower == table.CatalogName.ToLowerInvariant())
+          if (columnNameLower == "rowid" || columnNameLower == table.UnquotedObjectName.ToLowerInvariant())
             table.Columns.Remove(column);
         }
       }

@@ -49,12 +49,12 @@ namespace Devart.Data.SQLite.Entity.Migrations
       {
         string definition = ColumnSql((SQLiteColumn)column);
         // A table without a key of its own has an integer identity key, which is its rowid.
-        if (table.Schema == null && column.IsUnique && column.DataType == "integer")
+        if (table.PrimaryKey == null && column.IsUnique && column.DataType == "integer")
           definition += " PRIMARY KEY AUTOINCREMENT";
         parts.Add(definition);
       }
-      if (table.Schema != null)
-        parts.Add(ConstraintName(table.Schema.Name) + "PRIMARY KEY (" + string.Join(", ", table.Schema.Columns) + ")");
+      if (table.PrimaryKey != null)
+        parts.Add(ConstraintName(table.PrimaryKey.Name) + "PRIMARY KEY (" + string.Join(", ", table.PrimaryKey.Columns) + ")");
       if (table.ForeignKeys != null)
         parts.AddRange(table.ForeignKeys.Select(foreignKey => ConstraintName(foreignKey.Name) + "FOREIGN KEY (" + string.Join(", ", foreignKey.Columns) + ")" + ReferencesSql(foreignKey)));
       return sql.Append("CREATE TABLE ").Append(table.Name).Append(" (").Append(string.Join(", ", parts)).Append(")").ToString();
