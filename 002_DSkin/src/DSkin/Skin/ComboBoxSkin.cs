@@ -20,10 +20,9 @@ namespace DSkin.Skin
         private bool autoClose;
 
         /// <summary>
-        /// The name is kept as spelled because the public MaxLenght property depends on it. The
-        /// designer default is 250.
+        /// The designer default is 250.
         /// </summary>
-        private int maxLenght;
+        private int maxLength;
         private bool showArrow;
         private Color itemHoverBackColor;
         private int paddingLeft;
@@ -48,7 +47,7 @@ namespace DSkin.Skin
             dropDownAutoSize = true;
             autoDrawSelecedItem = true;
             autoClose = true;
-            maxLenght = 250;
+            maxLength = 250;
             itemHoverBackColor = Color.FromArgb(51, 153, 255);
             this.Radius = 0;
             this.BaseColor = Color.White;
@@ -140,8 +139,8 @@ namespace DSkin.Skin
         [Description("下拉框最大长度")]
         public int MaxLenght
         {
-            get { return maxLenght; }
-            set { maxLenght = value; }
+            get { return maxLength; }
+            set { maxLength = value; }
         }
 
         /// <summary>
