@@ -814,8 +814,6 @@ namespace Devart.Common.Entity.Migrations
     {
       ParameterAction sqlCommand = this.OperationFactory.GetParameterAction();
       sqlCommand.Sql = operation.Sql;
-      // The same call name is used for the SQL text and for the suppress-transaction flag. They
-      // are different overloads, and both are needed.
       sqlCommand.SuppressTransaction = operation.SuppressTransaction;
       return sqlCommand;
     }
