@@ -205,8 +205,8 @@ namespace Devart.Common.Entity
 
       // A table without a primary key, or with a null foreign key list, is skipped rather than
       // failing.
-      if (table.Schema != null)
-        CheckPrimaryKeyName(table.Schema.Name, tableNameSuffix);
+      if (table.PrimaryKey != null)
+        CheckPrimaryKeyName(table.PrimaryKey.Name, tableNameSuffix);
 
       if (table.ForeignKeys != null)
       {
