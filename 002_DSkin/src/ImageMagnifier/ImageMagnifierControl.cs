@@ -290,13 +290,13 @@ namespace ImageMagnifier
         /// <summary>
         /// 鼠标按下事件
         /// </summary>
-        protected override void OnMouseDown(MouseEventArgs a)
+        protected override void OnMouseDown(MouseEventArgs e)
         {
-            base.OnMouseDown(a);
+            base.OnMouseDown(e);
 
-            if (a.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left)
             {
-                this.downLocation = a.Location;
+                this.downLocation = e.Location;
                 // The rectangle at the moment of the press is the fixed reference for the whole
                 // drag.
                 this.oldRect = this.borderRect;
@@ -308,14 +308,14 @@ namespace ImageMagnifier
         /// <summary>
         /// 鼠标移动事件
         /// </summary>
-        protected override void OnMouseMove(MouseEventArgs a)
+        protected override void OnMouseMove(MouseEventArgs e)
         {
-            base.OnMouseMove(a);
+            base.OnMouseMove(e);
             // Panning needs a rendered buffer. The buffer stays null until a paint has run with an
             // image set, so until then a held button only moves the crosshair.
             if (this.isMouseDown && this.buffBitmap != null)
             {
-                this.ChangeSourceRect(a.Location);
+                this.ChangeSourceRect(e.Location);
             }
             else if (this.zoomValueSize > 0)
             {
@@ -325,7 +325,7 @@ namespace ImageMagnifier
                 // zoom, then add the rectangle origin. With zoom 20, pointer (45,70) and origin
                 // (100,50), the result is (102,53). The zoomValueSize > 0 check above keeps this
                 // from dividing by zero.
-                this.toolTipPoint = new Point(this.borderRect.X + a.X / this.zoomValueSize, this.borderRect.Y + a.Y / this.zoomValueSize);
+                this.toolTipPoint = new Point(this.borderRect.X + e.X / this.zoomValueSize, this.borderRect.Y + e.Y / this.zoomValueSize);
                 this.Invalidate();
             }
         }
@@ -333,9 +333,9 @@ namespace ImageMagnifier
         /// <summary>
         /// 鼠标离开事件
         /// </summary>
-        protected override void OnMouseLeave(EventArgs a)
+        protected override void OnMouseLeave(EventArgs e)
         {
-            base.OnMouseLeave(a);
+            base.OnMouseLeave(e);
             this.isMouseHide = true;
             // Leaving the control ends any drag, so coming back in does not pan from an old press
             // point.
@@ -348,11 +348,11 @@ namespace ImageMagnifier
         /// <summary>
         /// 鼠标弹起事件
         /// </summary>
-        protected override void OnMouseUp(MouseEventArgs a)
+        protected override void OnMouseUp(MouseEventArgs e)
         {
-            base.OnMouseUp(a);
+            base.OnMouseUp(e);
 
-            if (a.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left)
             {
                 this.isMouseDown = false;
                 // FormatModle also resets the press point to (0,0).
@@ -365,9 +365,9 @@ namespace ImageMagnifier
         /// <summary>
         /// 键盘按下事件
         /// </summary>
-        protected override void OnKeyPress(KeyPressEventArgs a)
+        protected override void OnKeyPress(KeyPressEventArgs e)
         {
-            base.OnKeyPress(a);
+            base.OnKeyPress(e);
         }
 
         /// <summary>

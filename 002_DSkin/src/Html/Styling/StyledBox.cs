@@ -15,9 +15,9 @@ namespace Html.Styling
         /// <summary>
         /// Stores arguments as given, without null checks.
         /// </summary>
-        public StyledBox(CssBox a, CssBlock b) {
-            box = a;
-            block = b;
+        public StyledBox(CssBox box, CssBlock block) {
+            this.box = box;
+            this.block = block;
         }
 
         public CssBox GetBox() {
