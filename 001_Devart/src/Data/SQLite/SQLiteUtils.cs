@@ -232,8 +232,8 @@ namespace Devart.Data.SQLite {
       return dbtypeToType[(int)typ];
     }
 
-    internal static SQLiteType DbTypeToSQLiteType(DbType t) {
-      return TypeToSQLiteType(DbTypeToType(t));
+    internal static SQLiteType DbTypeToSQLiteType(DbType dbType) {
+      return TypeToSQLiteType(DbTypeToType(dbType));
     }
 
     internal static SQLiteType TypeToSQLiteType(Type typ) {
