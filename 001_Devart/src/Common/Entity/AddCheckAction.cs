@@ -3,7 +3,7 @@ using System;
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Check constraint action that reuses ColumnAction's column name and nullability.
+  /// Drops the index named by ActionName of the table named by TableName.
   /// </summary>
   internal class AddCheckAction : ColumnAction
   {

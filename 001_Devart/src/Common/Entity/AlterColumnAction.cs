@@ -3,7 +3,7 @@ using System;
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Column alteration action with ColumnAction's name and nullability.
+  /// Drops the column named by ActionName from the table named by TableName.
   /// </summary>
   internal class AlterColumnAction : ColumnAction
   {

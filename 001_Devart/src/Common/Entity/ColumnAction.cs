@@ -5,7 +5,7 @@ namespace Devart.Common.Entity
   /// </summary>
   internal abstract class ColumnAction : NamedAction2
   {
-    private string _columnName;
+    private string _tableName;
     private bool _isNullable;
 
     protected ColumnAction(ActionKind actionId)
@@ -13,10 +13,10 @@ namespace Devart.Common.Entity
     {
     }
 
-    public string ColumnName
+    public string TableName
     {
-      get { return this._columnName; }
-      set { this._columnName = value; }
+      get { return this._tableName; }
+      set { this._tableName = value; }
     }
 
     public bool IsNullable

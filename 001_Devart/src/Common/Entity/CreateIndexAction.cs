@@ -3,7 +3,7 @@ using System;
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Index creation action with kind CreateIndex.
+  /// Adds the column Column to the table TableName; its kind is CreateIndex.
   /// </summary>
   internal class CreateIndexAction : IndexAction
   {

@@ -3,7 +3,7 @@ using System;
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Column removal action carrying the ColumnName and IsNullable from ColumnAction.
+  /// Drops the foreign key named by ActionName from the table named by TableName.
   /// </summary>
   internal class DropColumnAction : ColumnAction
   {

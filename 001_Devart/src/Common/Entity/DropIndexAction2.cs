@@ -3,7 +3,7 @@ using System;
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Drops the primary key named by ActionName from the table named by ColumnName.
+  /// Drops the primary key named by ActionName from the table named by TableName.
   /// </summary>
   internal class DropIndexAction2 : ColumnAction, IDbNamedObject
   {

@@ -3,7 +3,7 @@ using System;
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Table removal action with kind DropTable, identified by the object name from its base.
+  /// Renames the table TableName to RelatedTableName; its kind is DropTable.
   /// </summary>
   internal class DropTableAction2 : NamedObjectAction
   {

@@ -71,15 +71,15 @@ namespace Devart.Common.Entity
 
     public override void Visit(AlterColumnAction action)
     {
-      CheckSchemaObjectName(action.ColumnName);
-      CheckSchemaObjectName(action.ActionName, GetTableNameSuffix(action.ColumnName));
+      CheckSchemaObjectName(action.TableName);
+      CheckSchemaObjectName(action.ActionName, GetTableNameSuffix(action.TableName));
     }
 
     public override void Visit(SetSchemaAction action)
     {
-      CheckSchemaObjectName(action.SchemaName);
+      CheckSchemaObjectName(action.TableName);
 
-      string tableNameSuffix = GetTableNameSuffix(action.SchemaName);
+      string tableNameSuffix = GetTableNameSuffix(action.TableName);
 
       CheckSchemaObjectName(action.ColumnName, tableNameSuffix);
       CheckSchemaObjectName(action.NewColumnName, tableNameSuffix);
@@ -93,8 +93,8 @@ namespace Devart.Common.Entity
 
     public override void VisitDropPrimaryKey(DropIndexAction2 action)
     {
-      CheckSchemaObjectName(action.ColumnName);
-      CheckPrimaryKeyName(action.ActionName, GetTableNameSuffix(action.ColumnName));
+      CheckSchemaObjectName(action.TableName);
+      CheckPrimaryKeyName(action.ActionName, GetTableNameSuffix(action.TableName));
     }
 
     public override void Visit(AddForeignKeyAction2 action)
@@ -105,8 +105,8 @@ namespace Devart.Common.Entity
 
     public override void Visit(DropColumnAction action)
     {
-      CheckSchemaObjectName(action.ColumnName);
-      CheckForeignKeyName(action.ActionName, GetTableNameSuffix(action.ColumnName));
+      CheckSchemaObjectName(action.TableName);
+      CheckForeignKeyName(action.ActionName, GetTableNameSuffix(action.TableName));
     }
 
     public override void Visit(TableAction action)
@@ -117,8 +117,8 @@ namespace Devart.Common.Entity
 
     public override void Visit(AddCheckAction action)
     {
-      CheckSchemaObjectName(action.ColumnName);
-      CheckIndexName(action.ActionName, GetTableNameSuffix(action.ColumnName));
+      CheckSchemaObjectName(action.TableName);
+      CheckIndexName(action.ActionName, GetTableNameSuffix(action.TableName));
     }
 
     public override void Visit(RenameIndexAction action)

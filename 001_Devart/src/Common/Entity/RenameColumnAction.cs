@@ -3,8 +3,8 @@ using System;
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Derives from IndexAction but has kind RenameColumn; OldColumn holds the column before
-  /// renaming.
+  /// Alters the column Column of the table TableName; its kind is RenameColumn, and OldColumn holds
+  /// the column before the change.
   /// </summary>
   internal class RenameColumnAction : IndexAction
   {

@@ -3,11 +3,11 @@ using System;
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Moves a named object to SchemaName; SchemaName is null until assigned.
+  /// Renames the column ColumnName of the table TableName to NewColumnName.
   /// </summary>
   internal class SetSchemaAction : NamedObjectAction
   {
-    private string _schemaName;
+    private string _tableName;
 
     protected SetSchemaAction()
       : base(ActionKind.SetSchema)
@@ -26,10 +26,10 @@ namespace Devart.Common.Entity
 
     // Properties
 
-    public string SchemaName
+    public string TableName
     {
-      get { return this._schemaName; }
-      set { this._schemaName = value; }
+      get { return this._tableName; }
+      set { this._tableName = value; }
     }
 
     public override void Execute(ActionVisitor visitor)

@@ -3,8 +3,8 @@ using System;
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// Table-level action fixed to kind CreateTable; Table is null until assigned, which visitors
-  /// must expect or avoid.
+  /// Creates the index that Table describes; its kind is CreateTable. Table is null until assigned,
+  /// which visitors must expect or avoid.
   /// </summary>
   internal class TableAction : DbActionBase
   {

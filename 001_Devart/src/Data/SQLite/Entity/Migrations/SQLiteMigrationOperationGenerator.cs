@@ -170,7 +170,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
         // The drop action's ActionName is compared as the table name. Column drops on that table
         // are removed, because the whole table goes away.
         string tableName = dropTableAction.ActionName;
-        var dropColumnActions = Statements.OfType<DropColumnAction>().Where(o => o.ColumnName == tableName).ToList();
+        var dropColumnActions = Statements.OfType<DropColumnAction>().Where(o => o.TableName == tableName).ToList();
         if (dropColumnActions.Count > 0)
           Statements.RemoveAll(o => dropColumnActions.Contains<DbActionBase>(o));
       }
@@ -181,12 +181,12 @@ namespace Devart.Data.SQLite.Entity.Migrations
       // SingleOrDefault throws if more than one matching alter action exists. With the prefix
       // option on, the table name must equal the prefix itself, not just contain it.
       var alterColumn = Statements.OfType<AlterColumnAction>().Where(o =>
-        (DbConfiguration2.Workarounds.DisableQuoting && o.ColumnName == MigrationHistoryConfig.HistoryTablePrefix || !DbConfiguration2.Workarounds.DisableQuoting && o.ColumnName == MigrationHistoryConfig.HistoryTableName) && o.ActionName == MigrationHistoryConfig.CreatedOnColumn
+        (DbConfiguration2.Workarounds.DisableQuoting && o.TableName == MigrationHistoryConfig.HistoryTablePrefix || !DbConfiguration2.Workarounds.DisableQuoting && o.TableName == MigrationHistoryConfig.HistoryTableName) && o.ActionName == MigrationHistoryConfig.CreatedOnColumn
         ).SingleOrDefault();
       if (alterColumn == null)
         return false;
 
-      tableName = alterColumn.ColumnName;
+      tableName = alterColumn.TableName;
       // The index is read before removal, so the caller can insert replacement statements at the
       // removed action's position.
       index = Statements.IndexOf(alterColumn);
@@ -206,7 +206,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
 
       tableName = renameColumn.TableName;
       var dropIndex = Statements.OfType<DropIndexAction2>().Where(
-        o => o.ColumnName == renameColumn.TableName
+        o => o.TableName == renameColumn.TableName
         ).SingleOrDefault();
       var addPrimaryKey = Statements.OfType<AddPrimaryKeyAction>().Where(
         o => o.PrimaryKey.TableName == renameColumn.TableName

@@ -122,7 +122,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
     /// </summary>
     public override void Visit(AlterColumnAction action)
     {
-      AddStatement("ALTER TABLE " + action.ColumnName + " DROP COLUMN " + action.ActionName);
+      AddStatement("ALTER TABLE " + action.TableName + " DROP COLUMN " + action.ActionName);
     }
 
     /// <summary>
@@ -130,7 +130,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
     /// </summary>
     public override void Visit(SetSchemaAction action)
     {
-      AddStatement("ALTER TABLE " + action.SchemaName + " RENAME COLUMN " + action.ColumnName + " TO " + action.NewColumnName);
+      AddStatement("ALTER TABLE " + action.TableName + " RENAME COLUMN " + action.ColumnName + " TO " + action.NewColumnName);
     }
 
     /// <summary>
@@ -162,7 +162,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
 
     public override void VisitDropPrimaryKey(DropIndexAction2 action)
     {
-      throw new NotSupportedException(string.Format("SQLite cannot drop the primary key of the table {0}.", action.ColumnName));
+      throw new NotSupportedException(string.Format("SQLite cannot drop the primary key of the table {0}.", action.TableName));
     }
 
     public override void Visit(AddForeignKeyAction2 action)
@@ -175,7 +175,7 @@ namespace Devart.Data.SQLite.Entity.Migrations
     /// </summary>
     public override void Visit(DropColumnAction action)
     {
-      throw new NotSupportedException(string.Format("SQLite cannot drop the foreign key {0} of the existing table {1}.", action.ActionName, action.ColumnName));
+      throw new NotSupportedException(string.Format("SQLite cannot drop the foreign key {0} of the existing table {1}.", action.ActionName, action.TableName));
     }
 
     public override void VisitCommitAction(ParameterAction action)
