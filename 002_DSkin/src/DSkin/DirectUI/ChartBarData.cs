@@ -90,7 +90,7 @@ namespace DSkin.DirectUI
             // Null when this series is not in Chart.Datas; then nothing is painted or registered.
             if (series != null)
             {
-                // Only the visible window of index, from startIndex for length items, is laid
+                // Only the visible window of values, from startIndex for length items, is laid
                 // out.
                 // Each value stands in its point's slot: the slot's width is shared by the bar
                 // series side by side, and a bar rises from the bottom to its value.
