@@ -1,7 +1,7 @@
 namespace Devart.Common.Entity
 {
   /// <summary>
-  /// The workarounds for names in generated SQL; every one starts off.
+  /// The workaround options; every one starts off.
   /// </summary>
   internal class TableOptions
   {
